@@ -1,0 +1,684 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using SimpleInjector;
+
+public sealed class ScheduleViewModel : ViewModelBase, ITestSchedule, System.ComponentModel.INotifyPropertyChanged
+{
+    private readonly ISensorFactory _sensorFactory;
+
+    private readonly ITestContext _testContext;
+
+    private readonly ICommandLineArgumentsProvider _commandLineArgumentsProvider;
+
+    private GarteVio.Models.StabilityCertificate.StabilityCertificateType _stabilityCertificateType;
+
+    private GarteVio.Models.Schedule.LandaraScheduleType _scheduleType;
+
+    private System.Collections.ObjectModel.ObservableCollection<StabilityCertificateModel> _stabilityCertificateConfigs;
+
+    private string _title;
+
+    private string _comments;
+
+    private System.Collections.ObjectModel.ObservableCollection<ITestConfig2> _periods;
+
+	public ScheduleViewModel(ISensorFactory sensorFactory, ITestContext testContext, ICommandLineArgumentsProvider commandLineArgumentsProvider)
+	{
+		_sensorFactory = sensorFactory;
+		_testContext = testContext;
+		_commandLineArgumentsProvider = commandLineArgumentsProvider;
+		Periods = new System.Collections.ObjectModel.ObservableCollection<ITestConfig2>();
+		// Starts with one preset per certificate type, in the order CPU, GPU, Memory, System.
+		// PopulateFrom replaces the collection with a copy of the source's configs.
+		System.Collections.ObjectModel.ObservableCollection<StabilityCertificateModel> configs = new System.Collections.ObjectModel.ObservableCollection<StabilityCertificateModel>();
+		StabilityCertificateModel cpuCertificate = new StabilityCertificateModel();
+		cpuCertificate.SetStabilityCertificateType(GarteVio.Models.StabilityCertificate.StabilityCertificateType.Cpu);
+		configs.Add(cpuCertificate);
+		StabilityCertificateModel gpuCertificate = new StabilityCertificateModel();
+		gpuCertificate.SetStabilityCertificateType(GarteVio.Models.StabilityCertificate.StabilityCertificateType.Gpu);
+		configs.Add(gpuCertificate);
+		StabilityCertificateModel memoryCertificate = new StabilityCertificateModel();
+		memoryCertificate.SetStabilityCertificateType(GarteVio.Models.StabilityCertificate.StabilityCertificateType.Memory);
+		configs.Add(memoryCertificate);
+		StabilityCertificateModel systemCertificate = new StabilityCertificateModel();
+		systemCertificate.SetStabilityCertificateType(GarteVio.Models.StabilityCertificate.StabilityCertificateType.System);
+		configs.Add(systemCertificate);
+		StabilityCertificateConfigs = configs;
+	}
+
+	public GarteVio.Models.Schedule.LandaraScheduleType ScheduleType
+	{
+		get
+		{
+			return this._scheduleType;
+		}
+		set
+		{
+			this._scheduleType = value;
+		}
+	}
+
+	public System.Collections.ObjectModel.ObservableCollection<StabilityCertificateModel> StabilityCertificateConfigs
+	{
+		get
+		{
+			return this._stabilityCertificateConfigs;
+		}
+		set
+		{
+			this._stabilityCertificateConfigs = value;
+		}
+	}
+
+	public GarteVio.Models.StabilityCertificate.StabilityCertificateType StabilityCertificateType
+	{
+		get
+		{
+			return this._stabilityCertificateType;
+		}
+		set
+		{
+			// Of the schedule's properties, only this setter raises a change notification. The
+			// others just store the value.
+			this.SetField(ref this._stabilityCertificateType, value, null, ResourceStrings.GetString(1375902223));
+		}
+	}
+
+	public string Title
+	{
+		get
+		{
+			return this._title;
+		}
+		set
+		{
+			this._title = value;
+		}
+	}
+
+	public string Comments
+	{
+		get
+		{
+			return this._comments;
+		}
+		set
+		{
+			this._comments = value;
+		}
+	}
+
+	public System.Collections.ObjectModel.ObservableCollection<ITestConfig2> Periods
+	{
+		get
+		{
+			return this._periods;
+		}
+		set
+		{
+			this._periods = value;
+		}
+	}
+
+	/// <summary>
+	/// The totals split on MonitoringOnly: those periods count as idle, every other type counts as
+	/// test time. TotalIdlePeriodDuration + TotalTestDuration always equals TotalDuration.
+	/// </summary>
+	public System.TimeSpan TotalIdlePeriodDuration
+	{
+		get
+		{
+			System.TimeSpan fin = default(System.TimeSpan);
+			// Example: 10 min test, 5 min MonitoringOnly and 10 min test give 5 min idle and 20
+			// min test. An empty list gives TimeSpan.Zero.
+			return System.Linq.Enumerable.Where<ITestConfig2>(Periods, (a) => a.TestType == GarteVio.Models.Tests.TestType.MonitoringOnly).Aggregate(fin, (a, x) => a + x.Duration);
+		}
+	}
+
+	public System.TimeSpan TotalTestDuration
+	{
+		get
+		{
+			System.TimeSpan fin = default(System.TimeSpan);
+			return System.Linq.Enumerable.Where<ITestConfig2>(Periods, (a) => a.TestType != GarteVio.Models.Tests.TestType.MonitoringOnly).Aggregate(fin, (a, x) => a + x.Duration);
+		}
+	}
+
+	/// <summary>
+	/// For the example above this is 2, and IdlePeriodCount is 1. Both are 0 for an empty list.
+	/// </summary>
+	public int TestPeriodCount => System.Linq.Enumerable.Count<ITestConfig2>(Periods, (a) => a.TestType != GarteVio.Models.Tests.TestType.MonitoringOnly);
+
+	public int IdlePeriodCount => System.Linq.Enumerable.Count<ITestConfig2>(Periods, (a) => a.TestType == GarteVio.Models.Tests.TestType.MonitoringOnly);
+
+	/// <summary>
+	/// Infinite periods still add their Duration to the totals. This flag reports them separately.
+	/// </summary>
+	public bool HasInfinitePeriod => System.Linq.Enumerable.Any<ITestConfig2>(Periods, (a) => a.IsInfinite);
+
+	public System.TimeSpan TotalDuration
+	{
+		get
+		{
+			System.TimeSpan fin = default(System.TimeSpan);
+			return System.Linq.Enumerable.Aggregate<ITestConfig2, System.TimeSpan>(Periods, fin, (a, x) => a + x.Duration);
+		}
+	}
+
+	public void SetScheduleType(GarteVio.Models.Schedule.LandaraScheduleType scheduleType)
+	{
+		ScheduleType = scheduleType;
+	}
+
+	/// <summary>
+	/// The schedule type is copied here. PopulateFrom copies the rest and reads the type from the
+	/// source, not from this instance.
+	/// </summary>
+	public void LoadFrom(ITestSchedule source, bool tryParseConfig)
+	{
+		ScheduleType = source.ScheduleType;
+		PopulateFrom(source, tryParseConfig);
+	}
+
+    private void PopulateFrom(ITestSchedule source, bool tryParseConfig)
+    {
+        Title = source.Title;
+        Comments = source.Comments;
+        StabilityCertificateType = source.StabilityCertificateType;
+        // The configs are copied into a new collection, so adding or removing entries here does
+        // not change the source's collection. The model objects themselves are shared.
+        StabilityCertificateConfigs = new System.Collections.ObjectModel.ObservableCollection<StabilityCertificateModel>(source.StabilityCertificateConfigs);
+        System.Collections.ObjectModel.ObservableCollection<ITestConfig2> periods = source.Periods;
+        // For a certificate schedule the source periods are ignored. The periods come from the
+        // preset that matches the source's certificate type.
+        if (source.ScheduleType == GarteVio.Models.Schedule.LandaraScheduleType.StabilityCertificate)
+        {
+            StabilityCertificateModel certificate = System.Linq.Enumerable.FirstOrDefault<StabilityCertificateModel>(StabilityCertificateConfigs, (config) => config.GetStabilityCertificateType() == source.StabilityCertificateType);
+            periods = LoadStabilityCertificatePeriods(certificate);
+        }
+        System.Collections.Generic.List<ITestConfig2> list = new System.Collections.Generic.List<ITestConfig2>();
+        // Non-benchmark periods and benchmarks set to run one specific benchmark are kept as they
+        // are. Any other benchmark period is replaced by the default runs in its place, keeping
+        // the order of the list.
+        foreach (ITestConfig2 item in periods)
+        {
+            if (!BenchmarkValidator.DefinesType(item.TestType))
+            {
+                list.Add(item);
+                continue;
+            }
+
+            if (item.TestType == GarteVio.Models.Tests.TestType.CpuBenchmark)
+            {
+                if (item.CpuBenchmarkConfig.Run == GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific)
+                {
+                    list.Add(item);
+                    continue;
+                }
+
+                // A CPU benchmark expands to 2 runs (SSE single and multi thread), or 4 runs when
+                // AVX is available. At 10 s each, that is 20 s or 40 s.
+                System.Collections.Generic.List<TestSettings> list2 = CreateDefaultCpuBenchmarkPeriods();
+                foreach (TestSettings item2 in list2)
+                {
+                    list.Add(item2);
+                }
+            }
+
+            // After CPU expansion the type is CpuBenchmark, so this check also ends the pass for
+            // that item.
+            if (item.TestType != GarteVio.Models.Tests.TestType.MemoryBenchmark)
+            {
+                continue;
+            }
+
+            if (item.MemoryBenchmarkConfig.Run == GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific)
+            {
+                list.Add(item);
+                continue;
+            }
+
+            // A memory benchmark expands to 3 runs (Read, Write, Combined) of 10 s each, 30 s in
+            // total.
+            System.Collections.Generic.List<TestSettings> list3 = CreateDefaultMemoryBenchmarkPeriods();
+            foreach (TestSettings item3 in list3)
+            {
+                list.Add(item3);
+            }
+        }
+
+        Periods = new System.Collections.ObjectModel.ObservableCollection<ITestConfig2>(list);
+    }
+
+    /// <summary>
+    /// Loads the preset periods for the certificate's type and level from an embedded JSON
+    /// resource. It then appends the default CPU and memory benchmark runs, so a certificate always
+    /// ends with the benchmark runs. It returns null when the JSON deserializes to null.
+    /// </summary>
+    private System.Collections.ObjectModel.ObservableCollection<ITestConfig2> LoadStabilityCertificatePeriods(StabilityCertificateModel certificate)
+    {
+        // This also sets this schedule's StabilityCertificateType and raises its change
+        // notification through SetField.
+        StabilityCertificateType = certificate.GetStabilityCertificateType();
+        System.Enum.GetName(typeof(GarteVio.Models.StabilityCertificate.StabilityCertificateLevel), certificate.GetStabilityCertificateLevel());
+        System.Enum.GetName(typeof(GarteVio.Models.StabilityCertificate.StabilityCertificateType), certificate.GetStabilityCertificateType());
+        string text = System.Text.Encoding.UTF8.GetString(EmbeddedResources.LoadEmbeddedResource(string.Format(ResourceStrings.GetString(1375902254), certificate.GetStabilityCertificateType(), certificate.GetStabilityCertificateLevel())));
+        System.Collections.Generic.List<TestSettings> obj = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<TestSettings>>(text);
+        if (obj == null)
+        {
+            return null;
+        }
+
+        obj.AddRange(CreateDefaultCpuBenchmarkPeriods());
+        obj.AddRange(CreateDefaultMemoryBenchmarkPeriods());
+        return new System.Collections.ObjectModel.ObservableCollection<ITestConfig2>(obj);
+    }
+
+    private System.Collections.Generic.List<TestSettings> CreateDefaultMemoryBenchmarkPeriods()
+    {
+        System.Collections.Generic.List<TestSettings> list = new System.Collections.Generic.List<TestSettings>();
+        TestSettings item = new TestSettings();
+        item.IsInfinite = false;
+        item.Duration = new System.TimeSpan(0, 0, 10);
+        item.TestType = GarteVio.Models.Tests.TestType.MemoryBenchmark;
+        item.MemoryBenchmarkConfig = new GarteVio.Data.Tests.MemoryBench.MemoryBenchmarkConfig
+        {
+            Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+            BenchmarkType = GarteVio.Data.Benchmark.MemoryBenchmark.MemoryBenchmarkType.Read
+        };
+        list.Add(item);
+        TestSettings item2 = new TestSettings();
+        item2.IsInfinite = false;
+        item2.TestType = GarteVio.Models.Tests.TestType.MemoryBenchmark;
+        item2.Duration = new System.TimeSpan(0, 0, 10);
+        item2.MemoryBenchmarkConfig = new GarteVio.Data.Tests.MemoryBench.MemoryBenchmarkConfig
+        {
+            Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+            BenchmarkType = GarteVio.Data.Benchmark.MemoryBenchmark.MemoryBenchmarkType.Write
+        };
+        list.Add(item2);
+        TestSettings item3 = new TestSettings();
+        item3.IsInfinite = false;
+        item3.TestType = GarteVio.Models.Tests.TestType.MemoryBenchmark;
+        item3.Duration = new System.TimeSpan(0, 0, 10);
+        item3.MemoryBenchmarkConfig = new GarteVio.Data.Tests.MemoryBench.MemoryBenchmarkConfig
+        {
+            Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+            BenchmarkType = GarteVio.Data.Benchmark.MemoryBenchmark.MemoryBenchmarkType.Combined
+        };
+        list.Add(item3);
+        return list;
+    }
+
+    private System.Collections.Generic.List<TestSettings> CreateDefaultCpuBenchmarkPeriods()
+    {
+        System.Collections.Generic.List<TestSettings> list = new System.Collections.Generic.List<TestSettings>();
+        TestSettings item = new TestSettings();
+        item.IsInfinite = false;
+        item.TestType = GarteVio.Models.Tests.TestType.CpuBenchmark;
+        item.Duration = new System.TimeSpan(0, 0, 10);
+        item.CpuBenchmarkConfig = new GarteVio.Data.Tests.CpuBench.CpuBenchmarkConfig
+        {
+            Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+            InstructionSet = GarteVio.Interfaces.Models.Tests.CpuLandara.CpuLandaraInstructionSet.Sse,
+            Threads = GarteVio.Interfaces.Models.Benchmark.Cpu.CpuBenchmarkThreads.Single
+        };
+        list.Add(item);
+        TestSettings item2 = new TestSettings();
+        item2.IsInfinite = false;
+        item2.TestType = GarteVio.Models.Tests.TestType.CpuBenchmark;
+        item2.Duration = new System.TimeSpan(0, 0, 10);
+        item2.CpuBenchmarkConfig = new GarteVio.Data.Tests.CpuBench.CpuBenchmarkConfig
+        {
+            Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+            InstructionSet = GarteVio.Interfaces.Models.Tests.CpuLandara.CpuLandaraInstructionSet.Sse,
+            Threads = GarteVio.Interfaces.Models.Benchmark.Cpu.CpuBenchmarkThreads.Multiple
+        };
+        list.Add(item2);
+        // The AVX runs are added only when the test options report AVX, so the CPU run count
+        // depends on the machine.
+        if (_testContext.GetTestOptions().IsCpuAvx())
+        {
+            TestSettings item3 = new TestSettings();
+            item3.IsInfinite = false;
+            item3.TestType = GarteVio.Models.Tests.TestType.CpuBenchmark;
+            item3.Duration = new System.TimeSpan(0, 0, 10);
+            item3.CpuBenchmarkConfig = new GarteVio.Data.Tests.CpuBench.CpuBenchmarkConfig
+            {
+                Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+                InstructionSet = GarteVio.Interfaces.Models.Tests.CpuLandara.CpuLandaraInstructionSet.Avx,
+                Threads = GarteVio.Interfaces.Models.Benchmark.Cpu.CpuBenchmarkThreads.Single
+            };
+            list.Add(item3);
+            TestSettings item4 = new TestSettings();
+            item4.IsInfinite = false;
+            item4.TestType = GarteVio.Models.Tests.TestType.CpuBenchmark;
+            item4.Duration = new System.TimeSpan(0, 0, 10);
+            item4.CpuBenchmarkConfig = new GarteVio.Data.Tests.CpuBench.CpuBenchmarkConfig
+            {
+                Run = GarteVio.Interfaces.Models.Benchmark.BenchmarkToRun.Specific,
+                InstructionSet = GarteVio.Interfaces.Models.Tests.CpuLandara.CpuLandaraInstructionSet.Avx,
+                Threads = GarteVio.Interfaces.Models.Benchmark.Cpu.CpuBenchmarkThreads.Multiple
+            };
+            list.Add(item4);
+        }
+        return list;
+    }
+}
+
+public sealed class HwInfoSectionsViewModel : ViewModelBase, IComponentSectionsViewModel, System.ComponentModel.INotifyPropertyChanged
+{
+    private System.Collections.Generic.List<GarteVio.Models.SysInfo.HwInfo.HwInfoComponentSection> _sections;
+    private readonly IViewModelFactory _viewModelFactory;
+    private readonly System.Collections.Generic.List<IHwInfoComponentViewModel> _componentSectionUserControlViewModels;
+
+    public HwInfoSectionsViewModel(IViewModelFactory viewModelFactory)
+    {
+        _viewModelFactory = viewModelFactory;
+        _componentSectionUserControlViewModels = new System.Collections.Generic.List<IHwInfoComponentViewModel>();
+    }
+
+    public System.Collections.Generic.List<GarteVio.Models.SysInfo.HwInfo.HwInfoComponentSection> Sections
+    {
+        get { return _sections; }
+        // The value must not be null, because it is enumerated right away. One component view
+        // model is created per section through the factory.
+        set
+        {
+            _sections = value;
+            foreach (GarteVio.Models.SysInfo.HwInfo.HwInfoComponentSection section in _sections)
+            {
+                ComponentSectionUserControlViewModels.Add(_viewModelFactory.CreateHwInfoComponent(section));
+            }
+            // An empty property name tells WPF bindings that every property of this view model may
+            // have changed.
+            RaisePropertyChanged(string.Empty);
+        }
+    }
+
+    public System.Collections.Generic.List<IHwInfoComponentViewModel> ComponentSectionUserControlViewModels
+    {
+        get { return _componentSectionUserControlViewModels; }
+    }
+}
+
+public sealed class ScopedRunner : IAsyncExecutable
+{
+    private readonly SimpleInjector.Container _container;
+    private readonly System.Func<SimpleInjector.Scope, IAsyncExecutable> _executableFactory;
+
+    public ScopedRunner(SimpleInjector.Container container, System.Func<SimpleInjector.Scope, IAsyncExecutable> executableFactory)
+    {
+        _container = container;
+        _executableFactory = executableFactory;
+    }
+
+    public async System.Threading.Tasks.Task ExecuteAsync()
+    {
+        // The awaited call runs inside the using block, so the scope stays alive until the
+        // executable's task completes. Scoped services resolved through the scope are disposed
+        // only after that.
+        using (SimpleInjector.Scope scope = new SimpleInjector.Scope(_container))
+        {
+            // The factory receives the scope so it can resolve the executable and its dependencies
+            // from it. Anything it resolves with a scoped lifestyle belongs to this run only.
+            IAsyncExecutable executable = _executableFactory(scope);
+            await executable.ExecuteAsync();
+        }
+    }
+}
+
+public sealed class SensorChartItem : SensorItemViewModel, ISensorGraphItem, ISensor, System.ComponentModel.IEditableObject, System.ComponentModel.INotifyPropertyChanged
+{
+    private bool _isEnabled;
+    private System.Collections.Generic.List<OxyPlot.DataPoint> _oxyRealTimePoints;
+    private ValueRecorder _recordedValues;
+    private bool _isYesNo;
+    private bool _isWheaSensor;
+    private System.EventHandler<System.EventArgs> _enabledChanged;
+    private GarteVio.Models.SysInfo.DeviceType _deviceType;
+    private GarteVio.Models.SysInfo.HwInfo.Sdk.SensorLocationEnum _subLocation;
+    private GarteVio.Models.SysInfo.HwInfo.Sdk.ReadingLocationEnum _readingLocation;
+    private int _locationIndex;
+    private int _locationIndex2;
+    private string _name;
+    private string _deviceName;
+
+    public SensorChartItem(ILocalizationService localizationService)
+        : base(localizationService)
+    { }
+
+    public System.Collections.Generic.List<OxyPlot.DataPoint> OxyRealTimePoints
+    {
+        get
+        {
+            return _oxyRealTimePoints;
+        }
+        set
+        {
+            _oxyRealTimePoints = value;
+        }
+    }
+
+    public ValueRecorder RecordedValues
+    {
+        get
+        {
+            return _recordedValues;
+        }
+        set
+        {
+            _recordedValues = value;
+        }
+    }
+
+    /// <summary>
+    /// OxyRealTimePoints must hold at least one point. Last, Min, Max and Average throw
+    /// InvalidOperationException on an empty list, and they throw ArgumentNullException on null.
+    /// The same holds for the string forms below.
+    /// </summary>
+    public double Value => System.Linq.Enumerable.Last<OxyPlot.DataPoint>(OxyRealTimePoints).Y;
+
+    public double MinValue => System.Linq.Enumerable.Min<OxyPlot.DataPoint>(OxyRealTimePoints, (a) => a.Y);
+
+    public double MaxValue => System.Linq.Enumerable.Max<OxyPlot.DataPoint>(OxyRealTimePoints, (a) => a.Y);
+
+    public double AvgValue => System.Linq.Enumerable.Average<OxyPlot.DataPoint>(OxyRealTimePoints, (a) => a.Y);
+
+    public bool IsAvailable => true;
+
+    public bool IsEnabled
+    {
+        get
+        {
+            return _isEnabled;
+        }
+        set
+        {
+            // The event is raised only when SetField reports that the value actually changed, so
+            // setting the same value twice notifies once.
+            if (!SetField<bool>(ref _isEnabled, value, null, ResourceStrings.GetString(1375907135)))
+            {
+                return;
+            }
+            // The delegate is read once, so a concurrent unsubscribe cannot leave a null between
+            // the check and the call.
+            _enabledChanged?.Invoke(this, System.EventArgs.Empty);
+        }
+    }
+
+    public int SensorId => 0;
+
+    public int Index => 0;
+
+    public double LastUpdateTime => 0;
+
+    public bool IsYesNo
+    {
+        get
+        {
+            return _isYesNo;
+        }
+        set
+        {
+            _isYesNo = value;
+        }
+    }
+
+    public SensorReadOutcome SensorReadResult => default(SensorReadOutcome);
+
+    public bool IsWheaSensor
+    {
+        get
+        {
+            return _isWheaSensor;
+        }
+        set
+        {
+            _isWheaSensor = value;
+        }
+    }
+
+    public void UpdateValue(double value)
+    {
+    }
+
+    /// <summary>
+    /// Adds the handler without a lock. Combine builds a new delegate, and CompareExchange stores
+    /// it only if _enabledChanged still holds the value read in this pass. If another thread
+    /// changed it in between, the loop retries with the newer value, so neither thread's handler is
+    /// lost.
+    /// </summary>
+    public void SubscribeEnabledChanged(System.EventHandler<System.EventArgs> handler)
+	{
+		System.EventHandler<System.EventArgs> eventHandler = _enabledChanged;
+		while (true)
+		{
+			System.EventHandler<System.EventArgs> one = eventHandler;
+			System.EventHandler<System.EventArgs> two = (System.EventHandler<System.EventArgs>)System.Delegate.Combine(one, handler);
+			eventHandler = System.Threading.Interlocked.CompareExchange(ref _enabledChanged, two, one);
+			if (eventHandler == one)
+			{
+				break;
+			}
+		}
+	}
+
+    /// <summary>
+    /// Mirror of SubscribeEnabledChanged. The retry loop makes sure the removal is applied to the
+    /// current delegate rather than to a copy that a concurrent subscribe has already replaced.
+    /// Removing a handler that was never added leaves the delegate unchanged.
+    /// </summary>
+    public void UnsubscribeEnabledChanged(System.EventHandler<System.EventArgs> handler)
+	{
+		System.EventHandler<System.EventArgs> eventHandler = _enabledChanged;
+		while (true)
+		{
+			System.EventHandler<System.EventArgs> source = eventHandler;
+			System.EventHandler<System.EventArgs> value = (System.EventHandler<System.EventArgs>)System.Delegate.Remove(source, handler);
+			eventHandler = System.Threading.Interlocked.CompareExchange(ref _enabledChanged, value, source);
+			if (eventHandler == source)
+			{
+				break;
+			}
+		}
+	}
+
+	public GarteVio.Models.SysInfo.DeviceType DeviceType
+	{
+		get
+		{
+			return this._deviceType;
+		}
+		set
+		{
+			this._deviceType = value;
+		}
+	}
+
+	public GarteVio.Models.SysInfo.HwInfo.Sdk.SensorLocationEnum SubLocation
+	{
+		get
+		{
+			return this._subLocation;
+		}
+		set
+		{
+			this._subLocation = value;
+		}
+	}
+
+	public GarteVio.Models.SysInfo.HwInfo.Sdk.ReadingLocationEnum ReadingLocation
+	{
+		get
+		{
+			return this._readingLocation;
+		}
+		set
+		{
+			this._readingLocation = value;
+		}
+	}
+
+	public int LocationIndex
+	{
+		get
+		{
+			return this._locationIndex;
+		}
+		set
+		{
+			this._locationIndex = value;
+		}
+	}
+
+	public int LocationIndex2
+	{
+		get
+		{
+			return this._locationIndex2;
+		}
+		set
+		{
+			this._locationIndex2 = value;
+		}
+	}
+
+	public string Name
+	{
+		get
+		{
+			return this._name;
+		}
+		set
+		{
+			this._name = value;
+		}
+	}
+
+	public string DeviceName
+	{
+		get
+		{
+			return this._deviceName;
+		}
+		set
+		{
+			this._deviceName = value;
+		}
+	}
+
+	/// <summary>
+	/// These repeat the numeric statistics but pass them through FormatValue for display. Each call
+	/// scans the whole point list again.
+	/// </summary>
+	public string AvgValueStr => FormatValue(Enumerable.Average(OxyRealTimePoints, (OxyPlot.DataPoint a) => a.Y));
+
+	public string MinValueStr => FormatValue(Enumerable.Min(OxyRealTimePoints, (OxyPlot.DataPoint a) => a.Y));
+
+	public string MaxValueStr => FormatValue(Enumerable.Max(OxyRealTimePoints, (OxyPlot.DataPoint a) => a.Y));
+
+	public string ValueStr => FormatValue(Enumerable.Last(OxyRealTimePoints).Y);
+}

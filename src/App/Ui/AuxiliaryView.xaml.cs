@@ -1,0 +1,15 @@
+namespace App.Ui
+{
+	using System.Windows.Controls;
+
+	public sealed partial class AuxiliaryView : UserControl
+	{
+		/// <summary>
+		/// Empty view; all of its content comes from the XAML.
+		/// </summary>
+		public AuxiliaryView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,44 @@
+namespace App.Ui
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using static System.Windows.Application;
+    using System.Windows.Controls;
+    using System.Windows.Markup;
+
+    public sealed class GpuScalabilityView : UserControl, IComponentConnector
+    {
+        private bool contentLoaded;
+
+        public GpuScalabilityView()
+        {
+            InitializeComponent();
+        }
+
+        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (contentLoaded)
+            {
+                return;
+            }
+            contentLoaded = true;
+            var resourceLocator = new Uri(ResourceStrings.rn(1273407375), UriKind.Relative);
+            LoadComponent(this, resourceLocator);
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode]
+        internal Delegate CreateHandlerDelegate(Type delegateType, string handler)
+        {
+            return Delegate.CreateDelegate(delegateType, this, handler);
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode, EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            contentLoaded = true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace App.Ui
+{
+    public sealed partial class StaticContentView
+    {
+        /// <summary>
+        /// Loads the markup that has no content and no handlers of its own.
+        /// </summary>
+        public StaticContentView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace App.Views;
+
+using System.Windows.Controls;
+
+public sealed partial class DetailsPanel : UserControl
+{
+    /// <summary>
+    /// Builds the visual tree declared in the markup; named elements are only usable after this
+    /// call.
+    /// </summary>
+    public DetailsPanel()
+    {
+        this.InitializeComponent();
+    }
+}

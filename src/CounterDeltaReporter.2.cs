@@ -1,0 +1,68 @@
+/// <summary>
+/// Reads one counter block from shared memory and raises an event for each field that changed since
+/// the last read.
+/// </summary>
+public sealed class CounterDeltaReporter : SharedMemoryChannel<RegisterBlock7, MetricSnapshot>, IMetricReporter, IDeltaSource<RegisterBlock7, MetricSnapshot>
+{
+    private int _index;
+
+    public CounterDeltaReporter(CollectorContext context) : base(context)
+    {
+    }
+
+    public override void SetIndex(int index)
+    {
+        _index = index;
+        // The map and mutex names carry the index, so each index attaches to its own counter
+        // block.
+        Open(string.Format("CounterMap{0}", index), string.Format("CounterMutex{0}", index));
+    }
+
+    public override void ClearValues()
+    {
+        // The previous snapshot must be read before SetSecondValue overwrites it.
+        MetricSnapshot previous = GetSecondValue();
+        MetricSnapshot current = ReadSecond();
+        SetSecondValue(current);
+
+        // Unsigned subtraction: if the counter goes backwards, the delta wraps to a huge value and
+        // is still reported.
+        ulong delta = current.TotalCount - previous.TotalCount;
+        if (delta > 0ul)
+        {
+            var args = new TestEventArgs();
+            args.SetColumn(_index);
+            args.Name = "TotalCount";
+            args.SetSize(delta);
+            OnDataReceived(args);
+        }
+
+        // The other fields report their new value, not a difference.
+        if (current.CurrentValue != previous.CurrentValue)
+        {
+            var args = new TestEventArgs();
+            args.SetColumn(_index);
+            args.Name = "CurrentValue";
+            args.SetSize(current.CurrentValue);
+            OnDataReceived(args);
+        }
+
+        if (current.StateCode != previous.StateCode)
+        {
+            var args = new TestEventArgs();
+            args.SetColumn(_index);
+            args.Name = "StateCode";
+            args.SetSize(current.StateCode);
+            OnDataReceived(args);
+        }
+
+        if (current.StepCount != previous.StepCount)
+        {
+            var args = new TestEventArgs();
+            args.SetColumn(_index);
+            args.Name = "StepCount";
+            args.SetSize(current.StepCount);
+            OnDataReceived(args);
+        }
+    }
+}

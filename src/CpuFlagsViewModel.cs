@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+/// <summary>
+/// Flags throws NullReferenceException until ApplySensor is called. ApplySensor raises no
+/// notification, so bindings read the flags only at their next refresh, such as a language change.
+/// </summary>
+public sealed class CpuFlagsViewModel : ViewModelBase, IFlagsViewModel
+{
+    private readonly ILocalizationService m_Language;
+    private HwInfoTreeNode                m_Sensor;
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    /// <param name="language"></param>
+    public CpuFlagsViewModel(ILocalizationService language)
+    {
+        m_Language = language;
+        m_Language.PropertyChanged += OnLanguageChanged;
+    }
+
+    #region Public Methods
+
+    public void ApplySensor(HwInfoTreeNode sensor)
+    {
+        m_Sensor = sensor;
+    }
+
+    /// <summary>
+    /// Called when [language changed].
+    /// </summary>
+    /// <param name="sender">The sender.</param>
+    /// <param name="e">The <see cref="PropertyChangedEventArgs" /> instance containing the event data.</param>
+    private void OnLanguageChanged(object sender, PropertyChangedEventArgs e)
+    {
+        RaisePropertyChanged(string.Empty);
+    }
+
+    #endregion
+
+    #region Public Properties
+
+    /// <summary>
+    /// Gets the cpu flags.
+    /// </summary>
+    public List<string> Flags => m_Sensor.Flags;
+
+    public string Title => m_Language["CpuFrequenciesTooltip"];
+
+    #endregion
+}

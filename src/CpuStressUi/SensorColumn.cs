@@ -1,0 +1,11 @@
+namespace CpuStressUi
+{
+	/// <summary>
+	/// The columns sensors can be grouped or sorted by.
+	/// </summary>
+	public enum SensorColumn
+	{
+		DeviceName,
+		SensorClass
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace CpuStressUi
+{
+	public sealed class ArrowKeyScrollView : UserControl, IComponentConnector
+	{
+		private bool _contentLoaded;
+
+		public ArrowKeyScrollView()
+		{
+			InitializeComponent();
+		}
+
+		private void OnRequestBringIntoView(object obj, RequestBringIntoViewEventArgs e)
+		{
+			if (Keyboard.IsKeyDown(Key.Down) || Keyboard.IsKeyDown(Key.Up))
+			{
+				return;
+			}
+			e.Handled = true;
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		public void InitializeComponent()
+		{
+			if (_contentLoaded) { return; }
+			_contentLoaded = true;
+			var resourceLocator = new Uri(StringResolver.pe(-363420858), UriKind.Relative);
+			Application.LoadComponent(this, resourceLocator);
+		}
+
+		[DebuggerNonUserCode]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		void IComponentConnector.Connect(int connectionId, object target)
+		{
+			_contentLoaded = true;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Event arguments carrying no data.
+/// </summary>
+public sealed class EmptyEventArgs2 : EventArgs
+{
+    public EmptyEventArgs2()
+    {
+    }
+}

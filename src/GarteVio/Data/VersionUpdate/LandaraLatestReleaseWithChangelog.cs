@@ -1,0 +1,14 @@
+namespace GarteVio.Data.VersionUpdate;
+
+/// <summary>
+/// Pairs the newest stable and testing releases; either one may be null.
+/// </summary>
+internal sealed class LandaraLatestReleaseWithChangelog
+{
+    public LandaraLatestReleaseWithChangelog()
+    {
+    }
+
+    public LandaraReleaseWithChangelog Stable { get; set; }
+    public LandaraReleaseWithChangelog Testing { get; set; }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace GarteVio.Models.VersionUpdate
+{
+	/// <summary>
+	/// Plain data holder; unlike the other version-update arguments, it is not an EventArgs.
+	/// </summary>
+	public class PostVersionArgs
+	{
+		public string Edition { get; set; }
+
+		public string Email { get; set; }
+
+		public DateTime LicenseDate { get; set; }
+
+		public DateTime LocalDate { get; set; }
+	}
+}

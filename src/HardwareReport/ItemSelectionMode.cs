@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using GarteVio.Interfaces;
+
+namespace HardwareReport {
+    /// <summary>
+    /// Stored in JSON by name, so renaming a member breaks saved settings.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum ItemSelectionMode {
+        All,
+        OnlyChecked
+    }
+}

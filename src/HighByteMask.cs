@@ -1,0 +1,7 @@
+internal static class HighByteMask
+{
+    public static int MaskHighByte(int value)
+    {
+        return value & -16777216;
+    }
+}

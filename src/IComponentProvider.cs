@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Hardware component list; Refresh reloads it.
+/// </summary>
+public interface IComponentProvider
+{
+    List<IHwInfoDescriptor> GetComponents();
+
+    void Refresh();
+}

@@ -1,0 +1,7 @@
+public interface ICpuLandaraConfigObserver : IAsyncExecutable
+{
+    /// <summary>
+    /// Receives advanced thread settings to apply; also asynchronously executable.
+    /// </summary>
+    void ApplyConfig(CpuLandaraAdvancedThreadSettings settings);
+}

@@ -1,0 +1,117 @@
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows.Input;
+using GarteVio.Data.Tests.Landara;
+using GarteVio.Interfaces.Models.Tests.CpuLandara;
+
+/// <summary>
+/// CPU test settings: data set, mode, load type, threads, instruction set and starting cycle.
+/// </summary>
+public interface ICpuLandaraViewModel2 : IConfigurable, INotifyPropertyChanged
+{
+    CpuLandaraDataSet DataSet { get; set; }
+
+    string DataSetTitle { get; }
+
+    string ThreadsTitle { get; }
+
+    string DataSetToolTip { get; }
+
+    string ThreadsToolTip { get; }
+
+    string InstructionSetTitle { get; }
+
+    string InstructionSetToolTip { get; }
+
+    CpuLandaraConfig Config { get; set; }
+
+    string ModeExtremeLabel { get; }
+
+    string ModeExtremeToolTip { get; }
+
+    string DataSetSmallLabel { get; }
+
+    string DataSetSmallToolTip { get; }
+
+    string DataSetMediumLabel { get; }
+
+    string DataSetMediumToolTip { get; }
+
+    string DataSetLargeLabel { get; }
+
+    string DataSetLargeToolTip { get; }
+
+    string ModeTitle { get; }
+
+    string ModeTooltip { get; }
+
+    string ModeNormalLabel { get; }
+
+    string ModeNormalToolTip { get; }
+
+    string LoadTypeTitle { get; }
+
+    string LoadTypeTooltip { get; }
+
+    string LoadTypeVariableLabel { get; }
+
+    string LoadTypeVariableToolTip { get; }
+
+    string LoadTypeSteadyLabel { get; }
+
+    string LoadTypeSteadyToolTip { get; }
+
+    string ThreadsAutoTitle { get; }
+
+    string ThreadsAutoToolTip { get; }
+
+    string ThreadsFixedTitle { get; }
+
+    string ThreadsFixedToolTip { get; }
+
+    string ThreadsAdvancedTitle { get; }
+
+    string ThreadsAdvancedToolTip { get; }
+
+    CpuLandaraLoadType LoadType { get; set; }
+
+    CpuLandaraMode Mode { get; set; }
+
+    string ThreadCountTitle { get; }
+
+    string ThreadCountToolTip { get; }
+
+    /// <summary>
+    /// Kept as a string for text input; applies when Threads is fixed.
+    /// </summary>
+    string FixedThreadCount { get; set; }
+
+    CpuLandaraThreads Threads { get; set; }
+
+    string AdvancedThreadSettingsTitle { get; }
+
+    string AdvancedThreadSettingsToolTip { get; }
+
+    /// <summary>
+    /// Opens per-thread settings used in advanced thread mode.
+    /// </summary>
+    ICommand OpenAdvancedThreadSettingsCommand { get; }
+
+    ICpuAdvancedThreadViewModel CpuLandaraAdvancedThreadSettingsUserControlViewModel { get; }
+
+    /// <summary>
+    /// Instruction sets offered, each pairing a translator key with a value.
+    /// </summary>
+    ObservableCollection<IInstructionSetItem> InstructionSetComboBoxItems { get; }
+
+    IInstructionSetItem SelectedInstructionSet { get; set; }
+
+    string StartAtCycleTitle { get; }
+
+    string StartAtCycleToolTip { get; }
+
+    /// <summary>
+    /// Cycle to start the test at, entered as text.
+    /// </summary>
+    string StartAtCycle { get; set; }
+}

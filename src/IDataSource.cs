@@ -1,0 +1,7 @@
+/// <summary>
+/// Anything that can provide a data provider.
+/// </summary>
+internal interface IDataSource
+{
+    IDataProvider GetDataProvider();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Base of IItemEnumerable; exposes the value source behind items.
+/// </summary>
+internal interface IItemSource
+{
+    IValueSource GetSource();
+}

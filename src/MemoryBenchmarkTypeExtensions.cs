@@ -1,0 +1,23 @@
+using GarteVio.Data.Benchmark;
+using System;
+
+public static class MemoryBenchmarkTypeExtensions
+{
+    /// <summary>
+    /// Fixed English names, not localized; any new enum member must be added here or this throws.
+    /// </summary>
+    public static string GetDisplayName(this MemoryBenchmark.MemoryBenchmarkType value)
+    {
+        switch (value)
+        {
+            case MemoryBenchmark.MemoryBenchmarkType.Read:
+                return "Read";
+            case MemoryBenchmark.MemoryBenchmarkType.Write:
+                return "Write";
+            case MemoryBenchmark.MemoryBenchmarkType.Combined:
+                return "Combined";
+            default:
+                throw new ArgumentOutOfRangeException(nameof(value), value, null);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using GarteVio.Models.Tests;
+
+public sealed class MonitoringOnlyTestModel : TestResult
+{
+    public MonitoringOnlyTestModel()
+    {
+        TestType = TestType.MonitoringOnly;
+    }
+}

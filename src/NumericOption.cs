@@ -1,0 +1,7 @@
+public class NumericOption : NamedEntry
+{
+    /// <summary>
+    /// A public field, not a property, so WPF bindings cannot target it.
+    /// </summary>
+    public double Value;
+}

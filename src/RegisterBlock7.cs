@@ -1,0 +1,12 @@
+/// <summary>
+/// Seven consecutive 64-bit words, 56 bytes with sequential layout.
+/// </summary>
+public struct RegisterBlock7 {
+    public ulong Word1;
+    public ulong Word2;
+    public ulong Word3;
+    public ulong Word4;
+    public ulong Word5;
+    public ulong Word6;
+    public ulong Word7;
+}

@@ -1,0 +1,72 @@
+/// <summary>
+/// Reads per-CPU counter snapshots from shared memory and reports only those that changed since the
+/// last read.
+/// </summary>
+public sealed class ResultDeltaRecorder : SharedMemoryChannel<CpuTimeSample, PerfSnapshot>, IAppConfig, IDeltaSource<CpuTimeSample, PerfSnapshot>
+{
+    private int _cpuNumber;
+
+    public ResultDeltaRecorder(CollectorContext dataProvider) : base(dataProvider)
+    {
+    }
+
+    /// <inheritdoc />
+    public override void SetIndex(int cpuNumber)
+    {
+        _cpuNumber = cpuNumber;
+        // The channel name includes the CPU number, so each recorder reads only its own CPU's
+        // block.
+        Open(
+            $"Landara CPU {cpuNumber}",
+            $"Landara CPU {cpuNumber}");
+    }
+
+    /// <inheritdoc />
+    public override void ClearValues()
+    {
+        // The previous snapshot is replaced by the new one before anything is reported, so every
+        // call compares against the call before it.
+        var startValue = GetSecondValue();
+        var endValue = ReadSecond();
+        SetSecondValue(endValue);
+        var clockDiff = endValue.CpuClockSpeedCounters - startValue.CpuClockSpeedCounters;
+        // The clock value is reported as a difference and only when it went up; throttling,
+        // temperature and voltage are reported as their new raw value whenever they change in
+        // either direction.
+        if (clockDiff > 0)
+        {
+            var counter = new TestEventArgs();
+            counter.SetColumn(_cpuNumber);
+            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuAvgClock);
+            counter.SetSize(clockDiff);
+            OnDataReceived(counter);
+        }
+
+        if (endValue.CpuThrottlingCounters != startValue.CpuThrottlingCounters)
+        {
+            var counter = new TestEventArgs();
+            counter.SetColumn(_cpuNumber);
+            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuThrottling);
+            counter.SetSize(endValue.CpuThrottlingCounters);
+            OnDataReceived(counter);
+        }
+
+        if (endValue.CpuTemperatureCounters != startValue.CpuTemperatureCounters)
+        {
+            var counter = new TestEventArgs();
+            counter.SetColumn(_cpuNumber);
+            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuAvgTemperature);
+            counter.SetSize(endValue.CpuTemperatureCounters);
+            OnDataReceived(counter);
+        }
+
+        if (endValue.CpuVoltageCounters != startValue.CpuVoltageCounters)
+        {
+            var counter = new TestEventArgs();
+            counter.SetColumn(_cpuNumber);
+            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuVoltage);
+            counter.SetSize(endValue.CpuVoltageCounters);
+            OnDataReceived(counter);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Ten 64-bit counters, 80 bytes; field order sets each counter's offset.
+/// </summary>
+public struct ThreadCounters
+{
+    public ulong Counter1;
+    public ulong Counter2;
+    public ulong Counter3;
+    public ulong Counter4;
+    public ulong Counter5;
+    public ulong Counter6;
+    public ulong Counter7;
+    public ulong Counter8;
+    public ulong Counter9;
+    public ulong Counter10;
+}
