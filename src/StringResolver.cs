@@ -1,0 +1,21 @@
+// Stand-in for the program's hidden-string resolver, which is not in the repository: it decodes nothing and
+// returns the id itself as invariant text.
+using System.Globalization;
+
+internal static class StringResolver
+{
+    public static string ResolveString(int id)
+    {
+        return id.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public static string pe(int id)
+    {
+        return id.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public static string Get(int id)
+    {
+        return id.ToString(CultureInfo.InvariantCulture);
+    }
+}
