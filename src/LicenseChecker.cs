@@ -12,7 +12,7 @@ public sealed class LicenseChecker : IStateStore
 
     private bool isLoaded;
 
-    private ProxyHandle state;
+    private ProxyHandle state = new ProxyHandle();
 
     public LicenseChecker()
     {
