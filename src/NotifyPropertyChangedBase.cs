@@ -21,7 +21,7 @@ public class NotifyPropertyChangedBase : INotifyPropertyChanged
         PropertyChanged?.Invoke(this, new(propertyName));
     }
 
-    protected bool SetField<T>(ref T field, T value, string[] dependentProperties, [CallerMemberName] string propertyName = null) where T : IEquatable<T>
+    protected bool SetField<T>(ref T field, T value, string[] dependentProperties = null, [CallerMemberName] string propertyName = null) where T : IEquatable<T>
     {
         if (EqualityComparer<T>.Default.Equals(field, value))
         {
@@ -31,7 +31,7 @@ public class NotifyPropertyChangedBase : INotifyPropertyChanged
         return UpdateField(ref field, value, dependentProperties, propertyName);
     }
 
-    protected bool SetReference<T>(ref T field, T value, string[] dependentProperties, [CallerMemberName] string propertyName = null) where T : class
+    protected bool SetReference<T>(ref T field, T value, string[] dependentProperties = null, [CallerMemberName] string propertyName = null) where T : class
     {
         // Reference comparison: an equal but distinct instance still counts as a change.
         if (field == value)
@@ -42,7 +42,7 @@ public class NotifyPropertyChangedBase : INotifyPropertyChanged
         return UpdateField(ref field, value, dependentProperties, propertyName);
     }
 
-    protected bool SetStruct<T>(ref T field, T value, string[] dependentProperties, [CallerMemberName] string propertyName = null) where T : struct
+    protected bool SetStruct<T>(ref T field, T value, string[] dependentProperties = null, [CallerMemberName] string propertyName = null) where T : struct
     {
         if (EqualityComparer<T>.Default.Equals(field, value))
         {

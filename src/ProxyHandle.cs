@@ -102,6 +102,53 @@ public sealed class ProxyHandle
         }
     }
 
+    public bool ira => IsAvailable;
+
+    public bool IsRa => IsAvailable;
+
+    public bool IsValid => IsAvailable;
+
+    public bool IsUnlocked => IsAvailable;
+
+    public bool IsCorporate => IsAvailable;
+
+    public bool IsEnterprise => IsAvailable;
+
+    public bool KeepOnTopActive => IsAvailable;
+
+    public DateTime ExpirationDate => IsAvailable ? LastUpdated : DateTime.MinValue;
+
+    public DateTime LicenseExpirationDate => ExpirationDate;
+
+    public DateTime irb => ExpirationDate;
+
+    public string ird
+    {
+        get
+        {
+            object[] args = { this };
+            return (string)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
+
+    public string AllowedDomain
+    {
+        get
+        {
+            object[] args = { this };
+            return (string)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
+
+    public string DecodedContents
+    {
+        get
+        {
+            object[] args = { this };
+            return (string)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
+
     #region Methods
     private void SetData(string cpu, string hex_ids)
     {
