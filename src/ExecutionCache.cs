@@ -114,6 +114,12 @@ public sealed class ExecutionCache : ITestRunner
         }
     }
 
+    public ExecutionDto GetExecutor()
+    {
+        return LoadExecution(latestExecutionFile)
+            ?? executionFiles.OrderByDescending(File.GetLastWriteTime).Select(LoadExecution).FirstOrDefault(execution => execution != null);
+    }
+
     private ExecutionDto LoadExecution(string path)
     {
         try

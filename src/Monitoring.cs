@@ -5,30 +5,24 @@ using GarteVio.Dto.Monitoring;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;
 
 /// <summary>
-/// Controls the monitoring loop; events are exposed as explicit add_/remove_ methods, so every add
-/// needs a matching remove.
+/// Controls the monitoring loop.
 /// </summary>
 public interface CollectorContext
 {
     bool GetIsRunning();
     void SetIsRunning(bool isRunning);
-    void add_SensorsRefreshed(EventHandler<EmptyEventArgs2> handler);
-    void remove_SensorsRefreshed(EventHandler<EmptyEventArgs2> handler);
-    void add_ReadingsRefreshed(EventHandler<EmptyEventArgs> handler);
-    void remove_ReadingsRefreshed(EventHandler<EmptyEventArgs> handler);
+    event EventHandler<EmptyEventArgs2> SensorsRefreshed;
+    event EventHandler<EmptyEventArgs> ReadingsRefreshed;
     /// <summary>
     /// ResetRun, CompleteRun and CancelRun end or restart the recorded run in different ways, while
     /// IsRunning only pauses or resumes collection.
     /// </summary>
     void ResetRun();
-    void add_MonitoringTick(EventHandler<EmptyEventArgs3> handler);
-    void remove_MonitoringTick(EventHandler<EmptyEventArgs3> handler);
+    event EventHandler<EmptyEventArgs3> MonitoringTick;
     void CompleteRun();
     void CancelRun();
-    void add_Paused(EventHandler<EventArgs> handler);
-    void remove_Paused(EventHandler<EventArgs> handler);
-    void add_GraphTick(EventHandler<ShutdownEventArgs> handler);
-    void remove_GraphTick(EventHandler<ShutdownEventArgs> handler);
+    event EventHandler<EventArgs> Paused;
+    event EventHandler<ShutdownEventArgs> GraphTick;
 }
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
-using GarteVio.Interfaces.Events;
+using GarteVio.Data.Settings;
 using GarteVio.Interfaces.Models.Tests.CpuLandara;
-using GarteVio.Misc;
 
 /// <summary>
 /// Raises refresh events on three timers: statistics every second, plus monitoring and graph ticks
@@ -37,9 +36,9 @@ public sealed class MonitoringService : CollectorContext
         
         // Converts the setting to milliseconds: 2 with unit seconds becomes 2000 ms. The 100 ms
         // floor is applied only on later changes, not here.
-        monitoringTimer = new HighResolutionTimer (this.settingsProvider.GetSettings ().MonitoringUpdateIntervalUnit == TimeUnit.Millisecond ? (float) this.settingsProvider.GetSettings ().MonitoringUpdateInterval : (float) (this.settingsProvider.GetSettings ().MonitoringUpdateInterval * 1000));
+        monitoringTimer = new HighResolutionTimer (this.settingsProvider.GetSettings ().MonitoringUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? (float) this.settingsProvider.GetSettings ().MonitoringUpdateInterval : (float) (this.settingsProvider.GetSettings ().MonitoringUpdateInterval * 1000));
         monitoringTimer.AddTickHandler (OnMonitoringTimerTick);
-        graphTimer = new HighResolutionTimer (this.settingsProvider.GetSettings ().GraphUpdateIntervalUnit == TimeUnit.Millisecond ? (float) this.settingsProvider.GetSettings ().GraphUpdateInterval : (float) (this.settingsProvider.GetSettings ().GraphUpdateInterval * 1000));
+        graphTimer = new HighResolutionTimer (this.settingsProvider.GetSettings ().GraphUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? (float) this.settingsProvider.GetSettings ().GraphUpdateInterval : (float) (this.settingsProvider.GetSettings ().GraphUpdateInterval * 1000));
         graphTimer.AddTickHandler (OnGraphTimerTick);
     }
 
@@ -102,7 +101,7 @@ public sealed class MonitoringService : CollectorContext
     {
         if (e.PropertyName == "MonitoringUpdateInterval" || e.PropertyName == "MonitoringUpdateIntervalUnit")
         {
-            monitoringTimer.SetInterval (settingsProvider.GetSettings ().MonitoringUpdateIntervalUnit == TimeUnit.Millisecond ? (float) settingsProvider.GetSettings ().MonitoringUpdateInterval : (float) (settingsProvider.GetSettings ().MonitoringUpdateInterval * 1000));
+            monitoringTimer.SetInterval (settingsProvider.GetSettings ().MonitoringUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? (float) settingsProvider.GetSettings ().MonitoringUpdateInterval : (float) (settingsProvider.GetSettings ().MonitoringUpdateInterval * 1000));
             // Clamped to at least 100 ms, so a setting of 10 ms runs at 100 ms.
             if (monitoringTimer.GetIntervalMs () < 100f)
             {
@@ -116,7 +115,7 @@ public sealed class MonitoringService : CollectorContext
         }
         if (e.PropertyName == "GraphUpdateInterval" || e.PropertyName == "GraphUpdateIntervalUnit")
         {
-            graphTimer.SetInterval (settingsProvider.GetSettings ().GraphUpdateIntervalUnit == TimeUnit.Millisecond ? (float) settingsProvider.GetSettings ().GraphUpdateInterval : (float) (settingsProvider.GetSettings ().GraphUpdateInterval * 1000));
+            graphTimer.SetInterval (settingsProvider.GetSettings ().GraphUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? (float) settingsProvider.GetSettings ().GraphUpdateInterval : (float) (settingsProvider.GetSettings ().GraphUpdateInterval * 1000));
             // The graph floor is 200 ms, twice the monitoring floor.
             if (graphTimer.GetIntervalMs () < 200f)
             {

@@ -251,7 +251,7 @@ public sealed class TestScheduleRunner : NotifyPropertyChangedBase, IScheduleExe
         periodeExecution.IsInfinite = this.CurrentSchedulePeriod().IsInfinite;
         periodeExecution.Started = DateTime.Now;
         periodeExecution.StartX = this.executionStopwatch.Elapsed.TotalSeconds;
-        this.collectorContext.SetBenchmarkActive(TestTypeExtensions.IsBenchmark(this.CurrentSchedulePeriod().TestType));
+        this.collectorContext.SetIsRunning(TestTypeExtensions.IsBenchmark(this.CurrentSchedulePeriod().TestType));
         this.stopwatch.Start();
         // Only finite non-benchmark periods are timed. Infinite periods end on Stop. Benchmark
         // periods end when OnReadingsRefreshed sees BenchmarkDone.
@@ -285,7 +285,7 @@ public sealed class TestScheduleRunner : NotifyPropertyChangedBase, IScheduleExe
         // The timer is stopped here because this exit action also runs on Stop and on crash, not
         // only when the timer ticks.
         this.periodTimer.Stop(true);
-        this.collectorContext.SetBenchmarkActive(false);
+        this.collectorContext.SetIsRunning(false);
         this.CurrentSchedulePeriodExecution.Ended = DateTime.Now;
         this.CurrentSchedulePeriodExecution.EndX = this.executionStopwatch.Elapsed.TotalSeconds;
         // This has to run before periodIndex changes. The next period's entry action increments
@@ -320,7 +320,7 @@ public sealed class TestScheduleRunner : NotifyPropertyChangedBase, IScheduleExe
             this.Execution.Result = scheduleExecutionResult;
         }
 
-        if (this.Execution.Result == ScheduleExecutionResult.None)
+        if (this.Execution.Result == ScheduleExecutionResult.Finished)
         {
             this.LogLine(TestLogLineType.Info, "ExecutionFinishedSuccessfull", null, false);
         }

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;
 
-public class Placeholder
+public class Placeholder : ITestConfig
 {
     public Placeholder()
     {

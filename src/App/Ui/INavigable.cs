@@ -1,0 +1,6 @@
+namespace App.Ui
+{
+    public interface INavigable
+    {
+    }
+}

@@ -1,0 +1,5 @@
+using System;
+
+public sealed class GraphTickArgs : EventArgs
+{
+}

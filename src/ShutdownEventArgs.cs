@@ -1,0 +1,5 @@
+using System;
+
+public sealed class ShutdownEventArgs : EventArgs
+{
+}
