@@ -82,8 +82,8 @@ public sealed class AutoUpdateViewModel : ViewModelBase, IAutoUpdateViewModel, I
 
             Directory.CreateDirectory(autoupdater);
             ExtractZipToDirectory(EmbeddedResources.LoadEmbeddedResource("Resources/Files/Zip/AUTOUPDATER.zip"), autoupdater);
-            ExternalProcess updaterProcess = new ExternalProcess(Path.Combine(autoupdater, "occp_update.exe"), parameters, true, false);
-            updaterProcess.gra(ProcessPriorityClass.Normal);
+            ProcessRunner updaterProcess = new ProcessRunner(Path.Combine(autoupdater, "occp_update.exe"), parameters, true, false);
+            updaterProcess.Start(ProcessPriorityClass.Normal);
 
             // The process ends as soon as the updater has started.
             Environment.Exit(0);
