@@ -52,7 +52,7 @@ public class NotifyPropertyChangedBase : INotifyPropertyChanged
         return UpdateField(ref field, value, dependentProperties, propertyName);
     }
 
-    private bool UpdateField<T>(ref T field, T value, string[] dependentProperties, string propertyName)
+    protected bool UpdateField<T>(ref T field, T value, string[] dependentProperties, string propertyName)
     {
         field = value;
         // The changed property is always raised first, then dependents.
