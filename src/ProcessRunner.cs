@@ -90,7 +90,22 @@ public sealed class ProcessRunner
     /// </summary>
     public Task<bool> WaitForExitAsync()
     {
-        return Task.Run(() => !started || process.WaitForExit(ExitWaitMilliseconds));
+        return Task.Run(() =>
+        {
+            if (!started)
+            {
+                return true;
+            }
+
+            if (!process.WaitForExit(ExitWaitMilliseconds))
+            {
+                return false;
+            }
+
+            // Only the wait without a timeout also waits for the last redirected output lines.
+            process.WaitForExit();
+            return true;
+        });
     }
 
     public StringQueue GetOutputBuffer()
