@@ -1,0 +1,66 @@
+// Stand-in for LANDARA-CLI.exe, the CPU stress worker that CpuLandara.2.cs starts from the "LANDARA_CLI" archive
+// (%TEMP%\LANDARA\Results\LANDARA-CLI.exe "*FORCED*_AS_SOLRONOR"). It talks through ThreadCountGraphViewModel's
+// channel, index 0, named by the same format call as the host: request LandaraRunOptions, response
+// MemoryBenchmarkBuffer (FirstValue MiB in use, SecondValue cycle, ThirdValue iterations, LargeBlockField the error
+// count of each thread, FifthValue the hash length, SmallBlockField the hash). Busy threads repeat a fixed workload
+// and count each result that differs from their first as an error. It runs until the host sets the channel event.
+using System;
+using System.Threading;
+
+internal static class Program
+{
+    private const int KernelLength = 200000;
+    private const int BufferMiB = 8;
+
+    private static unsafe int Main(string[] args)
+    {
+        const int index = 0;
+        using (var channel = new WorkerChannel<LandaraRunOptions, MemoryBenchmarkBuffer>(
+            string.Format(StringResolver.ResolveString(-406599024), index),
+            string.Format(StringResolver.ResolveString(-406598998), index)))
+        {
+            channel.ReadRequest();
+            var threadCount = Math.Min(Environment.ProcessorCount, 2048);
+            var errors = new long[threadCount];
+            var references = new double[threadCount];
+            long iterations = 0;
+            Work.StartThreads(threadCount, thread =>
+            {
+                var buffer = new double[BufferMiB * 131072];
+                references[thread] = Work.Kernel(thread, KernelLength);
+                for (var i = 0; ; i = (i + 1) % buffer.Length)
+                {
+                    buffer[i] = Work.Kernel(thread, KernelLength);
+                    if (buffer[i] != references[thread])
+                    {
+                        Interlocked.Increment(ref errors[thread]);
+                    }
+
+                    Interlocked.Increment(ref iterations);
+                }
+            });
+
+            var response = new MemoryBenchmarkBuffer();
+            while (!channel.WaitForStop(1000))
+            {
+                response.FirstValue = (ulong)(threadCount * BufferMiB);
+                response.SecondValue++;
+                response.ThirdValue = (ulong)Interlocked.Read(ref iterations);
+                var perThread = &response.LargeBlockField.Data;
+                for (var i = 0; i < threadCount; i++)
+                {
+                    perThread[i] = (ulong)Interlocked.Read(ref errors[i]);
+                }
+
+                if (response.FifthValue == 0 && Array.TrueForAll(references, r => r != 0))
+                {
+                    response.FifthValue = Work.CopyAscii(Work.Hash(string.Join(";", references)), &response.SmallBlockField.Data, 2048);
+                }
+
+                channel.WriteResponse(response);
+            }
+        }
+
+        return 0;
+    }
+}
