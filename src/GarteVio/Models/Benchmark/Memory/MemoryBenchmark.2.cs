@@ -187,7 +187,7 @@ namespace GarteVio.Models.Benchmark.Memory
                 m_OnBenchStopped?.Invoke(this, EventArgs.Empty);
             });
 
-            _childProcess = new ProcessRunner(MemoryTmpBenchFolder(), "MemoryBench.exe", true, false);
+            _childProcess = new ProcessRunner(Path.Combine(MemoryBenchFolder(), "MemoryBench.exe"), "MemoryBench.exe", true, false);
             _childProcess.Start(ProcessPriorityClass.Normal);
             _benchmarkRunning = true;
             _testResult.Status = TestStatus.Running;

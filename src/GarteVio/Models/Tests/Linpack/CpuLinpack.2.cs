@@ -44,6 +44,7 @@ namespace GarteVio.Models.Tests.Linpack
         private static readonly string linpackCopyPath = Path.Combine(Path.GetTempPath(), AppHelper.Instance.AppId ?? "");
         private static readonly string parameterFileName = "input64.txt";
         private static readonly string resultFileName = "result64.txt";
+        private static readonly string exeFileName = "linpack_xeon64.exe";
 
 
         public TestType TestType => TestType.CpuLinpack;
@@ -81,7 +82,7 @@ namespace GarteVio.Models.Tests.Linpack
 
         private string GetExePath(CpuLinpackVersion version)
         {
-            return Path.Combine(GetLinpackPath(version), resultFileName);
+            return Path.Combine(GetLinpackPath(version), exeFileName);
         }
 
         private string GetParameterPath(CpuLinpackVersion version)
