@@ -19,7 +19,7 @@ internal static class Program
             string.Format(StringResolver.ResolveString(-406599024), index),
             string.Format(StringResolver.ResolveString(-406598998), index)))
         {
-            channel.ReadRequest();
+            channel.ReadRequest(out _);
             var threadCount = Math.Min(Environment.ProcessorCount, 2048);
             var errors = new long[threadCount];
             var references = new double[threadCount];
@@ -57,7 +57,7 @@ internal static class Program
                     response.FifthValue = Work.CopyAscii(Work.Hash(string.Join(";", references)), &response.SmallBlockField.Data, 2048);
                 }
 
-                channel.WriteResponse(response);
+                channel.WriteResponse(ref response);
             }
         }
 

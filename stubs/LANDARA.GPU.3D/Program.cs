@@ -15,7 +15,7 @@ internal static class Program
         var index = args.Length > 0 ? int.Parse(args[0]) : 0;
         using (var channel = new WorkerChannel<CpuCounters, StressBuffer>(string.Format("CounterData{0}", index), string.Format("CounterEvent{0}", index)))
         {
-            var settings = channel.ReadRequest();
+            channel.ReadRequest(out var settings);
             var iterations = 64 * (int)Math.Max(1, settings.Counter6 + 1);
             var usage = settings.Counter7 == 0 || settings.Counter7 > 100 ? 100 : (int)settings.Counter7;
             var reference = Work.RenderFrame(256, iterations);
@@ -38,7 +38,7 @@ internal static class Program
                     response.Word1 = framesThisSecond * 1000 / (ulong)second.ElapsedMilliseconds;
                     framesThisSecond = 0;
                     second.Restart();
-                    channel.WriteResponse(response);
+                    channel.WriteResponse(ref response);
                 }
             }
         }

@@ -22,7 +22,7 @@ internal static class Program
             string.Format(StringResolver.ResolveString(-406599024), index),
             string.Format(StringResolver.ResolveString(-406598998), index)))
         {
-            channel.ReadRequest();
+            channel.ReadRequest(out _);
             var threadCount = Environment.ProcessorCount;
             long workloads = 0, errors = 0;
             var reference = Work.Kernel(1, KernelLength);
@@ -56,7 +56,7 @@ internal static class Program
             response.FirstValue = (ulong)threadCount;
             response.FourthValue = (ulong)(workloads / seconds * 100);
             response.FifthValue = Work.CopyAscii(Work.Hash("CpuBenchmark:" + threadCount + ":" + reference), &response.SmallBlockField.Data, 2048);
-            channel.WriteResponse(response);
+            channel.WriteResponse(ref response);
         }
 
         return 587;

@@ -14,7 +14,7 @@ internal static class Program
         const int index = 0;
         using (var channel = new WorkerChannel<RegisterBlock7, MetricSnapshot>(string.Format("CounterMap{0}", index), string.Format("CounterMutex{0}", index)))
         {
-            var settings = channel.ReadRequest();
+            channel.ReadRequest(out var settings);
             var threadCount = (int)Math.Max(1, settings.Word3);
             var mib = (int)Math.Max(1, settings.Word5);
             long errors = 0;
@@ -53,7 +53,7 @@ internal static class Program
                     response.Value4 = Work.CopyAscii(Work.Hash(threadCount + "x" + mib + "MiB:" + response.Value1), response.Data, 2048);
                 }
 
-                channel.WriteResponse(response);
+                channel.WriteResponse(ref response);
             }
         }
 

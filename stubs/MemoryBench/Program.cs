@@ -19,7 +19,8 @@ internal static class Program
         using (var barrier = new EventWaitHandle(false, EventResetMode.AutoReset, "Global\\LANDARA_MEMORY"))
         using (var channel = new WorkerChannel<RegisterBlock7, MetricSnapshot>(string.Format("CounterMap{0}", index), string.Format("CounterMutex{0}", index)))
         {
-            var type = channel.ReadRequest().Word7;
+            channel.ReadRequest(out var settings);
+            var type = settings.Word7;
             var source = new ulong[BufferWords];
             var target = new ulong[BufferWords];
             for (var i = 0; i < source.Length; i++)
@@ -62,7 +63,7 @@ internal static class Program
             var response = new MetricSnapshot();
             response.Value3 = (ulong)(bytes / 1e6 / seconds * 100);
             response.Value4 = Work.CopyAscii(Work.Hash("MemoryBench:" + type + ":" + response.Value3 + ":" + checksum), response.Data, 2048);
-            channel.WriteResponse(response);
+            channel.WriteResponse(ref response);
         }
 
         return 587;

@@ -19,7 +19,8 @@ internal static class Program
             string.Format(StringResolver.ResolveString(-406599336), index),
             string.Format(StringResolver.ResolveString(-406599300), index)))
         {
-            var intensity = channel.ReadRequest().Word3;
+            channel.ReadRequest(out var settings);
+            var intensity = settings.Word3;
             intensity = intensity == 0 || intensity > 100 ? 100 : intensity;
             var reference = Work.RenderFrame(256, 128);
             var response = new TimingBuffer { Word3 = intensity };
@@ -39,7 +40,7 @@ internal static class Program
 
                 Thread.Sleep((int)Math.Max(0, 1000 - second.ElapsedMilliseconds));
                 response.Word4 = frames;
-                channel.WriteResponse(response);
+                channel.WriteResponse(ref response);
             }
         }
 

@@ -16,7 +16,8 @@ internal static class Program
         const int index = 0;
         using (var channel = new WorkerChannel<CpuTimeSample, PerfSnapshot>(string.Format("Landara CPU {0}", index), string.Format("Landara CPU {0}", index)))
         {
-            var mib = (int)Math.Max(ChunkMiB, channel.ReadRequest().Sample5);
+            channel.ReadRequest(out var settings);
+            var mib = (int)Math.Max(ChunkMiB, settings.Sample5);
             var chunks = new List<ulong[]>();
             var response = new PerfSnapshot();
             for (var allocated = 0; allocated < mib; allocated += ChunkMiB)
@@ -32,7 +33,7 @@ internal static class Program
             }
 
             response.Value2 = (ulong)(chunks.Count * ChunkMiB);
-            channel.WriteResponse(response);
+            channel.WriteResponse(ref response);
             for (ulong cycle = 1; ; cycle++)
             {
                 var seed = cycle * 0x9E3779B97F4A7C15UL;
@@ -61,7 +62,7 @@ internal static class Program
                 }
 
                 response.Value0 = cycle;
-                channel.WriteResponse(response);
+                channel.WriteResponse(ref response);
             }
         }
     }

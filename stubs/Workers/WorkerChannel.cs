@@ -22,9 +22,9 @@ public struct Block8
 /// Opens the host's map (Block8 header, then the request, then the response) and its named event, which the
 /// host sets to stop the worker (SharedMemoryChannel.Complete).
 /// </summary>
-public sealed class WorkerChannel<TRequest, TResponse> : IDisposable
-    where TRequest : struct
-    where TResponse : struct
+public sealed unsafe class WorkerChannel<TRequest, TResponse> : IDisposable
+    where TRequest : unmanaged
+    where TResponse : unmanaged
 {
     private readonly MemoryMappedFile _file;
     private readonly MemoryMappedViewAccessor _view;
@@ -47,15 +47,24 @@ public sealed class WorkerChannel<TRequest, TResponse> : IDisposable
         }
     }
 
-    public TRequest ReadRequest()
+    /// <summary>Copies through a pointer and by reference: Mono refuses to pass structs this large by value.</summary>
+    public void ReadRequest(out TRequest request)
     {
-        _view.Read(_requestOffset, out TRequest request);
-        return request;
+        request = *(TRequest*)(Acquire() + _requestOffset);
+        _view.SafeMemoryMappedViewHandle.ReleasePointer();
     }
 
-    public void WriteResponse(TResponse response)
+    public void WriteResponse(ref TResponse response)
     {
-        _view.Write(_responseOffset, ref response);
+        *(TResponse*)(Acquire() + _responseOffset) = response;
+        _view.SafeMemoryMappedViewHandle.ReleasePointer();
+    }
+
+    private byte* Acquire()
+    {
+        byte* pointer = null;
+        _view.SafeMemoryMappedViewHandle.AcquirePointer(ref pointer);
+        return pointer + _view.PointerOffset;
     }
 
     /// <summary>Waits up to the given time; true once the host sets the event or is gone.</summary>
