@@ -132,6 +132,8 @@ internal static class Program {
         // together.
         resultCollection.Add(GarteVio.Models.Tests.Memory.Memory.CopyAndInstallPrerequisites());
         resultCollection.Add(GarteVio.Models.Tests.Vram.Vram.CopyAndInstallPrerequisites());
+        resultCollection.Add(GarteVio.Models.Benchmark.Cpu.CpuBenchmark.CopyAndInstallPrerequisites());
+        resultCollection.Add(GarteVio.Models.Benchmark.Memory.MemoryBenchmark.CopyAndInstallPrerequisites());
 
         return resultCollection;
     }
