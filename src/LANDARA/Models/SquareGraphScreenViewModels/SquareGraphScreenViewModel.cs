@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using LANDARA.Annotations;
+using JetBrains.Annotations;
 using LANDARA.Models.Settings;
 
 namespace LANDARA.Models.SquareGraphScreenViewModels
