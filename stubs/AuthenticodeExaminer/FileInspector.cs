@@ -79,7 +79,15 @@ namespace AuthenticodeExaminer
             foreach (var certificate in ReadCertificates())
             {
                 var cms = new SignedCms();
-                cms.Decode(certificate);
+                try
+                {
+                    cms.Decode(certificate);
+                }
+                catch (CryptographicException)
+                {
+                    continue;
+                }
+
                 foreach (var signer in cms.SignerInfos)
                 {
                     var timestamps = new List<TimestampSignature>();
@@ -123,7 +131,15 @@ namespace AuthenticodeExaminer
         private static DateTimeOffset? Rfc3161Time(byte[] token)
         {
             var cms = new SignedCms();
-            cms.Decode(token);
+            try
+            {
+                cms.Decode(token);
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
+
             foreach (var signer in cms.SignerInfos)
             {
                 var signed = SigningTime(signer.SignedAttributes);
