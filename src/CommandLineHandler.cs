@@ -1,10 +1,13 @@
+using System;
 using System.Runtime.InteropServices;
+using CommandLine;
 using GarteVio.Data.CommandLine;
 using GarteVio.Models.CommandLine;
 
 /// <summary>
-/// Holds the parsed command-line options. This class itself never assigns the fields, so each
-/// getter returns null or the default value until they are set elsewhere.
+/// Holds the command-line options parsed from the program's arguments. Without arguments, or when
+/// they don't parse or don't pass their Check, the mode stays Default and each argument group
+/// null.
 /// </summary>
 public sealed class CommandLineHandler : ICommandLineOptions
 {
@@ -21,8 +24,29 @@ public sealed class CommandLineHandler : ICommandLineOptions
     [DllImport("kernel32.dll", EntryPoint = "AttachConsole")]
     public static extern bool AttachConsole(int processId);
 
-    public CommandLineHandler()
+    public CommandLineHandler(string[] args)
     {
+        if (args == null || args.Length == 0)
+        {
+            return;
+        }
+        Parser.Default.ParseArguments<TestArguments, StabilityCertificateArguments, BenchmarkArguments, DefaultArguments>(args)
+            .WithParsed<TestArguments>(a => Accept(CommandLineMode.Test, a, a.Check(), () => testArguments = a))
+            .WithParsed<StabilityCertificateArguments>(a => Accept(CommandLineMode.StabilityCertificate, a, a.Check(), () => stabilityCertificateArguments = a))
+            .WithParsed<BenchmarkArguments>(a => Accept(CommandLineMode.Benchmark, a, a.Check(), () => benchmarkArguments = a))
+            .WithParsed<DefaultArguments>(a => Accept(CommandLineMode.Default, a, string.Empty, () => { }));
+    }
+
+    private void Accept(CommandLineMode parsedMode, CommonArguments arguments, string error, Action keep)
+    {
+        if (error.Length > 0)
+        {
+            Console.Error.WriteLine(error);
+            return;
+        }
+        mode = parsedMode;
+        commonArguments = arguments;
+        keep();
     }
 
     public CommonArguments GetCommonArguments()

@@ -6,7 +6,7 @@ using SimpleInjector;
 /// </summary>
 public static class DiContainerBuilder
 {
-    public static Container CreateContainer()
+    public static Container CreateContainer(string[] args)
     {
         Container container = new Container();
         // With Flowing scoped lifestyle, a scope travels with the resolve call rather than the
@@ -14,7 +14,7 @@ public static class DiContainerBuilder
         // Lifestyle.Scoped registration below.
         container.Options.DefaultScopedLifestyle = ScopedLifestyle.Flowing;
         // Base services are registered first, so the registrations below can depend on them.
-        ServiceRegistration.RegisterServices(container);
+        ServiceRegistration.RegisterServices(container, args);
 
         container.Register<IViewModelFactory, ViewModelFactory>(Lifestyle.Scoped);
         container.Register<IReportUploader, ScreenshotExporter>(Lifestyle.Scoped);

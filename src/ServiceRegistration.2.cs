@@ -3,9 +3,9 @@ using SimpleInjector;
 
 public static class ServiceRegistration
 {
-    public static Container RegisterServices(Container container)
+    public static Container RegisterServices(Container container, string[] args)
     {
-        container.Register<ICommandLineOptions, CommandLineHandler>(Lifestyle.Singleton);
+        container.RegisterInstance<ICommandLineOptions>(new CommandLineHandler(args));
         container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
         container.Register<CollectorContext, MonitoringService>(Lifestyle.Singleton);
         container.Register<ILocalizer, LanguageManager>(Lifestyle.Singleton);

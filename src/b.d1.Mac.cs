@@ -178,11 +178,14 @@ internal static class Program {
 
         List<Task> resultCollection = InstallPrerequisites();
 
-        container = DiContainerBuilder.CreateContainer();
+        if (args.Length > 0) CommandLineHandler.AttachConsole(-1);
 
-        // This only stores the delegate in a static field. Keeping it there stops the garbage
-        // collector from collecting it while it is registered.
+        container = DiContainerBuilder.CreateContainer(args);
+
+        // The delegate stays in a static field so the garbage collector keeps it while it is
+        // registered.
         ctrlHandler += OnConsoleCtrl;
+        SetConsoleCtrlHandler(ctrlHandler, true);
 
         InitializeInfo();
 

@@ -208,6 +208,7 @@ namespace App.Ui
 			_collectorContext = collectorContext;
 			_syncRoot = new object();
 			InitializeComponent();
+			dialogHost.Identifier = StringResolver.ResolveString(-406625039);
 			base.Icon = BitmapFrame.Create(new Uri("pack://application:,,,/LANDARA;component/Images/dce_zSFWUFR7L5LD8Y662T3QQWM29WQ2LBYC569ND.ico"));
 			base.DataContext = viewModel;
 			base.SourceInitialized += OnSourceInitialized;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Dialog launcher of the About dialog.
+/// </summary>
+public interface DialogLauncherBase : IDialogLauncher
+{
+}

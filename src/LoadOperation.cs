@@ -1,0 +1,6 @@
+/// <summary>
+/// Dialog launcher of the version update dialog.
+/// </summary>
+public interface LoadOperation : IDialogLauncher
+{
+}
