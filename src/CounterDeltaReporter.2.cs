@@ -27,41 +27,41 @@ public sealed class CounterDeltaReporter : SharedMemoryChannel<RegisterBlock7, M
 
         // Unsigned subtraction: if the counter goes backwards, the delta wraps to a huge value and
         // is still reported.
-        ulong delta = current.TotalCount - previous.TotalCount;
+        ulong delta = current.Value1 - previous.Value1;
         if (delta > 0ul)
         {
             var args = new TestEventArgs();
             args.SetColumn(_index);
-            args.Name = "TotalCount";
+            args.Name = "ram_error_count";
             args.SetSize(delta);
             OnDataReceived(args);
         }
 
         // The other fields report their new value, not a difference.
-        if (current.CurrentValue != previous.CurrentValue)
+        if (current.Value2 != previous.Value2)
         {
             var args = new TestEventArgs();
             args.SetColumn(_index);
-            args.Name = "CurrentValue";
-            args.SetSize(current.CurrentValue);
+            args.Name = "memory_megabytes";
+            args.SetSize(current.Value2);
             OnDataReceived(args);
         }
 
-        if (current.StateCode != previous.StateCode)
+        if (current.Value0 != previous.Value0)
         {
             var args = new TestEventArgs();
             args.SetColumn(_index);
-            args.Name = "StateCode";
-            args.SetSize(current.StateCode);
+            args.Name = "pass_cycle";
+            args.SetSize(current.Value0);
             OnDataReceived(args);
         }
 
-        if (current.StepCount != previous.StepCount)
+        if (current.Value4 != previous.Value4)
         {
             var args = new TestEventArgs();
             args.SetColumn(_index);
-            args.Name = "StepCount";
-            args.SetSize(current.StepCount);
+            args.Name = "verification_hash";
+            args.SetSize(current.Value4);
             OnDataReceived(args);
         }
     }

@@ -56,7 +56,7 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
     }
 
     public void SetProgress(int index) {
-        engine.SetProgress(index);
+        engine.SetIndex(index);
         SetRunCount(index);
         // SetProgress must run before Configure, because BuildCounters reads adapterInfo and
         // throws if it is still null. The index must be within the adapter list.
@@ -64,11 +64,11 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
     }
 
     public void AddProgressHandler(EventHandler<TestEventArgs> handler) {
-        engine.AddProgressHandler(handler);
+        engine.AddChangedHandler(handler);
     }
 
     public void RemoveProgressHandler(EventHandler<TestEventArgs> handler) {
-        engine.RemoveProgressHandler(handler);
+        engine.RemoveChangedHandler(handler);
     }
 
     public void AddStatusHandler(EventHandler<IndexEventArgs> handler) {
@@ -95,7 +95,7 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
         // isRunning is cleared first so the sensor callback does not call Stop while this method
         // waits for the exit.
         isRunning = false;
-        engine.RunAsync();
+        engine.ResetValues();
         var exited = await gpu3DExeProcess.WaitForExitAsync();
         // If the process has not exited when the wait ends, it is stopped before the engine shuts
         // down.
@@ -110,7 +110,7 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
         // Any earlier process is stopped before a new one starts, so only one process runs per
         // view model.
         gpu3DExeProcess?.Stop();
-        engine.Configure(BuildCounters());
+        engine.SetFirstValue(BuildCounters());
         // The run count, which is the adapter index, is the only argument passed to the process.
         gpu3DExeProcess = new ProcessRunner(executable, GetRunCount().ToString(), false, false);
         gpu3DExeProcess.Start(ProcessPriorityClass.Normal);

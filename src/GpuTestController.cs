@@ -43,12 +43,12 @@ public sealed class GpuTestController : NotifyPropertyChangedBase, IGpuTest
 
     public void AttachCompletedHandler(EventHandler<TestEventArgs> handler)
     {
-        _backend.AttachCompletedHandler(handler);
+        _backend.AddChangedHandler(handler);
     }
 
     public void DetachCompletedHandler(EventHandler<TestEventArgs> handler)
     {
-        _backend.DetachCompletedHandler(handler);
+        _backend.RemoveChangedHandler(handler);
     }
 
     public void AttachProgressHandler(EventHandler<IndexEventArgs> handler)
@@ -102,7 +102,7 @@ public sealed class GpuTestController : NotifyPropertyChangedBase, IGpuTest
 
     public void SetGpuIndex(int index)
     {
-        _backend.SetGpuIndex(index);
+        _backend.SetIndex(index);
 
         GpuIndex = index;
 
@@ -177,7 +177,7 @@ public sealed class GpuTestController : NotifyPropertyChangedBase, IGpuTest
     {
         _isRunning = false;
 
-        _backend.Reset();
+        _backend.ResetValues();
 
         bool exited = await _process.WaitForExitAsync();
 
@@ -199,7 +199,7 @@ public sealed class GpuTestController : NotifyPropertyChangedBase, IGpuTest
 
         _process?.Stop();
 
-        _backend.Configure(BuildRegisters(isGpu));
+        _backend.SetFirstValue(BuildRegisters(isGpu));
 
         _process = new ProcessRunner(
             filePath,

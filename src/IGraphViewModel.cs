@@ -1,11 +1,7 @@
-using System.ComponentModel;
-using OxyPlot;
-
 /// <summary>
-/// Minimal OxyPlot contract: a plot model and the controller that handles its input.
+/// The CPU Landara shared-memory channel: run options in, the CLI's results out.
 /// </summary>
-public interface IGraphViewModel : INotifyPropertyChanged
+public interface IGraphViewModel : IDeltaSource<LandaraRunOptions, MemoryBenchmarkBuffer>
 {
-    PlotModel Model { get; }
-    PlotController PlotController { get; }
+    void Shutdown();
 }

@@ -29,43 +29,43 @@ public sealed class ResultDeltaRecorder : SharedMemoryChannel<CpuTimeSample, Per
         var startValue = GetSecondValue();
         var endValue = ReadSecond();
         SetSecondValue(endValue);
-        var clockDiff = endValue.CpuClockSpeedCounters - startValue.CpuClockSpeedCounters;
-        // The clock value is reported as a difference and only when it went up; throttling,
-        // temperature and voltage are reported as their new raw value whenever they change in
+        var clockDiff = endValue.Value1 - startValue.Value1;
+        // The error count is reported as a difference and only when it went up; allocated memory,
+        // cycle and the fifth value are reported as their new raw value whenever they change in
         // either direction.
         if (clockDiff > 0)
         {
             var counter = new TestEventArgs();
             counter.SetColumn(_cpuNumber);
-            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuAvgClock);
+            counter.Name = Constants.ErrorSharedMemString;
             counter.SetSize(clockDiff);
             OnDataReceived(counter);
         }
 
-        if (endValue.CpuThrottlingCounters != startValue.CpuThrottlingCounters)
+        if (endValue.Value2 != startValue.Value2)
         {
             var counter = new TestEventArgs();
             counter.SetColumn(_cpuNumber);
-            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuThrottling);
-            counter.SetSize(endValue.CpuThrottlingCounters);
+            counter.Name = Constants.AllocatedMemSharedMemString;
+            counter.SetSize(endValue.Value2);
             OnDataReceived(counter);
         }
 
-        if (endValue.CpuTemperatureCounters != startValue.CpuTemperatureCounters)
+        if (endValue.Value0 != startValue.Value0)
         {
             var counter = new TestEventArgs();
             counter.SetColumn(_cpuNumber);
-            counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuAvgTemperature);
-            counter.SetSize(endValue.CpuTemperatureCounters);
+            counter.Name = Constants.CycleSharedMemString;
+            counter.SetSize(endValue.Value0);
             OnDataReceived(counter);
         }
 
-        if (endValue.CpuVoltageCounters != startValue.CpuVoltageCounters)
+        if (endValue.Value4 != startValue.Value4)
         {
             var counter = new TestEventArgs();
             counter.SetColumn(_cpuNumber);
             counter.Name = Constans.GetCpuCounterFullName(PerfCounterNames.CpuVoltage);
-            counter.SetSize(endValue.CpuVoltageCounters);
+            counter.SetSize(endValue.Value4);
             OnDataReceived(counter);
         }
     }

@@ -9,7 +9,7 @@ using System.Threading;
 /// processes must agree on these struct sizes. The types must be plain structs that Marshal.SizeOf
 /// and the view accessor can copy.
 /// </summary>
-public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<TRequest, TResponse>
+public abstract class SharedMemoryChannel<TRequest, TResponse> : IDeltaSource<TRequest, TResponse>
     where TRequest : struct
     where TResponse : struct {
     TRequest firstValue;
@@ -24,34 +24,37 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
     protected int firstValueOffset;
     protected int secondValueOffset;
 
-    event EventHandler<SharedMemoryEventArgs> received;
+    event EventHandler<TestEventArgs> received;
 
-    public abstract void Dispatch(int value);
-    public abstract void OnSignalReceived();
+    public abstract void SetIndex(int index);
 
-    protected SharedMemoryChannel(IEventSubscriptionHost host) {
+    public virtual void ClearValues() {
+        ReadSecondValue();
+    }
+
+    protected SharedMemoryChannel(CollectorContext context) {
         firstValueSize = Marshal.SizeOf(typeof(TRequest));
         isPending = false;
-        // Slot0 carries this process id. Send writes this header, so the peer can tell which
+        // Slot0 carries this process id. SetFirstValue writes this header, so the peer can tell which
         // process made the request.
         header = new Block8 { Slot0 = (ulong)GetProcessId() };
-        SetFirstValue(default(TRequest));
+        StoreFirstValue(default(TRequest));
         SetSecondValue(default(TResponse));
         headerOffset = 0;
         // The response offset is the header size plus the request size. For example, a 64-byte
         // header and a 12-byte request place the request at 64 and the response at 76.
         firstValueOffset = Marshal.SizeOf<Block8>(header);
         secondValueOffset = Marshal.SizeOf<Block8>(header) + Marshal.SizeOf<TRequest>(GetFirstValue());
-        // Progress ticks call OnSignalReceived only while a request is pending, so a subclass
-        // polls for a reply between Send and Complete.
-        host.AddProgressHandler(new EventHandler<EmptyEventArgs>(OnProgress));
+        // Readings ticks call ClearValues only while a request is pending, so a subclass
+        // polls for a reply between SetFirstValue and ResetValues.
+        context.ReadingsRefreshed += OnProgress;
     }
 
     public TRequest GetFirstValue() {
         return firstValue;
     }
 
-    void SetFirstValue(TRequest value) {
+    void StoreFirstValue(TRequest value) {
         firstValue = value;
     }
 
@@ -65,11 +68,11 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
 
     void OnProgress(object sender, EmptyEventArgs e) {
         if (isPending) {
-            OnSignalReceived();
+            ClearValues();
         }
     }
 
-    protected void CreateChannel(string name, string signalName) {
+    protected void Open(string name, string signalName) {
         channelName = name;
         // Capacity is exactly header plus request plus response, matching the offsets.
         // CreateOrOpen lets whichever process comes first create the mapping.
@@ -109,7 +112,7 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
         using (MemoryMappedViewAccessor accessor = sharedFile.CreateViewAccessor()) {
             TRequest value;
             accessor.Read<TRequest>(firstValueOffset, out value);
-            SetFirstValue(value);
+            StoreFirstValue(value);
         }
     }
 
@@ -124,7 +127,7 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
     /// <summary>
     /// Unlike ReadSecondValue, this returns the response without storing it in the local copy.
     /// </summary>
-    protected TResponse ReadResponse() {
+    protected TResponse ReadSecond() {
         using (MemoryMappedViewAccessor accessor = sharedFile.CreateViewAccessor()) {
             TResponse value;
             accessor.Read<TResponse>(secondValueOffset, out value);
@@ -137,7 +140,7 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
     /// so a previous reply cannot be mistaken for a new one. Polling is enabled only after all of
     /// this is written.
     /// </summary>
-    public void Send(TRequest value) {
+    public void SetFirstValue(TRequest value) {
         Reset();
         WriteHeader(header);
         WriteFirstValue(value);
@@ -148,17 +151,17 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
     /// <summary>
     /// Polling stops before the named event is signalled.
     /// </summary>
-    public void Complete() {
+    public void ResetValues() {
         isPending = false;
         signal.Set();
     }
 
     /// <summary>
     /// Zeroes the local copies and all three mapped regions. The header loses the process id until
-    /// Send writes it again.
+    /// SetFirstValue writes it again.
     /// </summary>
     protected void Reset() {
-        SetFirstValue(default(TRequest));
+        StoreFirstValue(default(TRequest));
         SetSecondValue(default(TResponse));
         WriteHeader(default(Block8));
         WriteFirstValue(default(TRequest));
@@ -169,15 +172,19 @@ public abstract class SharedMemoryChannel<TRequest, TResponse> : IBoundedValue<T
         return Process.GetCurrentProcess().Id;
     }
 
-    public void AddReceivedHandler(EventHandler<SharedMemoryEventArgs> handler) {
+    public void Shutdown() {
+        Reset();
+    }
+
+    public void AddChangedHandler(EventHandler<TestEventArgs> handler) {
         received += handler;
     }
 
-    public void RemoveReceivedHandler(EventHandler<SharedMemoryEventArgs> handler) {
+    public void RemoveChangedHandler(EventHandler<TestEventArgs> handler) {
         received -= handler;
     }
 
-    protected void RaiseReceived(SharedMemoryEventArgs e) {
+    protected void OnDataReceived(TestEventArgs e) {
         received?.Invoke(this, e);
     }
 }

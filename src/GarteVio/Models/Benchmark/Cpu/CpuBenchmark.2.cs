@@ -50,7 +50,7 @@ namespace GarteVio.Models.Benchmark.Cpu
 
             _cpuLandaraSharedMemory = cpuLandaraShMem;
             // Resets the shared-memory thread count to 0 before any run.
-            _cpuLandaraSharedMemory.SetThreadCount(0);
+            _cpuLandaraSharedMemory.SetIndex(0);
         }
 
 
@@ -121,11 +121,11 @@ namespace GarteVio.Models.Benchmark.Cpu
                 // with a finished monitor task counts as a crash.
                 if (_process.GetExitCode() == 587)
                 {
-                    _cpuLandaraSharedMemory.Update();
+                    _cpuLandaraSharedMemory.ClearValues();
 
                     // A nonzero score together with a completed monitor task means the run
                     // finished; if either is missing, falls through to the crash check below.
-                    if (_cpuLandaraSharedMemory.Data.FourthValue != 0 && _testTask.IsCompleted)
+                    if (_cpuLandaraSharedMemory.GetSecondValue().FourthValue != 0 && _testTask.IsCompleted)
                     {
                         // Cleared first so later ticks do not report the same result again.
                         _testStarted = false;
@@ -133,16 +133,16 @@ namespace GarteVio.Models.Benchmark.Cpu
                         var hash = string.Empty;
 
                         // get C style string
-                        var cDataStr = _cpuLandaraSharedMemory.Data;
+                        var cDataStr = _cpuLandaraSharedMemory.GetSecondValue();
 
                         byte* p = cDataStr.SmallBlockField;
                         // FifthValue gives the byte length of the ASCII hash in SmallBlockField;
                         // the buffer is not read up to a terminator.
-                        hash = Encoding.ASCII.GetString(p, (int) _cpuLandaraSharedMemory.Data.FifthValue);
+                        hash = Encoding.ASCII.GetString(p, (int) _cpuLandaraSharedMemory.GetSecondValue().FifthValue);
 
                         _testResult.Hash = hash;
 
-                        _testResult.Score = (int) _cpuLandaraSharedMemory.Data.FourthValue;
+                        _testResult.Score = (int) _cpuLandaraSharedMemory.GetSecondValue().FourthValue;
 
                         TriggerTestLogMessage(TestLogLineType.Info, StringResolver.ResolveString(-406586309), StringResolver.ResolveString(-406586293),
                                                 Config.Threads == 0 ? 1 : _sysInfo.GetCpuInformation().LogicalCoreCount(),
@@ -443,7 +443,7 @@ namespace GarteVio.Models.Benchmark.Cpu
         {
             // Settings must be written to shared memory before the process starts so it reads them
             // on launch.
-            _cpuLandaraSharedMemory.Update(CreateSharedMemorySettings());
+            _cpuLandaraSharedMemory.SetFirstValue(CreateSharedMemorySettings());
 
             _cts    = new CancellationTokenSource();
             _ct     = _cts.Token;

@@ -146,7 +146,7 @@ namespace GarteVio.Models.Benchmark.Memory
         {
             // The init block must be in shared memory before the child starts, because the child
             // reads it when it launches.
-            _memoryShMem.On_Write(GetShmemInitObject());
+            _memoryShMem.SetFirstValue(GetShmemInitObject());
             _tokenSource = new CancellationTokenSource();
             _token = _tokenSource.Token;
 
@@ -225,20 +225,20 @@ namespace GarteVio.Models.Benchmark.Memory
                 // success; anything else after exit is treated as a crash.
                 if (_childProcess.GetExitCode() == 587)
                 {
-                    _memoryShMem.On_Read();
-                    if (_memoryShMem.GetCurrentState().FinalScore != 0 && _timeoutTask.IsCompleted)
+                    _memoryShMem.ClearValues();
+                    if (_memoryShMem.GetSecondValue().Value3 != 0 && _timeoutTask.IsCompleted)
                     {
                         _benchmarkRunning = false;
 
                         string hash = string.Empty;
-                        MetricSnapshot memObj = _memoryShMem.GetCurrentState();
+                        MetricSnapshot memObj = _memoryShMem.GetSecondValue();
                         // The hash is an inline fixed buffer inside the snapshot copy;
-                        // PrimeHashLength gives how many ASCII bytes to read from it.
-                        byte* str = &memObj.PrimeHash.FirstByte;
-                        hash = Encoding.ASCII.GetString(str, (int)_memoryShMem.GetCurrentState().PrimeHashLength);
+                        // Value4 gives how many ASCII bytes to read from it.
+                        byte* str = memObj.Data;
+                        hash = Encoding.ASCII.GetString(str, (int)_memoryShMem.GetSecondValue().Value4);
 
                         _testResult.Hash = hash;
-                        _testResult.Score = (int)_memoryShMem.GetCurrentState().FinalScore;
+                        _testResult.Score = (int)_memoryShMem.GetSecondValue().Value3;
                         OnTestLogLineGenerated(TestLogLineType.Info, "common", "test-control-score", new object[] { _translator[MemoryBenchmarkTypeExtensions.GetDisplayName(_config.BenchmarkType)], ValueFormatter.FormatHundredths(_testResult.Score) });
                         _testResult.Status = TestStatus.BenchmarkDone;
                         return;

@@ -33,8 +33,8 @@ namespace GarteVio.Models.Tests.Landara
             this.Config = new CpuLandaraConfig();
 
             this._landaraShMem = cpuLandaraShMem;
-            this._landaraShMem.CurrentIteration = 0;
-            this._landaraShMem.ChangedVal += this.LandaraShMem_ChangedVal;
+            this._landaraShMem.SetIndex(0);
+            this._landaraShMem.AddChangedHandler(this.LandaraShMem_ChangedVal);
         }
 
         /// <summary>Gets the LANDARA temp dir.</summary>
@@ -151,11 +151,11 @@ namespace GarteVio.Models.Tests.Landara
                 }
                 unsafe
                 {
-                    MemoryBenchmarkBuffer smResult = this._landaraShMem.CurrentSharedMem;
+                    MemoryBenchmarkBuffer smResult = this._landaraShMem.GetSecondValue();
                     byte* rh = smResult.SmallBlockField;
                     // The byte count comes from FifthValue, so the pointer must have at least that
                     // many readable bytes.
-                    this.Result.Hash = Encoding.ASCII.GetString(rh, (int)this._landaraShMem.CurrentSharedMem.FifthValue);
+                    this.Result.Hash = Encoding.ASCII.GetString(rh, (int)this._landaraShMem.GetSecondValue().FifthValue);
                 }
 
                 return;
@@ -255,7 +255,7 @@ namespace GarteVio.Models.Tests.Landara
             // The run options are handed to the shared memory view before the process starts, so
             // they are in place when the CLI begins.
             this._runOptions = this.BuildArgs(isStabilityCertificate);
-            this._landaraShMem.CliArgs = this._runOptions;
+            this._landaraShMem.SetFirstValue(this._runOptions);
             this._processManager = new ProcessRunner(GetCliExePath(), "*FORCED*_AS_SOLRONOR", true, false);
             this._processManager.Start(ProcessPriorityClass.Normal);
             // The running flag and status are set only after the process has started, which arms
@@ -270,7 +270,7 @@ namespace GarteVio.Models.Tests.Landara
             // a crash.
             this._isRunning = false;
 
-            this._landaraShMem.ResetRun();
+            this._landaraShMem.ResetValues();
             if (this._processManager != null && this._processManager.IsRunning())
             {
                 // The process gets a chance to exit by itself and is only killed if waiting

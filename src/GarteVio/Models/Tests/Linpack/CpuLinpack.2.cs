@@ -396,8 +396,8 @@ namespace GarteVio.Models.Tests.Memory
             _shMem = memoryShMem;
             // Shared memory is locked when this object is built and unlocked only in Stop, after
             // the process has exited.
-            _shMem.Lock(0);
-            _shMem.DataChangedEvent += OnDataAvailable;
+            _shMem.SetIndex(0);
+            _shMem.AddChangedHandler(OnDataAvailable);
 
             Config = new MemoryConfig();
             _result = new MemoryTestResult();
@@ -490,11 +490,11 @@ namespace GarteVio.Models.Tests.Memory
                     return;
                 }
 
-                MetricSnapshot data = _shMem.GetData();
-                byte* ptr = data.data;
+                MetricSnapshot data = _shMem.GetSecondValue();
+                byte* ptr = data.Data;
                 // The hash is read as ASCII from the shared memory block, and only actual_size
                 // bytes are used.
-                Result.Hash = System.Text.Encoding.ASCII.GetString(ptr, (int) _shMem.GetData().actual_size);
+                Result.Hash = System.Text.Encoding.ASCII.GetString(ptr, (int) _shMem.GetSecondValue().Value4);
             }
         }
 
@@ -587,7 +587,7 @@ namespace GarteVio.Models.Tests.Memory
         {
             // The settings are written to shared memory before the process is launched, so they
             // are already there when it starts.
-            _shMem.Write(GetMemorySettings(isStabilityCertificate));
+            _shMem.SetFirstValue(GetMemorySettings(isStabilityCertificate));
 
             _process = new ProcessRunner(ExePath(), "LandaraMem.exe", true, false);
             _process.Start(ProcessPriorityClass.Normal);
@@ -599,7 +599,7 @@ namespace GarteVio.Models.Tests.Memory
             // The test process is first asked to quit through shared memory. It is killed only if
             // it has not exited by the time the wait ends. Unlocking comes last, so the process
             // never sees the block released while it is still running.
-            _shMem.KillApp();
+            _shMem.ResetValues();
 
             if (_process != null && _process.IsRunning())
             {
@@ -608,7 +608,7 @@ namespace GarteVio.Models.Tests.Memory
                     _process.Stop();
                 }
             }
-            _shMem.Unlock();
+            _shMem.Shutdown();
 
             Result.Status = TestStatus.Stopped;
             FireTestLogLineGenerated(TestLogLineType.Info, Loc.Test, Loc.TestStopped, null);

@@ -31,8 +31,8 @@ namespace GarteVio.Models.Tests.Vram
             mVramShMem = vramShMem;
 
             // The shared-memory status is written before the counter handler is attached.
-            mVramShMem.WriteTestStatus(0);
-            mVramShMem.OnCounterUpdated += VramShMem_OnCounterUpdated;
+            mVramShMem.SetIndex(0);
+            mVramShMem.AddChangedHandler(VramShMem_OnCounterUpdated);
 
             // Create a default config
             Config = new VramConfig();
@@ -240,7 +240,7 @@ namespace GarteVio.Models.Tests.Vram
         public void Start(bool isStabilityCertificate)
         {
             // Send a config to the helper
-            mVramShMem.WriteConfig(GetShMemConfig(isStabilityCertificate));
+            mVramShMem.SetFirstValue(GetShMemConfig(isStabilityCertificate));
 
             // Start the compute shader helper app
             mProcess = new ProcessRunner(GetComputeShaderPath(), Constants.VramArguments, true, false);
@@ -253,7 +253,7 @@ namespace GarteVio.Models.Tests.Vram
         {
             // Set first so the tick handler does not report the helper's exit as a crash.
             mResult.Status = TestStatus.Stopped;
-            mVramShMem.ResetRun();
+            mVramShMem.ResetValues();
             if (mProcess != null && mProcess.IsRunning())
             {
                 // If the helper does not exit within the wait, it is stopped forcibly.

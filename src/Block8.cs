@@ -1,0 +1,3 @@
+public struct Block8 {
+    public ulong Slot0;
+}

@@ -1,0 +1,4 @@
+public interface Gpu3dTestEngine : IDeltaSource<CpuCounters, StressBuffer>
+{
+    void Shutdown();
+}

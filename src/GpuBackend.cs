@@ -1,0 +1,4 @@
+public interface GpuBackend : IDeltaSource<RegisterBlock10, TimingBuffer>
+{
+    void Shutdown();
+}

@@ -1,0 +1,4 @@
+public interface IAppConfig : IDeltaSource<CpuTimeSample, PerfSnapshot>
+{
+    void Shutdown();
+}

@@ -1,0 +1,4 @@
+public interface IMetricReporter : IDeltaSource<RegisterBlock7, MetricSnapshot>
+{
+    void Shutdown();
+}
