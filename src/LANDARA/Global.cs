@@ -24,6 +24,7 @@ namespace LANDARA
 	{
 		public const int WM_NCLBUTTONDOWN = 161;
 		public const int HT_CAPTION = 2;
+		public const int HTCAPTION = HT_CAPTION;
 		public const int HTBOTTOMLEFT = 16;
 		public const int HTBOTTOMRIGHT = 17;
 		public const int HTLEFT = 10;
@@ -31,10 +32,58 @@ namespace LANDARA
 		public const int HTBOTTOM = 15;
 
 		[DllImport("user32.dll", EntryPoint = "SendMessage")]
-		public static extern int SendMessage(IntPtr hWnd, int Ms, int wParam, int lParam);
+		private static extern int _SendMessage(IntPtr hWnd, int Ms, int wParam, int lParam);
 
 		[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
-		public static extern bool ReleaseCapture();
+		private static extern bool _ReleaseCapture();
+
+		/// <summary>
+		/// Where user32 is missing (Mono on Linux), a WM_NCLBUTTONDOWN moves or resizes the form here,
+		/// following the mouse until the left button is released.
+		/// </summary>
+		public static int SendMessage(IntPtr hWnd, int Ms, int wParam, int lParam)
+		{
+			try {
+				return _SendMessage(hWnd, Ms, wParam, lParam);
+			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+				Form form = Control.FromHandle(hWnd) as Form;
+				if (form != null && Ms == WM_NCLBUTTONDOWN)
+					_DragWindow(form, wParam);
+				return 0;
+			}
+		}
+
+		public static bool ReleaseCapture()
+		{
+			try {
+				return _ReleaseCapture();
+			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+				return false;
+			}
+		}
+
+		private static void _DragWindow(Form form, int hitTest)
+		{
+			Point start = Control.MousePosition;
+			Rectangle bounds = form.Bounds;
+			while (Control.MouseButtons == MouseButtons.Left && !form.IsDisposed) {
+				int dx = Control.MousePosition.X - start.X, dy = Control.MousePosition.Y - start.Y;
+				Rectangle r = bounds;
+				if (hitTest == HT_CAPTION)
+					r.Offset(dx, dy);
+				if (hitTest == HTLEFT || hitTest == HTBOTTOMLEFT) {
+					r.X += dx;
+					r.Width -= dx;
+				}
+				if (hitTest == HTRIGHT || hitTest == HTBOTTOMRIGHT)
+					r.Width += dx;
+				if (hitTest == HTBOTTOM || hitTest == HTBOTTOMLEFT || hitTest == HTBOTTOMRIGHT)
+					r.Height += dy;
+				form.Bounds = r;
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
 
 		public static Color MainFormColor = Color.FromArgb(138, 17, 17);
 		public static Color PanelBackColor = Color.FromArgb(174, 22, 22);

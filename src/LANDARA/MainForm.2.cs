@@ -13,8 +13,6 @@ using LANDARA.Monito;
 using LANDARA.DesignControls;
 using LANDARA.Translation;
 using LANDARA.Test;
-using LANDARA.Misc;
-using LANDARA.Win32;
 
 namespace LANDARA
 {
@@ -493,6 +491,8 @@ namespace LANDARA
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = new TimeSpan(0, CPUOCCTStartIdlePeriodIntTextBox.ParsedValue, 0);
                         else
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = TimeSpan.MinValue;
+                        if (CPUOCCTEndIdlePeriodIntTextBox.ParsedValue > 0)
+                            TestScheduler.Instance.Schedule.SecondIdlePeriod = new TimeSpan(0, CPUOCCTEndIdlePeriodIntTextBox.ParsedValue, 0);
                         // Minutes above 59 are valid here: TimeSpan carries them into hours, so 1
                         // h 90 min becomes 2 h 30 min.
                         TestScheduler.Instance.Schedule.TestTime = new TimeSpan(CPUOCCTHourIntTextBox.ParsedValue, CPUOCCTMinIntTextBox.ParsedValue, 0);
@@ -517,6 +517,8 @@ namespace LANDARA
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = new TimeSpan(0, CPULINPACKStartIdlePeriodIntTextBox.ParsedValue, 0);
                         else
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = TimeSpan.MinValue;
+                        if (CPULINPACKEndIdlePeriodIntTextBox.ParsedValue > 0)
+                            TestScheduler.Instance.Schedule.SecondIdlePeriod = new TimeSpan(0, CPULINPACKEndIdlePeriodIntTextBox.ParsedValue, 0);
                         TestScheduler.Instance.Schedule.TestTime = new TimeSpan(CPULINPACKHourIntTextBox.ParsedValue, CPULINPACKMinIntTextBox.ParsedValue, 0);
                     }
                     test = new CPULinPack(config);
@@ -545,6 +547,8 @@ namespace LANDARA
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = new TimeSpan(0, GPU3DStartIdlePeriodIntTextBox.ParsedValue, 0);
                         else
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = TimeSpan.MinValue;
+                        if (GPU3DEndIdlePeriodIntTextBox.ParsedValue > 0)
+                            TestScheduler.Instance.Schedule.SecondIdlePeriod = new TimeSpan(0, GPU3DEndIdlePeriodIntTextBox.ParsedValue, 0);
                         TestScheduler.Instance.Schedule.TestTime = new TimeSpan(GPU3DHourIntTextBox.ParsedValue, GPU3DMinIntTextBox.ParsedValue, 0);
                     }
 
@@ -581,6 +585,8 @@ namespace LANDARA
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = new TimeSpan(0, PowerSupplyStartIdlePeriodIntTextBox.ParsedValue, 0);
                         else
                             TestScheduler.Instance.Schedule.FirstIdlePeriod = TimeSpan.MinValue;
+                        if (PowerSupplyEndIdlePeriodIntTextBox.ParsedValue > 0)
+                            TestScheduler.Instance.Schedule.SecondIdlePeriod = new TimeSpan(0, PowerSupplyEndIdlePeriodIntTextBox.ParsedValue, 0);
                         TestScheduler.Instance.Schedule.TestTime = new TimeSpan(PowerSupplyHourIntTextBox.ParsedValue, PowerSupplyMinIntTextBox.ParsedValue, 0);
                     }
                     test = new PowerSupply(config);

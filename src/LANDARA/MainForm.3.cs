@@ -399,15 +399,15 @@ namespace LANDARA
         {
             Language lang = new Language();
             lang.Name = "Français";
-            lang.Translations.Add(new Translation("key1", "translated1"));
-            lang.Translations.Add(new Translation("key2", "translated2"));
+            lang.Translations.Add(new Translation.Translation("key1", "translated1"));
+            lang.Translations.Add(new Translation.Translation("key2", "translated2"));
             Translator.Instance.Languages.Add(lang);
             Translator.Instance.LanguageNames.Add(lang.Name);
 
             lang = new Language();
             lang.Name = "Espanol";
-            lang.Translations.Add(new Translation("key1", "translated1"));
-            lang.Translations.Add(new Translation("key2", "translated2"));
+            lang.Translations.Add(new Translation.Translation("key1", "translated1"));
+            lang.Translations.Add(new Translation.Translation("key2", "translated2"));
             Translator.Instance.Languages.Add(lang);
             Translator.Instance.LanguageNames.Add(lang.Name);
 

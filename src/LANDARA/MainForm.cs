@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using LANDARA.DesignControls;
-using LANDARA.UpdateClient;
 
 namespace LANDARA
 {

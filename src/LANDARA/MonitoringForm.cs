@@ -344,7 +344,7 @@ namespace LANDARA
 			this.MonitoringListGraphs = new MonitoringListGraphView();
 			this.MonitoringList = new MonitoringListView();
 			this.MonitoringGraphs = new LANDARARealTimeGraph();
-			this.HeaderImg.BeginInit();
+			((ISupportInitialize)this.HeaderImg).BeginInit();
 			base.SuspendLayout();
 			this.TopLine.BackColor = Color.Black;
 			this.TopLine.Dock = DockStyle.Top;
@@ -519,7 +519,7 @@ namespace LANDARA
 			this.Text = "LANDARA Monitoring";
 			this.MouseDown += new MouseEventHandler(this.MoveBtn_MouseDown);
 			base.Resize += new EventHandler(this.MonitoringForm_Resize);
-			this.HeaderImg.EndInit();
+			((ISupportInitialize)this.HeaderImg).EndInit();
 			base.ResumeLayout(false);
 		}
 	}

@@ -5,7 +5,9 @@ namespace LANDARA
         SysInfo,
         Temp,
         Volt,
-        Fan
+        Fan,
+        CPUTemperatureDuringTest,
+        Unknown
     }
 
     public enum SensorSubClass
@@ -25,6 +27,7 @@ namespace LANDARA
     public enum SensorType
     {
         CpuUsage,
+        CPU_Usage = CpuUsage,
         MemUsed,
         FPS = 2,
         Freq,

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using IniFiles;
 using LANDARA.Properties;
 using LANDARA.Test;
 using LANDARA.CPUZ;

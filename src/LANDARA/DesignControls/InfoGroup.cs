@@ -231,7 +231,7 @@ namespace LANDARA.DesignControls
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InfoGroup));
             this.InfoGroupPic2 = new System.Windows.Forms.PictureBox();
             this.InfoGroupPic1 = new System.Windows.Forms.PictureBox();
-            this.Btn = new LANDARA.LANDARALabel();
+            this.Btn = new LANDARA.DesignControls.LANDARALabel();
             ((System.ComponentModel.ISupportInitialize)(this.InfoGroupPic2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.InfoGroupPic1)).BeginInit();
             this.SuspendLayout();

@@ -137,6 +137,11 @@ namespace LANDARA.DesignControls
 			this.SmallListView.Height = this.Height - this.SmallListView.Location.Y;
 		}
 
+		public void CalcFontSize()
+		{
+			this.RealTimeGraphs.CalcFontSize();
+		}
+
 		public void Unsubscribe()
 		{
 			this.RealTimeGraphs.Unsubscribe();

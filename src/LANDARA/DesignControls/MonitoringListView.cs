@@ -89,6 +89,9 @@ namespace LANDARA.DesignControls
         public void UpdateDisplay()
         {}
 
+        public void CalcFontSize()
+        {}
+
         /// <summary>
         /// Rebuilds the list from scratch. Existing rows are unsubscribed and removed first, so the
         /// method can be called repeatedly.

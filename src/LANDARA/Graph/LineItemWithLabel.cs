@@ -4,7 +4,6 @@ using ZedGraph;
 using System.Drawing;
 using LANDARA.Monito;
 using LANDARA.Params;
-using LANDARA.Application;
 
 namespace LANDARA.Graph
 {

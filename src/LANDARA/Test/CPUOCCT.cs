@@ -176,6 +176,25 @@ namespace LANDARA.Test
         }
 
         /// <summary>
+        /// A copy of the 32 per-thread status words.
+        /// </summary>
+        public unsafe UInt16[] Status
+        {
+            get
+            {
+                this.Open();
+                UInt16[] tmp = new UInt16[32];
+                for (int i = 0; i < 32; i++)
+                {
+                    tmp[i] = _shMemPtr->Status[i];
+                }
+                this.Close();
+
+                return tmp;
+            }
+        }
+
+        /// <summary>
         /// Writes all settings under one Open and Close, instead of one per property.
         /// </summary>
         public unsafe void UseConfig(CPUOCCTConfig config)

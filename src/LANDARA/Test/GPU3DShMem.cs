@@ -67,6 +67,23 @@ namespace LANDARA.Test
         }
         #endregion
 
+        /// <summary>
+        /// Writes the settings under one Open and Close and marks the worker as starting.
+        /// </summary>
+        public unsafe void UseConfig(GPU3DConfig config)
+        {
+            Open();
+            _shMemPtr->Status = 1;
+            _shMemPtr->StopFlag = 0;
+            _shMemPtr->ResX = config.ResX;
+            _shMemPtr->ResY = config.ResY;
+            _shMemPtr->Refresh = config.Refresh;
+            _shMemPtr->ErrorCheck = config.ErrorCheck;
+            _shMemPtr->FullScreen = config.FullScreen;
+            _shMemPtr->ShComp = config.ShComp;
+            Close();
+        }
+
         #region Properties
 
         /// <summary>

@@ -81,6 +81,14 @@ namespace LANDARA.Test
             return this._status;
         }
 
+        internal GPU3D GPU3DTest
+        {
+            get
+            {
+                return this._gpu3d;
+            }
+        }
+
         public string ConfigStr
         {
             get

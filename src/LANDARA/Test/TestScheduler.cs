@@ -542,6 +542,26 @@ namespace LANDARA.Test
 
     }
 
+        /// <summary>
+        /// A value the running test reports: the GPU test's FPS and error count (also within the power
+        /// supply test). Other values and tests give 0.
+        /// </summary>
+        public double GetValue(TestValueType type)
+        {
+            GPU3D gpu = _test is PowerSupply ? ((PowerSupply)_test).GPU3DTest : _test as GPU3D;
+            if (gpu == null)
+                return 0;
+            switch (type)
+            {
+                case TestValueType.FPS:
+                    return gpu.ShMem.FPS;
+                case TestValueType.ErrorCount:
+                    return gpu.ShMem.NumErrors;
+                default:
+                    return 0;
+            }
+        }
+
         // Forwars GetCPUUsage to current interface
         public double GetCPUUsage()
         {

@@ -1,0 +1,9 @@
+using System;
+
+namespace LANDARA.DesignControls
+{
+    public class TabChangedEventArgs : EventArgs
+    {
+        public ManagedPanel Panel;
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANDARA
+{
+    public static class Strings
+    {
+        public const string Memory = "Memory";
+    }
+}

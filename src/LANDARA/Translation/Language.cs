@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace LANDARA.Translation
+{
+    public class Language
+    {
+        public string Name;
+        public List<Translation> Translations = new List<Translation>();
+    }
+}
