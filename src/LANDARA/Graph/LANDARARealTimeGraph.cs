@@ -121,6 +121,8 @@ namespace LANDARA.Graph
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            if (MasterPane == null)
+                return;
             using (Graphics g = CreateGraphics())
                 MasterPane.SetLayout(g, PaneLayout.SingleColumn);
             CalcFontSize();
