@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 using Utilities;
@@ -8,6 +9,25 @@ namespace LANDARA
 	static class Program
 	{
 		public static CPUIDSDK pSDK;
+		private static FileStream _instanceLock;
+
+		/// <summary>
+		/// Named mutexes do not cross processes under Mono, so the first instance also locks a file in the
+		/// temp folder, which a second one then cannot lock.
+		/// </summary>
+		private static bool _LockInstance()
+		{
+			try
+			{
+				_instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "LANDARA.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+				_instanceLock.Lock(0, 1);
+				return true;
+			}
+			catch (IOException)
+			{
+				return false;
+			}
+		}
 
 		/// <summary>
 		/// The main entry point for the application.
@@ -35,7 +55,7 @@ namespace LANDARA
 			// owned and exits without any message.
 			using(Mutex m = new Mutex(true, "LANDARA", out single))
 			{
-				if (single)
+				if (single && _LockInstance())
 				{
 					Splash.Start();
 					Application.EnableVisualStyles();

@@ -8,11 +8,21 @@ using TypeConverters;
 namespace LANDARA.DesignControls
 {
     /// <summary>
-    /// Holds the managed panels added to its Controls and shows only the selected one.
+    /// Holds the managed panels added to its Controls, each filling it, and shows only the selected one.
     /// </summary>
     public class PanelManager : Panel
     {
         private ManagedPanel _selectedPanel;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            if (e.Control is ManagedPanel)
+            {
+                e.Control.Dock = DockStyle.Fill;
+                e.Control.Visible = e.Control == _selectedPanel;
+            }
+            base.OnControlAdded(e);
+        }
 
         [Editor(typeof(ManagedPanelCollectionEditor), typeof(UITypeEditor))]
         public List<ManagedPanel> ManagedPanels
