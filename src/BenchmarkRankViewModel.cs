@@ -13,26 +13,26 @@ using SelneVel.ViewModels.Benchmark;
 /// score, language or upload-setting change raises PropertyChanged with an empty name, which
 /// refreshes every binding.
 /// </summary>
-public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankViewModel
+public sealed class BenchmarkScoreViewModel : ViewModelBase, BenchmarkScoreRankViewModel
 {
-    private readonly ILocalizationService  m_Language;
-    private readonly ITestContext          m_TestContext;
+    private readonly ILocalizer            m_Language;
+    private readonly IRepositoryFactory    m_TestContext;
     private readonly IViewModelFactory     m_ViewModelFactory;
-    private readonly IJobHolder            m_JobHolder;
-    private BenchmarkContext               m_Score;
+    private readonly IStateStore           m_JobHolder;
+    private TestRecordBase                 m_Score;
     private bool                           m_IsExpanded;
-    private IBarChartHost                  m_BarGraph;
-    private readonly IStorageProvider      m_StorageProvider;
-    private readonly ILicenseInfoViewModel m_LicenseRequiredViewModel;
+    private IBarChartViewModel             m_BarGraph;
+    private readonly SettingsProvider      m_StorageProvider;
+    private readonly LicenseRequiredViewModel m_LicenseRequiredViewModel;
     private ICommand                       m_OpenBrowserCommand;
 
-    public BenchmarkRankViewModel(
-        ILocalizationService language,
-        ITestContext testContext,
+    public BenchmarkScoreViewModel(
+        ILocalizer language,
+        IRepositoryFactory testContext,
         IViewModelFactory viewModelFactory,
-        IJobHolder jobHolder,
-        ILicenseInfoViewModel licenseRequiredViewModel,
-        IStorageProvider storageProvider)
+        IStateStore jobHolder,
+        LicenseRequiredViewModel licenseRequiredViewModel,
+        SettingsProvider storageProvider)
     {
         m_Language = language;
         m_TestContext = testContext;
@@ -41,7 +41,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         m_StorageProvider = storageProvider;
         // This handler and the language handler keep this instance reachable from both services
         // for as long as the services live.
-        m_StorageProvider.Settings().PropertyChanged += OnSettingsPropertyChanged;
+        m_StorageProvider.GetSettings().PropertyChanged += OnSettingsPropertyChanged;
         m_JobHolder = jobHolder;
         m_Language.PropertyChanged += OnLanguageChanged;
         OpenBrowserCommand = new RelayCommand(ExecuteOpenBrowserCommand);
@@ -49,13 +49,13 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
 
     #region Public Properties
 
-    public IBarChartHost LandaraBarGraphUserControlViewModel
+    public IBarChartViewModel LandaraBarGraphUserControlViewModel
     {
         get => m_BarGraph;
         set => SetProperty(ref m_BarGraph, value, null, ResourceStrings.GetString(1375863155));
     }
 
-    public ILicenseInfoViewModel BenchmarkScoreRankLicenseRequiredUserControlViewModel => m_LicenseRequiredViewModel;
+    public LicenseRequiredViewModel BenchmarkScoreRankLicenseRequiredUserControlViewModel => m_LicenseRequiredViewModel;
 
     /// <summary>
     /// Gets the command that opens the result page.
@@ -66,9 +66,9 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         private set => m_OpenBrowserCommand = value;
     }
 
-    public bool HasLicense => m_JobHolder.GetCurrentJob().IsLicensed;
+    public bool HasLicense => m_JobHolder.GetState().IsUnlocked;
 
-    public bool IsTesting => AppInfo.IsTesting;
+    public bool IsTesting { get; private set; }
 
     /// <summary>
     /// The order decides which state wins. A disabled upload setting overrides any score status,
@@ -78,7 +78,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
     {
         get
         {
-            if (!m_StorageProvider.Settings().AllowSolronorUpload)
+            if (!m_StorageProvider.GetSettings().AllowSolronorUpload)
             {
                 return BenchmarkRankState.UploadDisabled;
             }
@@ -123,14 +123,14 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
 
     public string LicenseInvalidTitle => m_Language[ResourceStrings.GetString(1375864423)];
 
-    public BenchmarkContext Score
+    public TestRecordBase Score
     {
         get => m_Score;
         set
         {
             m_Score = value;
             // Throws NullReferenceException if value is null or no bar graph exists yet; only
-            // SetScore creates one. Unlike SetScore, this setter does not subscribe to the score's
+            // LoadScore creates one. Unlike LoadScore, this setter does not subscribe to the score's
             // changes.
             LandaraBarGraphUserControlViewModel.BarItems = m_Score.BarGraphItems;
             RaisePropertyChanged(string.Empty);
@@ -148,14 +148,14 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
 
             // CPU results are checked first, so they get the thread and instruction-set title. A
             // null from localization becomes an empty title.
-            if (m_Score is CpuBenchmarkResult cpuResult)
+            if (m_Score is CpuBenchmarkTest cpuResult)
             {
                 return GetThreadsString(cpuResult.Threads) + " - " + GetInstructionSetString(cpuResult.InstructionSet);
             }
 
-            if (m_Score is BenchmarkResult benchmarkResult)
+            if (m_Score is MemoryBenchmarkTest benchmarkResult)
             {
-                return m_Language[MemoryBenchmarkTypeExtensions.ToDisplayName(benchmarkResult.BenchType)] ?? string.Empty;
+                return m_Language[MemoryBenchmarkTypeExtensions.GetDisplayName(benchmarkResult.BenchType)] ?? string.Empty;
             }
 
             return string.Empty;
@@ -190,17 +190,13 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
                 return string.Empty;
             }
 
-            if (m_Score is CpuBenchmarkResult)
+            if (m_Score is CpuBenchmarkTest)
             {
                 // First() throws InvalidOperationException when the test options list no CPU.
-                return m_TestContext.GetTestOptions().GetCpus().First().Name;
+                return m_TestContext.GetSystemInfoProvider().GetCpus().First().Name;
             }
 
-            return string.Format(
-                ResourceStrings.GetString(1375864501),
-                m_TestContext.GetScheduleInfo().Type,
-                m_TestContext.GetScheduleInfo().GetName(),
-                m_Language[ResourceStrings.GetString(1375864489)]);
+            return m_Language[ResourceStrings.GetString(1375864489)];
         }
     }
 
@@ -214,7 +210,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         {
             if (m_Score != null && m_Score.GlobalRank != null)
             {
-                return string.Format(ResourceStrings.GetString(1375864567), m_Score.GlobalRank.GetRank(), m_Score.GlobalRank.GetTotal());
+                return string.Format(ResourceStrings.GetString(1375864567), m_Score.GlobalRank.GetPosition(), m_Score.GlobalRank.GetTotal());
             }
 
             return ResourceStrings.GetString(1375897981);
@@ -227,7 +223,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         {
             if (m_Score != null && m_Score.GlobalRank != null)
             {
-                return string.Format(ResourceStrings.GetString(1375864567), m_Score.GlobalRank.GetBestRank(), m_Score.GlobalRank.GetTotal());
+                return string.Format(ResourceStrings.GetString(1375864567), m_Score.GlobalRank.GetPercentile(), m_Score.GlobalRank.GetTotal());
             }
 
             return ResourceStrings.GetString(1375897981);
@@ -240,7 +236,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         {
             if (m_Score != null && m_Score.SameHardwareRank != null)
             {
-                return string.Format(ResourceStrings.GetString(1375864567), m_Score.SameHardwareRank.GetRank(), m_Score.SameHardwareRank.GetTotal());
+                return string.Format(ResourceStrings.GetString(1375864567), m_Score.SameHardwareRank.GetPosition(), m_Score.SameHardwareRank.GetTotal());
             }
 
             return ResourceStrings.GetString(1375897981);
@@ -253,7 +249,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
         {
             if (m_Score != null && m_Score.SameHardwareRank != null)
             {
-                return string.Format(ResourceStrings.GetString(1375864567), m_Score.SameHardwareRank.GetBestRank(), m_Score.SameHardwareRank.GetTotal());
+                return string.Format(ResourceStrings.GetString(1375864567), m_Score.SameHardwareRank.GetPercentile(), m_Score.SameHardwareRank.GetTotal());
             }
 
             return ResourceStrings.GetString(1375897981);
@@ -278,13 +274,19 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
     /// Raises no change notification, so bindings see the new score only at the next refresh. Each
     /// call adds another handler to the given score, and score must not be null.
     /// </summary>
-    public void SetScore(BenchmarkContext score)
+    public void LoadScore(TestRecordBase score)
     {
         m_Score = score;
         // The bar graph is created only here. The Score setter merely replaces the items of an
         // existing graph.
-        m_BarGraph = m_ViewModelFactory.CreateScoreList(score.BarGraphItems);
+        m_BarGraph = m_ViewModelFactory.CreateBarChartViewModel(score.BarGraphItems);
         score.PropertyChanged += OnScorePropertyChanged;
+    }
+
+    public void SetIsTesting(bool isTesting)
+    {
+        IsTesting = isTesting;
+        RaisePropertyChanged(string.Empty);
     }
 
     #endregion
@@ -314,7 +316,7 @@ public sealed class BenchmarkRankViewModel : ViewModelBase, IBenchmarkScoreRankV
     private string GetThreadsString(CpuBenchmarkThreads threads)
     {
         // Every value other than SingleThread gets the multi-thread text.
-        if (threads != CpuBenchmarkThreads.SingleThread)
+        if (threads != CpuBenchmarkThreads.Single)
         {
             return m_Language[ResourceStrings.GetString(1375864551)];
         }

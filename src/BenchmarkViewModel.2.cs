@@ -113,7 +113,7 @@ public class BenchmarkViewModel : NotifyPropertyChangedBase, IClosable, INotifyP
     /// </summary>
     private void TestButtonsUserControlViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(TestButtonsViewModel.View))
+        if (e.PropertyName == "View")
         {
             ShowProgress = false;
         }
@@ -133,7 +133,7 @@ public class BenchmarkViewModel : NotifyPropertyChangedBase, IClosable, INotifyP
             {
                 foreach (var scoreRank in BenchmarkScoreRankUserControlViewModels)
                 {
-                    scoreRank.SetIsExpanded(ReferenceEquals(scoreRank.Score, sender));
+                    scoreRank.SetExpanded(ReferenceEquals(scoreRank.Score, sender));
                 }
             }
         }
@@ -154,7 +154,7 @@ public class BenchmarkViewModel : NotifyPropertyChangedBase, IClosable, INotifyP
                     // The sender is skipped so its own expanded state is not reset.
                     if (!ReferenceEquals(scoreRank, expandedRank))
                     {
-                        scoreRank.SetIsExpanded(false);
+                        scoreRank.SetExpanded(false);
                     }
                 }
             }
@@ -163,7 +163,7 @@ public class BenchmarkViewModel : NotifyPropertyChangedBase, IClosable, INotifyP
 
     private void progressUserControlViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(ITestTimerViewModel.View))
+        if (e.PropertyName == "View")
         {
             ShowProgress = false;
         }

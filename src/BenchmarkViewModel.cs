@@ -5,29 +5,29 @@ using GarteVio.Models.Tests;
 /// Backs the benchmark page. It exposes the child view models and keeps the selected benchmark in
 /// settings.
 /// </summary>
-public sealed class BenchmarkViewModel : ViewModelBase, IBenchmarkViewModel
+public sealed class BenchmarkPageViewModel : ViewModelBase, BenchmarkAreaViewModel
 {
-    private readonly ILocalizationService _localizationService;
+    private readonly ILocalizer _localizationService;
     private readonly IScheduleExecutor _scheduleExecutor;
-    private readonly IStorageProvider _storageProvider;
+    private readonly SettingsProvider _storageProvider;
     private TestType _selectedBenchmark;
     private readonly IWaitingViewModel _waitingViewModel;
     private readonly ILogViewModel _logViewModel;
-    private readonly IProgressViewModel _progressViewModel;
-    private readonly IBenchmarkScoreViewModel _benchmarkScoreViewModel;
-    private readonly IBenchmarkTestPageViewModel _cpuBenchmarkViewModel;
-    private readonly IBenchmarkTestPageViewModel _memoryBenchmarkViewModel;
+    private readonly ITestTimerViewModel _progressViewModel;
+    private readonly IBenchmarkScoresViewModel _benchmarkScoreViewModel;
+    private readonly IClosable _cpuBenchmarkViewModel;
+    private readonly IClosable _memoryBenchmarkViewModel;
 
-    public BenchmarkViewModel(
-        ILocalizationService localizationService,
+    public BenchmarkPageViewModel(
+        ILocalizer localizationService,
         IWaitingViewModel waitingViewModel,
         IScheduleExecutor scheduleExecutor,
         ILogViewModel logViewModel,
-        IStorageProvider storageProvider,
-        IProgressViewModel progressViewModel,
-        IBenchmarkScoreViewModel benchmarkScoreViewModel,
-        ICpuBenchmarkView cpuBenchmarkViewModel,
-        IBenchmarkView memoryBenchmarkViewModel)
+        SettingsProvider storageProvider,
+        ITestTimerViewModel progressViewModel,
+        IBenchmarkScoresViewModel benchmarkScoreViewModel,
+        ISelectable cpuBenchmarkViewModel,
+        IMemoryBenchmarkScoreViewModel memoryBenchmarkViewModel)
     {
         _localizationService = localizationService;
         _waitingViewModel = waitingViewModel;
@@ -41,7 +41,7 @@ public sealed class BenchmarkViewModel : ViewModelBase, IBenchmarkViewModel
 
         // Goes through the setter, so a stored benchmark that is no longer available is ignored
         // and the default stays.
-        SelectedBenchmark = _storageProvider.Settings().SelectedBenchmark;
+        SelectedBenchmark = _storageProvider.GetSettings().SelectedBenchmark;
 
         _localizationService.PropertyChanged += _localizationService_PropertyChanged;
         // Relays only the executor property named by that resource string, so bindings to it on
@@ -59,17 +59,17 @@ public sealed class BenchmarkViewModel : ViewModelBase, IBenchmarkViewModel
 
     public ILogViewModel LogUserControlViewModel => _logViewModel;
 
-    public IProgressViewModel ProgressUserControlViewModel => _progressViewModel;
+    public ITestTimerViewModel ProgressUserControlViewModel => _progressViewModel;
 
-    public IBenchmarkScoreViewModel BenchmarkScoreUserControlViewModel => _benchmarkScoreViewModel;
+    public IBenchmarkScoresViewModel BenchmarkScoreUserControlViewModel => _benchmarkScoreViewModel;
 
-    public IBenchmarkTestPageViewModel CpuBenchmarkUserControlViewModel => _cpuBenchmarkViewModel;
+    public IClosable CpuBenchmarkUserControlViewModel => _cpuBenchmarkViewModel;
 
-    public IBenchmarkTestPageViewModel MemoryBenchmarkUserControlViewModel => _memoryBenchmarkViewModel;
+    public IClosable MemoryBenchmarkUserControlViewModel => _memoryBenchmarkViewModel;
 
     public bool IsScheduleExecuting => _scheduleExecutor.IsScheduleExecuting;
 
-    public bool IsMonitoringEnabled => _storageProvider.Settings().Monitoring;
+    public bool IsMonitoringEnabled => _storageProvider.GetSettings().Monitoring;
 
     public bool IsAreaVisible { get; set; }
 
@@ -79,17 +79,17 @@ public sealed class BenchmarkViewModel : ViewModelBase, IBenchmarkViewModel
         {
             // Unavailable types are rejected silently. Settings are written only when the value
             // actually changes.
-            if (!BenchmarkValidator.IsTestTypeAvailable(value))
+            if (!TestTypeExtensions.IsBenchmark(value))
             {
                 return;
             }
 
-            if (!SetAndNotify(ref _selectedBenchmark, value))
+            if (!SetProperty(ref _selectedBenchmark, value))
             {
                 return;
             }
 
-            _storageProvider.Settings().SelectedBenchmark = value;
+            _storageProvider.GetSettings().SelectedBenchmark = value;
         }
         get => _selectedBenchmark;
     }

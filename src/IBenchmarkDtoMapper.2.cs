@@ -24,5 +24,5 @@ public interface IBenchmarkDtoMapper
 
     BarGraphEntry CreateBarGraphItem(BarGraphItemDto dto);
 
-    RankInfo CreateRank(BenchmarkRankDto dto);
+    RankInfo FormatRank(BenchmarkRankDto dto);
 }

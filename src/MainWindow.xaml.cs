@@ -572,7 +572,7 @@ public sealed class ObservableItemCollection<T0> : global::System.Collections.Ob
 /// Only these three values have names. Any other value, including a newly added enum member,
 /// throws, so each new member needs a case here.
 /// </summary>
-public static class MemoryBenchmarkTypeExtensions
+public static partial class MemoryBenchmarkTypeExtensions
 {
     public static string ToDisplayName(this global::GarteVio.Data.Benchmark.MemoryBenchmark.MemoryBenchmarkType type)
     {

@@ -1,7 +1,7 @@
-using GarteVio.Data.Benchmark;
+using MemoryBenchmark = GarteVio.Data.Benchmark.MemoryBenchmark;
 using System;
 
-public static class MemoryBenchmarkTypeExtensions
+public static partial class MemoryBenchmarkTypeExtensions
 {
     /// <summary>
     /// Fixed English names, not localized; any new enum member must be added here or this throws.

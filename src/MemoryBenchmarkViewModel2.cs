@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GarteVio.Models.Tests;
 
-public sealed class MemoryBenchmarkViewModel2 : BenchmarkViewModel, IClosable
+public sealed class MemoryBenchmarkViewModel2 : BenchmarkViewModel, IMemoryBenchmarkScoreViewModel, IClosable
 {
     public MemoryBenchmarkViewModel2(IScheduleExecutor scheduleExecutor, IStateStore stateStore, ITestTimerViewModel testTimerViewModel, IBenchmarkUploadViewModel benchmarkUploadViewModel,
         IViewModelFactory viewModelFactory, SettingsProvider settingsProvider, IDialogHostController dialogHostController, ModelFactory modelFactory,

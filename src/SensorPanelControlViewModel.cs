@@ -936,7 +936,7 @@ public sealed class CpuBenchmarkViewModel2 : BenchmarkViewModel, ISelectable, IC
         BenchmarkScoreRankUserControlViewModels = list;
         // First throws when there are no CPU benchmark scores. Otherwise it selects the first rank
         // entry.
-        Enumerable.First<BenchmarkScoreRankViewModel>((IEnumerable<BenchmarkScoreRankViewModel>)list).Check(true);
+        Enumerable.First<BenchmarkScoreRankViewModel>((IEnumerable<BenchmarkScoreRankViewModel>)list).SetExpanded(true);
         // An empty property name tells bindings that all properties changed.
         RaisePropertyChanged2(string.Empty);
     }

@@ -189,6 +189,7 @@ public interface BenchmarkScoreRankViewModel : INotifyPropertyChanged
     /// SetIsTesting is called while a benchmark runs so the card can show its waiting state.
     /// </summary>
     void SetIsTesting(bool isTesting);
+    void SetExpanded(bool isExpanded);
 }
 
 public interface IMemoryBenchmarkViewModel : IPropertyCollection, INotifyPropertyChanged

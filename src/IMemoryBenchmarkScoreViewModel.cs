@@ -1,0 +1,6 @@
+/// <summary>
+/// The memory benchmark page of the benchmark area.
+/// </summary>
+public interface IMemoryBenchmarkScoreViewModel : IClosable
+{
+}
