@@ -1,6 +1,3 @@
-/// <summary>
-/// Dialog launcher of the About dialog.
-/// </summary>
 public interface DialogLauncherBase : IDialogLauncher
 {
 }

@@ -47,7 +47,7 @@ public sealed class JsonSettingsStore : SettingsProvider
     }
     private string SettingsPath()
     {
-        return Path.Combine(_configFileFolderPath, _configFileName);
+        return _commandLineOptions?.GetCommonArguments()?.ConfigFile ?? Path.Combine(_configFileFolderPath, _configFileName);
     }
 
     public AppSettings GetSettings() => _settings;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Dialog launcher of the version update dialog.
-/// </summary>
 public interface LoadOperation : IDialogLauncher
 {
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
 using GarteVio.Models.SysInfo;
 
 /// <summary>
@@ -7,9 +9,6 @@ using GarteVio.Models.SysInfo;
 /// </summary>
 public sealed class SensorCatalog : IItemSource
 {
-    /// <summary>
-    /// Stored from the constructor but not read anywhere in this class.
-    /// </summary>
     private readonly ICommandLineOptions options;
     private List<SensorFilter> items;
 
@@ -20,8 +19,12 @@ public sealed class SensorCatalog : IItemSource
         options = commandLineOptions;
         SetItems(new List<SensorFilter>());
         // SetItems must run first, since LoadDefaults appends to the list returned by GetItems and
-        // would fail on a null list.
+        // would fail on a null list. A rules file given on the command line replaces the defaults.
         LoadDefaults();
+        if (!string.IsNullOrEmpty(options.GetCommonArguments()?.SensorRulesFile))
+        {
+            SetItems(JsonConvert.DeserializeObject<List<SensorFilter>>(File.ReadAllText(options.GetCommonArguments().SensorRulesFile)));
+        }
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
         // Saved choices are reused only when settings are not defaults and the board matches the
         // one they were saved for. On a new board the item filters run instead, because saved
         // names may not exist there.
-        if (this.settingsProvider.GetUsingDefaults() || motherboardName != this.settingsProvider.GetSettings().MotherboardName) {
+        if (this.commandLineOptions.GetCommonArguments()?.AutoEnableSensors == true || this.settingsProvider.GetUsingDefaults() || motherboardName != this.settingsProvider.GetSettings().MotherboardName) {
             this.ApplySensorFilters(SensorClass.Temperature, this.itemSource.GetItems());
             this.ApplySensorFilters(SensorClass.Voltage, this.itemSource.GetItems());
             this.ApplySensorFilters(SensorClass.Fan, this.itemSource.GetItems());

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using GarteVio.Models.CommandLine;
 using GarteVio.Models.StabilityCertificate;
 
 /// <summary>
@@ -47,6 +48,10 @@ public sealed class StabilityCertificateViewModel : NotifyPropertyChangedBase, I
         }
 
         this._level = this._stabilityCertificateConfigEntry.GetCertificateLevel();
+        if (this._commandLineOptions.GetMode() == CommandLineMode.StabilityCertificate && this._commandLineOptions.GetStabilityCertificateArguments().StabilityCertificateType == type)
+        {
+            this.Level = this._commandLineOptions.GetStabilityCertificateArguments().StabilityCertificateLevel;
+        }
         this.RaisePropertyChanged2(string.Empty);
     }
 

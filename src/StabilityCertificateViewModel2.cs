@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using GarteVio.Models.Schedule;
+using GarteVio.Models.CommandLine;
 using GarteVio.Models.StabilityCertificate;
 
 /// <summary>
@@ -41,9 +42,9 @@ public sealed class StabilityCertificateViewModel2 : NotifyPropertyChangedBase, 
         _commandLineOptions = schedules;
         _comingSoonVm = oaVmFac;
         _schedule = _schedulesApplication.GetSettings().StabilityCertificateSchedule == null ? scheduleVmFac.CreateSchedule(LandaraScheduleType.StabilityCertificate) : schedFac.MapLandaraSchedule(_schedulesApplication.GetSettings().StabilityCertificateSchedule);
-        // The type is reset to Cpu after loading, so the type saved in settings is not carried
-        // over into the selection.
-        _schedule.StabilityCertificateType = StabilityCertificateType.Cpu;
+        // The type is reset to Cpu after loading, or to the one given on the command line, so the
+        // type saved in settings is not carried over into the selection.
+        _schedule.StabilityCertificateType = _commandLineOptions.GetMode() == CommandLineMode.StabilityCertificate ? _commandLineOptions.GetStabilityCertificateArguments().StabilityCertificateType : StabilityCertificateType.Cpu;
 
         // The config view models are created only when the state flag is set. Otherwise they stay
         // null, and bindings to them get null.

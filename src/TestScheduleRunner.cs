@@ -331,6 +331,10 @@ public sealed class TestScheduleRunner : NotifyPropertyChangedBase, IScheduleExe
         }
         this.testRunner.StopTest();
         this.IsCompleted = true;
+        if (this.commandLineOptions.GetCommonArguments()?.AutoClose == true)
+        {
+            System.Windows.Application.Current?.Dispatcher.InvokeAsync(() => System.Windows.Application.Current.MainWindow?.Close());
+        }
     }
 
     private async void OnPeriodTimerTick(object sender, MonitoringTickEventArgs e)

@@ -2,6 +2,7 @@ namespace App.Ui
 {
     using Microsoft.Win32;
     using GarteVio.Data.Settings;
+    using GarteVio.Models.CommandLine;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;
@@ -314,6 +315,34 @@ namespace App.Ui
 			windowFrameGrid.Width = layoutGrid.ActualWidth;
 			windowFrameGrid.Height = layoutGrid.ActualHeight;
 			_viewModel.OnDialogOpened(dialogHost);
+			ApplyCommandLine();
+		}
+
+		/// <summary>
+		/// Opens the area of the command line's verb, and starts its schedule when --auto-start
+		/// asks for it.
+		/// </summary>
+		private void ApplyCommandLine()
+		{
+			System.Windows.Input.ICommand start = null;
+			switch (_commandLineOptions.GetMode())
+			{
+				case CommandLineMode.Test:
+					_viewModel.SelectedArea = AreaEnum.TestingArea;
+					start = string.IsNullOrEmpty(_commandLineOptions.GetTestArguments().ScheduleFile) ? _viewModel.TestingAreaUserControlViewModel.SimpleScheduleUserControlViewModel.StartTestCommand : _viewModel.TestingAreaUserControlViewModel.ComplexScheduleUserControlViewModel.StartTestCommand;
+					break;
+				case CommandLineMode.StabilityCertificate:
+					_viewModel.SelectedArea = AreaEnum.StabilityCertificateArea;
+					start = _viewModel.TestingAreaUserControlViewModel.StabilityCertificateUserControlViewModel.StartTestCommand;
+					break;
+				case CommandLineMode.Benchmark:
+					_viewModel.SelectedArea = AreaEnum.BenchmarkArea;
+					break;
+			}
+			if (_commandLineOptions.GetCommonArguments()?.AutoStart == true && start != null && start.CanExecute(null))
+			{
+				start.Execute(null);
+			}
 		}
 
 		private void OnDialogHostLoaded(object sender, RoutedEventArgs e)
