@@ -13,7 +13,7 @@ public interface IFanControlProvider
 
     string GetName(int index);
 
-    SensorReadOutcome Query(SensorReading reading, int index, int subIndex);
+    RawHardwareRecord Query(SensorReading reading, int index, int subIndex);
 
     string GetInfo();
 

@@ -9,6 +9,10 @@ using System.Collections.Generic;
 public interface ISensorSource
 {
     HardwareComponent GetHardware();
+    HardwareComponent GetRootComponent();
+    HardwareComponent GetHardwareInfo();
+    HardwareComponent __n0bedc5d782541ee010e35e27();
+    void Reload();
     List<ISensor> GetSensors();
     /// <summary>
     /// Refresh, Reset, Stop and Release are separate calls, so implementers must not fold one into

@@ -38,7 +38,7 @@ public sealed class SensorCatalog : IItemSource
         items = value;
     }
 
-    public bool GetHasChanges()
+    public bool HasItems()
     {
         return hasChanges;
     }

@@ -10,14 +10,14 @@ using GarteVio.Models.SysInfo.HwInfo.Sdk;
 [StructLayout(LayoutKind.Sequential)]
 public struct SensorInfo2
 {
-    public SensorLocationEnum FirstLocation;
-    public SensorLocationEnum SecondLocation;
+    public SensorLocationEnum Group;
+    public SensorLocationEnum SubGroup;
     public int SensorIndex;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
     public byte[] FirstNameBytes;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
     public byte[] SecondNameBytes;
-    public string GetFirstString() 
+    public string GetName() 
     {
         // Stops at the first zero byte, so padding after the terminator is dropped; a name with no
         // zero byte uses all 128 bytes.

@@ -267,11 +267,11 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
         }
     }
 
-    public void __n6a032829dc9f1cb3367cffe2() {
+    public void ClearHistory() {
         RecordedTime.Clear();
 
         foreach (ISensor item in this.Sensors) {
-            item.__n6ee6f0d6b6ec0ddee69d485d();
+            item.ResetValues();
         }
 
         // After clearing, a zero sample is recorded at once, so RecordedTime always starts with 0.

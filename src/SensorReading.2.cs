@@ -15,20 +15,20 @@ public struct SensorReading
     public struct ReadingValue
     {
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.TemperatureTypeEnum TemperatureType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.TemperatureTypeEnum Temperature;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.VoltageTypeEnum VoltageType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.VoltageTypeEnum Voltage;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.FanTypeEnum FanType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.FanTypeEnum Fan;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.CurrentTypeEnum CurrentType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.CurrentTypeEnum Current;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.PowerTypeEnum PowerType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.PowerTypeEnum Power;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.ClockTypeEnum ClockType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.ClockTypeEnum Clock;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.UsageTypeEnum UsageType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.UsageTypeEnum Usage;
         [System.Runtime.InteropServices.FieldOffset(0)]
-        public GarteVio.Models.SysInfo.HwInfo.Sdk.OtherTypeEnum OtherType;
+        public GarteVio.Models.SysInfo.HwInfo.Sdk.OtherTypeEnum Other;
     }
 }

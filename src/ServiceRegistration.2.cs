@@ -13,7 +13,7 @@ public static class ServiceRegistration
         container.Register<SettingsProvider, JsonSettingsStore>(Lifestyle.Singleton);
         container.Register<IStateStore, LicenseChecker>(Lifestyle.Singleton);
         container.Register<IDialogService, NativeLibraryBinding>(Lifestyle.Singleton);
-        container.Register<ISensorSource, SensorMonitor>(Lifestyle.Singleton);
+        container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
         container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
         container.Register<IDeviceSeries, SensorReadings>(Lifestyle.Transient);
         container.Register<IDeviceSeriesStore, ItemsContainer>(Lifestyle.Transient);

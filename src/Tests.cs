@@ -12,11 +12,6 @@ using GarteVio.Models.SysInfo.HwInfo.Sdk;
 /// <summary>
 /// The test interfaces below each add the typed config of one test kind to ITest.
 /// </summary>
-public interface IVramTest : ITest, INotifyPropertyChanged
-{
-    VramConfig Config { get; }
-}
-
 public interface IBenchmarkTest : ITest, INotifyPropertyChanged, IBenchmarkTest2
 {
     CpuBenchmarkConfig Config { get; }

@@ -12,9 +12,9 @@ public class Placeholder : ITestConfig
 
 public struct NativeSensorInfo
 {
-    public ReadingLocationEnum location;
-    public int index;
-    public int subIndex;
+    public ReadingLocationEnum Group;
+    public int GroupIndex;
+    public int Group2Index;
 
     /// <summary>
     /// The fixed array length has to match the native struct layout, or marshalling puts later

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using GarteVio.Models.SysInfo;
+using GarteVio.Models.SysInfo.HwInfo.Sdk;
+using SimpleInjector;
+using Xunit;
+
+public class MonitoringTests
+{
+    private static ISensorSource CreateSource(IDialogService device)
+    {
+        var container = new SimpleInjector.Container();
+        container.RegisterInstance(device);
+        container.RegisterInstance<SettingsProvider>(new TestSettings());
+        container.RegisterInstance<ILocalizer>(new TestLocalizer());
+        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
+        container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
+        container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
+        return container.GetInstance<ISensorSource>();
+    }
+
+    [Fact]
+    public void Sensors_are_read_through_the_source_from_the_sensor_library()
+    {
+        var source = CreateSource(new NativeLibraryBinding());
+        var total = source.GetSensors().Single(sensor => sensor.Name == "Total CPU Usage");
+        var cores = source.GetSensors().Where(sensor => sensor.ReadingLocation == ReadingLocationEnum.CoreThread && sensor.SensorClass == SensorClass.Usage);
+
+        source.Refresh();
+
+        Assert.Equal(DeviceType.Cpu, total.DeviceType);
+        Assert.Equal("%", total.Unit);
+        Assert.InRange(total.Value, 0, 100);
+        Assert.Equal(System.Environment.ProcessorCount, cores.Count());
+        Assert.Contains(source.GetSensors(), sensor => sensor.DeviceType == DeviceType.Memory && sensor.Value > 0);
+    }
+
+    [Fact]
+    public void The_hardware_tree_is_parsed_into_components()
+    {
+        var source = CreateSource(new NativeLibraryBinding());
+        var computer = source.GetRootComponent().FindByName("computerinformation").Single();
+        var cores = computer.GetSections().Single(section => section.Name == "CPU Core / Thread");
+
+        Assert.Equal(System.Environment.ProcessorCount.ToString(), cores.GetPropertyStringValueFromEntry("Logic Count"));
+        Assert.NotEmpty(computer.GetChildren().Single().Flags);
+        Assert.Single(source.GetHardwareInfo().FindByName("Mainboard"));
+    }
+
+    [Fact]
+    public void A_temperature_above_the_limit_raises_an_alert_on_each_refresh()
+    {
+        var device = new TestDevice(70);
+        var source = CreateSource(device);
+        source.GetHardware().FindByName("Mainboard")[0].Name = "-406595281";
+        var settings = new TestSettings();
+        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(null), null);
+        var alerts = new List<SensorInfo>();
+        monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
+        monitor.Sensors.Single().IsEnabled = true;
+        monitor.IsTemperatureAlertValueEnabled = true;
+        monitor.TemperatureAlertValue = 80;
+
+        monitor.RefreshSensors(false, 0);
+        device.Temperature = 80;
+        monitor.RefreshSensors(false, 0);
+        device.Temperature = 85;
+        monitor.RefreshSensors(false, 0);
+        monitor.RefreshSensors(false, 0);
+
+        Assert.Equal(2, alerts.Count);
+        Assert.Equal("Package", alerts[0].SensorName);
+    }
+
+    [Fact]
+    public void A_section_of_flags_with_at_most_one_property_gives_flags_and_no_properties()
+    {
+        var document = new XmlDocument();
+        document.LoadXml("<Cpu>x<SECTION><SHORTNAME>Flags</SHORTNAME><PROPERTY><ENTRY>sse</ENTRY><DESCRIPTION>Flag</DESCRIPTION></PROPERTY>" +
+            "<PROPERTY><ENTRY>avx</ENTRY><DESCRIPTION>Flag</DESCRIPTION></PROPERTY><PROPERTY><ENTRY>Name</ENTRY><DESCRIPTION>x</DESCRIPTION></PROPERTY></SECTION>" +
+            "<SECTION><SHORTNAME>General</SHORTNAME><PROPERTY><ENTRY>Cores</ENTRY><DESCRIPTION>4</DESCRIPTION></PROPERTY><PROPERTY><ENTRY>aes</ENTRY><DESCRIPTION>Flag</DESCRIPTION></PROPERTY>" +
+            "<PROPERTY><ENTRY>Threads</ENTRY><DESCRIPTION>8</DESCRIPTION></PROPERTY></SECTION></Cpu>");
+
+        var component = new HardwareComponent(document.DocumentElement);
+
+        Assert.Equal(new[] { "avx", "sse" }, component.Flags);
+        Assert.Equal(new[] { "Cores", "Threads" }, component.Properties.Select(property => property.Entry));
+    }
+
+    private sealed class TestDevice : IDialogService
+    {
+        public TestDevice(double temperature) { Temperature = temperature; }
+        public double Temperature { get; set; }
+        public void Initialize(uint id) { }
+        public void Reset() { }
+        public int GetResultCode() => 1;
+        public void SetValue(int value) { }
+        public string ReadString(int index) => "";
+        public string QueryString() => "<HwInfo><Root><SECTIONS><Mainboard /></SECTIONS></Root></HwInfo>";
+        public void Shutdown() { }
+        public void Suppress() { }
+
+        public RawHardwareRecord GetData(SensorReading reading, int index, int count)
+        {
+            var record = new RawHardwareRecord { nameBytes = Encoding.ASCII.GetBytes("C") };
+            record.details.Component.FirstNameBytes = Encoding.ASCII.GetBytes("CPU");
+            record.details.Reading.nameBytes = Encoding.ASCII.GetBytes("Package");
+            record.isPresent = reading.ReadingType == ReadingTypeEnum.Temperature && count == 0;
+            record.measurement = Temperature;
+            return record;
+        }
+    }
+
+    private sealed class TestSettings : SettingsProvider
+    {
+        private readonly AppSettings settings = new AppSettings();
+        public void Save() { }
+        public AppSettings GetSettings() => settings;
+        public AppSettings GetDefaults() => new AppSettings();
+        public bool GetUsingDefaults() => true;
+    }
+
+    private sealed class TestLocalizer : ILocalizer
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+        public List<string> Languages => new List<string>();
+        public List<string> LanguageCodes => new List<string>();
+        public string CurrentTwoLetterLanguageCode => "en";
+        public void SetLanguage(string languageCode) { }
+        public string this[string key] => key;
+        public string GetLocalizedString(string key) => key;
+    }
+}
