@@ -1,3 +1,4 @@
+global using ILocalizationService = ILocalizer;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
