@@ -4,7 +4,7 @@ namespace App.Shell;
 
 public sealed partial class OxyGraphView : UserControl
 {
-    private OxyGraphViewModel _viewModel;
+    private ISensorGraphViewModel2 _viewModel;
 
     public OxyGraphView()
     {
@@ -12,7 +12,7 @@ public sealed partial class OxyGraphView : UserControl
         // Keeps the last non-null view model; clearing the data context does not drop it.
         DataContextChanged += (_, e) =>
         {
-            var viewModel = e.NewValue as OxyGraphViewModel;
+            var viewModel = e.NewValue as ISensorGraphViewModel2;
             if (viewModel == null || ReferenceEquals(_viewModel, viewModel))
             {
                 return;

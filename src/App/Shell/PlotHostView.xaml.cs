@@ -6,7 +6,7 @@ namespace App.Shell;
 
 public sealed partial class PlotHostView : UserControl
 {
-    private GraphViewModel _viewModel;
+    private ISensorGraphViewModel2 _viewModel;
 
     public PlotHostView()
     {
@@ -16,7 +16,7 @@ public sealed partial class PlotHostView : UserControl
 
     private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
-        var viewModel = e.NewValue as GraphViewModel;
+        var viewModel = e.NewValue as ISensorGraphViewModel2;
         if (viewModel == null || ReferenceEquals(_viewModel, viewModel))
         {
             return;

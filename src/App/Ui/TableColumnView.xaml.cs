@@ -15,12 +15,12 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Hands the column definition to the view model each time a ColumnViewModel becomes the
+        /// Hands the column definition to the view model each time a IGraphTableLayout becomes the
         /// context; any other context is ignored.
         /// </summary>
         private void EventHandlerOnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (!(DataContext is ColumnViewModel viewModel))
+            if (!(DataContext is IGraphTableLayout viewModel))
             {
                 return;
             }

@@ -9,7 +9,7 @@ using System.ComponentModel;
 /// </summary>
 public sealed partial class PlotHostView : UserControl
 {
-    private PlotViewModel plotViewModel;
+    private ISensorGraphViewModel2 plotViewModel;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="PlotHostView"/> class.
@@ -26,7 +26,7 @@ public sealed partial class PlotHostView : UserControl
     {
         // Ignores other context types and a repeat of the same view model, so it does not
         // subscribe twice.
-        if (e.NewValue is not PlotViewModel viewModel ||
+        if (e.NewValue is not ISensorGraphViewModel2 viewModel ||
             plotViewModel == viewModel)
         {
             return;
