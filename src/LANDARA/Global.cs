@@ -155,7 +155,7 @@ namespace LANDARA
 			}
 		}
 
-		public static string GraphFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\LANDARA";
+		public static string GraphFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/LANDARA";
 		public static int BigGraphMaxNumberOfPoints = 80000;
 		public static int BigGraphMinuteHourThreshold = 6 * 60;
 		public static int BigGraphSecondMinuteThreshold = 3;
@@ -185,7 +185,7 @@ namespace LANDARA
 		{
 			// Each calendar day gets its own subfolder under Documents\LANDARA, named yyyy-MM-dd.
 			return Environment.GetFolderPath(Environment.SpecialFolder.Personal)
-				+ "\\LANDARA\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\";
+				+ "/LANDARA/" + DateTime.Now.ToString("yyyy-MM-dd") + "/";
 		}
 
 		public static string RemoveSpecialChars(string filename)
@@ -262,13 +262,13 @@ namespace LANDARA
 		public static string SysInfoPercentFormat = "##0.00";
 
 		// Paths of LANDARA components
-		public static string CPUOCCTTestPath = "bin\\CPUOCCT\\CPUOCCT.exe";
+		public static string CPUOCCTTestPath = "bin/CPUOCCT/CPUOCCT.exe";
 
 		// Interval in between tests
 		public static int TestThreadSleepTime = 200;
 
 		// Language files
-		public static string LanguageFilesFolder = "locale\\";
+		public static string LanguageFilesFolder = "locale/";
 		public static string LanguageNameKey = "LangName";
 		public static char TranslationSeparator = '=';
 
@@ -287,6 +287,6 @@ namespace LANDARA
 		public static int TTRUE = 1;
 		public static int FFALSE = 2;
 
-		public static string MonPluginPath = "Plugins\\";
+		public static string MonPluginPath = "Plugins/";
 	}
 }

@@ -18,7 +18,7 @@ namespace Utilities
 		public override void LogError(string error)
 		{
 			string appPath = Path.GetDirectoryName(Application.ExecutablePath);
-			appPath += "\\BugReport.txt";
+			appPath += "/BugReport.txt";
 
 			List<string> lines = new List<string>();
 

@@ -43,6 +43,24 @@ public class CPUIDSDK
         return Environment.OSVersion.Platform == PlatformID.Win32NT || Environment.GetEnvironmentVariable("DISPLAY") != null ? 1 : 0;
     }
 
+    private long _lastBusy, _lastTotal;
+
+    /// <summary>
+    /// Percentage of time all processors were busy since the previous call (from /proc/stat).
+    /// </summary>
+    public double GetProcessorUsage()
+    {
+        string line = (Read("/proc/stat") ?? "").Split('\n')[0];
+        long[] times = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(long.Parse).ToArray();
+        if (times.Length < 4)
+            return double.NaN;
+        long total = times.Sum(), busy = total - times[3] - (times.Length > 4 ? times[4] : 0);
+        double usage = total == _lastTotal ? 0 : 100.0 * (busy - _lastBusy) / (total - _lastTotal);
+        _lastBusy = busy;
+        _lastTotal = total;
+        return usage;
+    }
+
     public string aif(int processor)
     {
         return CpuInfo("model name") ?? Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER") ?? "";

@@ -10,7 +10,7 @@ namespace LANDARA.CPUZ
 {
     /// <summary>
     /// System information from the SDK (Program.pSDK) and the operating system, the system sensors
-    /// (CPU usage of the running test, FPS of the GPU test, available memory, clocks) and the lines of the
+    /// (CPU usage, FPS of the GPU test, available memory, clocks) and the lines of the
     /// System Information group.
     /// </summary>
     public class SysInfoWrapper
@@ -25,7 +25,7 @@ namespace LANDARA.CPUZ
 
         private SysInfoWrapper()
         {
-            _sysInfoSensors.Add(new SysInfoSensor(0, "CPU Usage", SensorType.CpuUsage, () => TestScheduler.Instance.GetCPUUsage()) { RealTimePlot = true });
+            _sysInfoSensors.Add(new SysInfoSensor(0, "CPU Usage", SensorType.CpuUsage, () => Program.pSDK.GetProcessorUsage()) { RealTimePlot = true });
             _sysInfoSensors.Add(new SysInfoSensor(1, "FPS", SensorType.FPS, () => TestScheduler.Instance.GetValue(TestValueType.FPS)));
             _sysInfoSensors.Add(new SysInfoSensor(2, "Memory Available", SensorType.MemUsed, () => MemAvailable));
         }

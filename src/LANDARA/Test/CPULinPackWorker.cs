@@ -12,8 +12,8 @@ namespace LANDARA.Test {
 
     internal class CPULinPackWorker {
         #region Const
-        public const string TestPath32 = "bin\\Linpack\\32\\";
-        public const string TestPath64 = "bin\\Linpack\\64\\";
+        public const string TestPath32 = "bin/Linpack/32/";
+        public const string TestPath64 = "bin/Linpack/64/";
         public const string TestExe32 = "linpack_xeon32.exe";
         public const string TestExe64 = "linpack_xeon64.exe";
 
@@ -30,10 +30,10 @@ namespace LANDARA.Test {
             set {
                 _config = value;
                 if (_config.use64Bits) {
-                    _testPath = Application.StartupPath + "\\" + TestPath64;
+                    _testPath = Path.GetFullPath(TestPath64);
                     _testExe = TestExe64;
                 } else {
-                    _testPath = Application.StartupPath + "\\" + TestPath32;
+                    _testPath = Path.GetFullPath(TestPath32);
                     _testExe = TestExe32;
                 }
             }
@@ -64,7 +64,7 @@ namespace LANDARA.Test {
         #region Functions
         public CPULinPackWorker() {
             _config = new CPULinPackConfig();
-            _testPath = Application.StartupPath + "\\" + TestPath32;
+            _testPath = Path.GetFullPath(TestPath32);
             _testExe = TestExe32;
             _status = TestProcessStatus.Stopped;
             _id = 0;
@@ -74,10 +74,10 @@ namespace LANDARA.Test {
             _config = config;
             _status = TestProcessStatus.Stopped;
             if (_config.use64Bits) {
-                _testPath = Application.StartupPath + "\\" + TestPath64;
+                _testPath = Path.GetFullPath(TestPath64);
                 _testExe = TestExe64;
             } else {
-                _testPath = Application.StartupPath + "\\" + TestPath32;
+                _testPath = Path.GetFullPath(TestPath32);
                 _testExe = TestExe32;
             }
             _id = id;

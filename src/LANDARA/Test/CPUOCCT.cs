@@ -226,7 +226,7 @@ namespace LANDARA.Test
     class CPUOCCT : TestInterface
     {
         // path
-        public const String TestPath = @"bin\CPUOCCT\cpuocct.exe";
+        public const String TestPath = "bin/CPUOCCT/CPUOCCT.exe";
 
         //
         // MEMBERS 
@@ -444,7 +444,7 @@ namespace LANDARA.Test
             // still returns true.
             if (_process == null || _process.IsRunning == false)
             {
-                _process = new TestProcess(Application.StartupPath + @"\" + Global.CPUOCCTTestPath, "", true, false);
+                _process = new TestProcess(Path.GetFullPath(Global.CPUOCCTTestPath), "", true, false);
                 _process.StartTest();
 
                 _status = TestProcessStatus.Starting;

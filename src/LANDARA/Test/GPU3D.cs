@@ -30,7 +30,7 @@ namespace LANDARA.Test
     {
         #region Fields
 
-        public const string FolderPath = @"bin\GPU3D\";
+        public const string FolderPath = "bin/GPU3D/";
 
         public const string SourceExeName = "OCCTGPU.exe";
 

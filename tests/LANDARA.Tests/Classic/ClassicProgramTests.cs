@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using LANDARA;
+using LANDARA.CPUZ;
+using LANDARA.Monito;
+using LANDARA.Properties;
+using LANDARA.Test;
+using LANDARA.Translation;
+using Xunit;
+
+// The Windows Forms program's start rule and jobs, run through its own classes with the worker stand-ins
+// (copied to bin/ beside the test host, where the program looks for them).
+[Collection("Classic")]
+public class ClassicProgramTests
+{
+    private readonly List<StatusChangedEventArgs> _changes = new List<StatusChangedEventArgs>();
+
+    public ClassicProgramTests()
+    {
+        Program.pSDK = new CPUIDSDK();
+        TestScheduler.Instance.Cancel();
+        TestScheduler.Instance.Clear();
+    }
+
+    private TestStatus RunUntil(Func<TestStatus, bool> done, int seconds = 60)
+    {
+        StatusChangedEventHandler record = (s, e) => _changes.Add(e);
+        TestScheduler.Instance.StatusChanged += record;
+        Stopwatch clock = Stopwatch.StartNew();
+        try
+        {
+            while (!done(TestScheduler.Instance.Status) && clock.Elapsed.TotalSeconds < seconds)
+            {
+                TestScheduler.Instance.Update();
+                Thread.Sleep(250);
+            }
+        }
+        finally
+        {
+            TestScheduler.Instance.StatusChanged -= record;
+        }
+        return TestScheduler.Instance.Status;
+    }
+
+    [Fact]
+    public void Settings_ChangedValuesAreSavedAndReadBack()
+    {
+        Settings.Default.ActiveTabIndex = 2;
+        Settings.Default.MonitoringLocation = (int)MonitoringFormLocation.Float;
+        Settings.Default.Save();
+        Settings.Default.ActiveTabIndex = 0;
+        Settings.Default.Reload();
+
+        Assert.Equal(2, Settings.Default.ActiveTabIndex);
+        Assert.Equal((int)MonitoringFormLocation.Float, Settings.Default.MonitoringLocation);
+    }
+
+    [Fact]
+    public void CpuTest_RunsItsWorkerThenIdlesAtTheEndAndFinishes()
+    {
+        TestScheduler.Instance.Schedule.TestTime = TimeSpan.FromSeconds(8);
+        TestScheduler.Instance.Schedule.SecondIdlePeriod = TimeSpan.FromSeconds(3);
+        CPUOCCT test = new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 2, Prio = 3 });
+
+        TestScheduler.Instance.Start(test);
+        TestStatus status = RunUntil(s => s == TestStatus.Finished || s == TestStatus.ErrorDetected);
+
+        Assert.Equal(TestStatus.Finished, status);
+        Assert.Contains(_changes, e => e.NewStatus == TestStatus.Running);
+        Assert.Contains(_changes, e => e.NewStatus == TestStatus.SecondIdle);
+        Assert.Equal(TestProcessStatus.Stopped, test.UpdateStatus());
+    }
+
+    [Fact]
+    public void CpuTest_AThreadErrorReportedByTheWorkerStopsTheTest()
+    {
+        TestScheduler.Instance.Schedule.IsInfinite = true;
+        CPUOCCT test = new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 2, Prio = 3 });
+        TestScheduler.Instance.Start(test);
+        RunUntil(s => s == TestStatus.Running);
+
+        test.ShMem.ErrorSim = 1;
+
+        Assert.Equal(TestStatus.ErrorDetected, RunUntil(s => s != TestStatus.Running, 20));
+    }
+
+    [Fact]
+    public void Linpack_AChangedResidualEndsTheTestOnError()
+    {
+        Environment.SetEnvironmentVariable("LINPACK_FAULT_AFTER", "3");
+        try
+        {
+            TestScheduler.Instance.Schedule.IsInfinite = true;
+            TestScheduler.Instance.Start(new CPULinPack(new CPULinPackConfig { use64Bits = true, Memory = 4 }));
+
+            Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
+            Assert.Equal(TestStatus.ErrorDetected, RunUntil(s => s != TestStatus.Running, 20));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LINPACK_FAULT_AFTER", null);
+        }
+    }
+
+    [Fact]
+    public void SensorAlert_AValueOverTheMaximumStopsARunningTest()
+    {
+        TestScheduler.Instance.Schedule.IsInfinite = true;
+        CPUOCCT test = new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 1, Prio = 3 });
+        TestScheduler.Instance.Start(test);
+        RunUntil(s => s == TestStatus.Running);
+        Sensor sensor = new SysInfoSensor(0, "CPU Temp", SensorType.Temp, () => 90) { WatchMaxAlertValue = true, MaxAlertValue = 85 };
+        TestScheduler.Instance.StatusChanged += (s, e) => _changes.Add(e);
+
+        sensor.Refresh();
+
+        Assert.Equal(TestStatus.SensorOverMaxValue, TestScheduler.Instance.Status);
+        Assert.Equal(90, _changes[_changes.Count - 1].OverMaxAlertValueInfo.ValueReached);
+        Assert.Equal(TestProcessStatus.Stopped, test.UpdateStatus());
+    }
+
+    [Fact]
+    public void Translator_LoadsALocaleFileAndKeepsKeysItLacks()
+    {
+        Translator.Instance.LoadLanguage("Français");
+        try
+        {
+            Assert.Equal("Arrêté", Translator.Instance._("Stopped"));
+            Assert.Equal("no such key", Translator.Instance._("no such key"));
+        }
+        finally
+        {
+            Translator.Instance.LoadLanguage("English");
+        }
+        Assert.Equal("Stopped", Translator.Instance._("Stopped"));
+    }
+}
