@@ -1,7 +1,8 @@
 // Stand-in for the Linpack workers (bin\Linpack\32\linpack_xeon32.exe and bin\Linpack\64\linpack_xeon64.exe,
 // both copies of this program). It reads the input file the host writes (its 4th line is the problem size n),
 // says whether the matrix fits in free memory, then solves the same n x n system (Gaussian elimination with
-// partial pivoting, n at most 1000 to keep the work small) again and again and prints one result line per run,
+// partial pivoting, n at most 1000 to keep the work small) again and again, for at least a second per run, and
+// prints one result line per run,
 // ending with the normalised residual. The same system gives the same residual every run; a changed one is
 // what the host reports as an error. The environment variable LINPACK_FAULT_AFTER=k perturbs the matrix from
 // run k on, so that the residual changes.
@@ -31,10 +32,17 @@ static class Linpack
         for (int run = 1; ; run++)
         {
             DateTime start = DateTime.Now;
-            double[] residual = Solve(n, faultAfter > 0 && run >= faultAfter);
-            double seconds = Math.Max((DateTime.Now - start).TotalSeconds, 1e-6);
+            double[] residual;
+            int solved = 0;
+            do
+            {
+                residual = Solve(n, faultAfter > 0 && run >= faultAfter);
+                solved++;
+            }
+            while ((DateTime.Now - start).TotalSeconds < 1);
+            double seconds = (DateTime.Now - start).TotalSeconds;
             Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {0} 4 {1:0.000} {2:0.0000} {3:0.000000e+00} {4:0.000000e+00}",
-                size, seconds, 2.0 * n * n * n / 3 / seconds / 1e9, residual[0], residual[1]));
+                size, seconds, solved * 2.0 * n * n * n / 3 / seconds / 1e9, residual[0], residual[1]));
         }
     }
 
