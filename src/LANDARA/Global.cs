@@ -37,20 +37,25 @@ namespace LANDARA
 		[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
 		private static extern bool _ReleaseCapture();
 
+		private static bool _noUser32;
+
 		/// <summary>
-		/// Where user32 is missing (Mono on Linux), a WM_NCLBUTTONDOWN moves or resizes the form here,
-		/// following the mouse until the left button is released.
+		/// Where user32 is missing (Mono on Linux, where ReleaseCapture is not found), a WM_NCLBUTTONDOWN
+		/// moves or resizes the form here, following the mouse until the left button is released.
 		/// </summary>
 		public static int SendMessage(IntPtr hWnd, int Ms, int wParam, int lParam)
 		{
-			try {
-				return _SendMessage(hWnd, Ms, wParam, lParam);
-			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
-				Form form = Control.FromHandle(hWnd) as Form;
-				if (form != null && Ms == WM_NCLBUTTONDOWN)
-					_DragWindow(form, wParam);
-				return 0;
+			if (!_noUser32) {
+				try {
+					return _SendMessage(hWnd, Ms, wParam, lParam);
+				} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+					_noUser32 = true;
+				}
 			}
+			Form form = Control.FromHandle(hWnd) as Form;
+			if (form != null && Ms == WM_NCLBUTTONDOWN)
+				_DragWindow(form, wParam);
+			return 0;
 		}
 
 		public static bool ReleaseCapture()
@@ -58,6 +63,7 @@ namespace LANDARA
 			try {
 				return _ReleaseCapture();
 			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+				_noUser32 = true;
 				return false;
 			}
 		}

@@ -15,6 +15,19 @@ namespace LANDARA.Properties
             }
         }
 
+        /// <summary>
+        /// Every value is assigned again before saving: Mono's settings provider writes a value that was
+        /// never assigned as empty, which does not read back.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int ActiveTabIndex

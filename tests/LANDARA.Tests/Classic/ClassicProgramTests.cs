@@ -55,6 +55,7 @@ public class ClassicProgramTests
 
         Assert.Equal(2, Settings.Default.ActiveTabIndex);
         Assert.Equal((int)MonitoringFormLocation.Float, Settings.Default.MonitoringLocation);
+        Assert.Equal(1024, Settings.Default.GPU3DResX);
     }
 
     [Fact]
