@@ -123,6 +123,10 @@ namespace LANDARA
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the window handle is recreated (ShowInTaskbar changes in
+            // TrayBtn_Click); the setup below runs once.
+            if (TestTabs.Count > 0)
+                return;
             SysInfoWrapper.Instance.SysInfoGroup = SysInfoGroup;
             SysInfoWrapper.Instance.Init();
 
