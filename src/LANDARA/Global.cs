@@ -37,20 +37,25 @@ namespace LANDARA
 		[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
 		private static extern bool _ReleaseCapture();
 
+		private static bool _noUser32;
+
 		/// <summary>
-		/// Where user32 is missing (Mono on Linux), a WM_NCLBUTTONDOWN moves or resizes the form here,
-		/// following the mouse until the left button is released.
+		/// Where user32 is missing (Mono on Linux, where ReleaseCapture is not found), a WM_NCLBUTTONDOWN
+		/// moves or resizes the form here, following the mouse until the left button is released.
 		/// </summary>
 		public static int SendMessage(IntPtr hWnd, int Ms, int wParam, int lParam)
 		{
-			try {
-				return _SendMessage(hWnd, Ms, wParam, lParam);
-			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
-				Form form = Control.FromHandle(hWnd) as Form;
-				if (form != null && Ms == WM_NCLBUTTONDOWN)
-					_DragWindow(form, wParam);
-				return 0;
+			if (!_noUser32) {
+				try {
+					return _SendMessage(hWnd, Ms, wParam, lParam);
+				} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+					_noUser32 = true;
+				}
 			}
+			Form form = Control.FromHandle(hWnd) as Form;
+			if (form != null && Ms == WM_NCLBUTTONDOWN)
+				_DragWindow(form, wParam);
+			return 0;
 		}
 
 		public static bool ReleaseCapture()
@@ -58,6 +63,7 @@ namespace LANDARA
 			try {
 				return _ReleaseCapture();
 			} catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
+				_noUser32 = true;
 				return false;
 			}
 		}
@@ -155,7 +161,7 @@ namespace LANDARA
 			}
 		}
 
-		public static string GraphFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\LANDARA";
+		public static string GraphFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/LANDARA";
 		public static int BigGraphMaxNumberOfPoints = 80000;
 		public static int BigGraphMinuteHourThreshold = 6 * 60;
 		public static int BigGraphSecondMinuteThreshold = 3;
@@ -185,7 +191,7 @@ namespace LANDARA
 		{
 			// Each calendar day gets its own subfolder under Documents\LANDARA, named yyyy-MM-dd.
 			return Environment.GetFolderPath(Environment.SpecialFolder.Personal)
-				+ "\\LANDARA\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\";
+				+ "/LANDARA/" + DateTime.Now.ToString("yyyy-MM-dd") + "/";
 		}
 
 		public static string RemoveSpecialChars(string filename)
@@ -262,13 +268,13 @@ namespace LANDARA
 		public static string SysInfoPercentFormat = "##0.00";
 
 		// Paths of LANDARA components
-		public static string CPUOCCTTestPath = "bin\\CPUOCCT\\CPUOCCT.exe";
+		public static string CPUOCCTTestPath = "bin/CPUOCCT/CPUOCCT.exe";
 
 		// Interval in between tests
 		public static int TestThreadSleepTime = 200;
 
 		// Language files
-		public static string LanguageFilesFolder = "locale\\";
+		public static string LanguageFilesFolder = "locale/";
 		public static string LanguageNameKey = "LangName";
 		public static char TranslationSeparator = '=';
 
@@ -287,6 +293,6 @@ namespace LANDARA
 		public static int TTRUE = 1;
 		public static int FFALSE = 2;
 
-		public static string MonPluginPath = "Plugins\\";
+		public static string MonPluginPath = "Plugins/";
 	}
 }
