@@ -3,35 +3,33 @@ using System.ComponentModel;
 using MaterialDesignThemes.Wpf;
 using GarteVio.Data.Tests.Landara;
 using GarteVio.Interfaces.Models.Tests.CpuLandara;
-using SelneVel.Views;
+using App.Ui;
 
 /// <summary>
 /// Shows a processor test's settings as icon rows. Their texts are re-read when the language or the
 /// applied result changes.
 /// </summary>
-public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuTestViewModel, ITestResultViewModel, INotifyPropertyChanged
+public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuLandaraResultConsumer, INotifyPropertyChanged
 {
-    private readonly ILocalizationService _localizationService;
-    private readonly ITestContext _testContext;
+    private readonly ILocalizer _localizationService;
     private CpuLandaraTestResult _cpuLandaraTestResult;
-    private readonly ObservableCollection<IPackIconViewModel> _properties;
+    private readonly ObservableCollection<IDisplayItem> _properties;
 
-    public CpuLandaraTestViewModel(ILocalizationService localizationService, ITestContext testContext)
+    public CpuLandaraTestViewModel(ILocalizer localizationService)
     {
         _localizationService = localizationService;
-        _testContext = testContext;
 
         _localizationService.PropertyChanged += OnLanguageChanged;
-        _properties = new ObservableCollection<IPackIconViewModel>();
+        _properties = new ObservableCollection<IDisplayItem>();
     }
 
-    public ObservableCollection<IPackIconViewModel> Properties => _properties;
+    public ObservableCollection<IDisplayItem> Properties => _properties;
 
     public string Cycle
     {
         get
         {
-            // Stays empty until ApplyResult has given a result.
+            // Stays empty until Update has given a result.
             if (_cpuLandaraTestResult != null)
             {
                 return _localizationService[ResourceStrings.GetString(1375875051)] + _cpuLandaraTestResult.Cycle;
@@ -47,36 +45,36 @@ public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuTestViewModel, 
     /// Call once per instance. Each call adds another handler and another full set of rows, and it
     /// fails on a null result.
     /// </summary>
-    public void ApplyResult(CpuLandaraTestResult cpuLandaraTestResult)
+    public void Update(CpuLandaraTestResult cpuLandaraTestResult)
     {
         _cpuLandaraTestResult = cpuLandaraTestResult;
 
         _cpuLandaraTestResult.PropertyChanged += (sender, args) =>
         {
             // An empty property name tells bindings that every property changed. The rows are
-            // refreshed separately because they only re-run their getters on Refresh.
+            // refreshed separately because they only re-run their getters on Activate.
             OnPropertyChanged(string.Empty);
 
             foreach (var prop in Properties)
             {
-                prop.Refresh();
+                prop.Activate();
             }
         };
 
         // The getters are lambdas, so each row reads the current value when it refreshes, not the
         // value at creation time.
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.FlaskOutline, () => LandaraInstructionSet));
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.Cogs, () => DataSet));
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.Cogs, () => Mode));
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.Cogs, () => LoadType));
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.Memory, () => MemoryUsed));
-        Properties.Add(new PropertyIconDescription(() => PackIconKind.Refresh, () => Cycle));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.FlaskOutline, () => LandaraInstructionSet));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.Cogs, () => DataSet));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.Cogs, () => Mode));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.Cogs, () => LoadType));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.Memory, () => MemoryUsed));
+        Properties.Add(new IconValueViewModel(() => PackIconKind.Refresh, () => Cycle));
 
         // The thread row is left out in Advanced mode. This is decided once here, so a later
         // change to Threads neither adds nor removes it.
         if (_cpuLandaraTestResult.Threads != CpuLandaraThreads.Advanced)
         {
-            Properties.Add(new PropertyIconDescription(() => PackIconKind.AccountHardHat, () => Threads));
+            Properties.Add(new IconValueViewModel(() => PackIconKind.AccountHardHat, () => Threads));
         }
     }
 
@@ -174,6 +172,6 @@ public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuTestViewModel, 
     private string MemoryUsed
     {
         // Without a result, this fallback text is not passed through localisation.
-        get { return _cpuLandaraTestResult != null ? ValueFormatter.FormatValueWithShare(_cpuLandaraTestResult.MemoryUsed) : ResourceStrings.GetString(1375900456); }
+        get { return _cpuLandaraTestResult != null ? ValueFormatter.FormatNanoseconds(_cpuLandaraTestResult.MemoryUsed) : ResourceStrings.GetString(1375900456); }
     }
 }

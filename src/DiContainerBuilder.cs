@@ -36,7 +36,7 @@ public static class DiContainerBuilder
         container.Register<IScheduleHandler, ScheduleDialogPresenter>(Lifestyle.Transient);
         container.Register<IHandler, CpuAdvancedConfigCommand>(Lifestyle.Transient);
         container.Register<AsyncCommandBase2, DialogLauncher3>(Lifestyle.Transient);
-        container.Register<ICoreSelector, DialogPresenter>(Lifestyle.Transient);
+        container.Register<ICoreSelector, ShowDialogWithIdsCommand>(Lifestyle.Transient);
         container.Register<ClearCacheOperation, DialogOpener>(Lifestyle.Transient);
         container.Register<LoadOperation, DialogLauncher2>(Lifestyle.Transient);
         container.Register<AsyncCommandBase, DialogOpener2>(Lifestyle.Transient);
@@ -97,7 +97,7 @@ public static class DiContainerBuilder
         container.Register<IBenchmarkScoresViewModel, BenchmarkScoresViewModel2>(Lifestyle.Scoped);
         container.Register<ICpuBenchmarkViewModel, App.Ui.CpuBenchViewModel>(Lifestyle.Scoped);
         container.Register<IMemoryBenchViewModel, App.Ui.MemoryBenchViewModel>(Lifestyle.Scoped);
-        container.Register<ICpuLandaraResultConsumer, CpuLandaraResultViewModel>(Lifestyle.Transient);
+        container.Register<ICpuLandaraResultConsumer, CpuLandaraTestViewModel>(Lifestyle.Transient);
         container.Register<ILinpackViewModel, LinpackViewModel>(Lifestyle.Transient);
         container.Register<ITestResultView, MemoryTestViewModel>(Lifestyle.Transient);
         container.Register<ITestViewModel, Gpu3dTestViewModel>(Lifestyle.Transient);
@@ -114,12 +114,12 @@ public static class DiContainerBuilder
         container.Register<IMemoryViewModel, MemoryViewModel>(Lifestyle.Scoped);
         container.Register<IGpu3dViewModel, GpuSettingsViewModel>(Lifestyle.Scoped);
         container.Register<IGpuSelectViewModel, GraphicCardSelectionViewModel>(Lifestyle.Transient);
-        container.Register<IGpuUnrealViewModel, GpuStressViewModel>(Lifestyle.Scoped);
+        container.Register<IGpuUnrealViewModel, GpuUnrealConfigViewModel>(Lifestyle.Scoped);
         container.Register<IVramViewModel, GraphicCardViewModel>(Lifestyle.Scoped);
         container.Register<IPowerSupplyViewModel, GpuLandaraViewModel>(Lifestyle.Scoped);
         container.Register<IMonitoringOnlyViewModel, MonitoringOnlyViewModel>(Lifestyle.Scoped);
         container.Register<ITestTimerViewModel, TestScheduleViewModel>(Lifestyle.Scoped);
-        container.Register<ITestResultViewModel, TestViewModel>(Lifestyle.Scoped);
+        container.Register<ITestResultViewModel, TestResultViewModel>(Lifestyle.Scoped);
         container.Register<TestButtonsViewModel, TestResultActionsViewModel>(Lifestyle.Scoped);
         container.Register<ITitledValue, ValueRowViewModel>(Lifestyle.Transient);
         container.Register<CpuOverviewViewModel, CpuInfoViewModel>(Lifestyle.Scoped);

@@ -17,36 +17,36 @@ using GarteVio.Interfaces.Models.Tests.GpuUnreal;
 /// </summary>
 public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewModel, IConfigurable, global::System.ComponentModel.INotifyPropertyChanged
 {
-    private readonly ITestContext _testContext;
-    private readonly ILocalizationService _localizationProvider;
-    private readonly IMainWindowDialogService _dialogService;
-    private readonly IJobHolder _jobHolder;
-    private ObservableCollection<ComboBoxOption> steadyIntensityTypeComboBoxItems;
+    private readonly IRepositoryFactory _repositoryFactory;
+    private readonly ILocalizer _localizationProvider;
+    private readonly IDialogHostController _dialogService;
+    private readonly IStateStore _stateStore;
+    private ObservableCollection<IInstructionSetItem> steadyIntensityTypeComboBoxItems;
     private GpuUnrealConfig config;
     private int _variableIntensityIncreaseInterval;
-    private ComboBoxOption steadyIntensityTypeSelectedItem;
+    private IInstructionSetItem steadyIntensityTypeSelectedItem;
     private bool _isVariableIntensityIncreaseIntervalInMinutes;
 
-    public GpuUnrealConfigViewModel(ITestContext testContext, ILocalizationService localizationProvider, IMainWindowDialogService dialogService, IViewModelFactory viewModelFactory, IJobHolder jobHolder)
+    public GpuUnrealConfigViewModel(IRepositoryFactory repositoryFactory, ILocalizer localizationProvider, IDialogHostController dialogService, IViewModelFactory viewModelFactory, IStateStore stateStore)
     {
-        _testContext = testContext;
+        _repositoryFactory = repositoryFactory;
         _localizationProvider = localizationProvider;
         _dialogService = dialogService;
-        _jobHolder = jobHolder;
-        ObservableCollection<ComboBoxOption> steadyIntensityTypeComboBoxItems1 = new ObservableCollection<ComboBoxOption>();
-        ((System.Collections.ObjectModel.Collection<ComboBoxOption>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateNamedValue("Light", GpuUnrealSteadyIntensityType.Light));
-        ((System.Collections.ObjectModel.Collection<ComboBoxOption>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateNamedValue("Heavy", GpuUnrealSteadyIntensityType.Heavy));
-        ((System.Collections.ObjectModel.Collection<ComboBoxOption>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateNamedValue("Extreme", GpuUnrealSteadyIntensityType.Extreme));
-        ((System.Collections.ObjectModel.Collection<ComboBoxOption>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateNamedValue("Custom", GpuUnrealSteadyIntensityType.Custom));
+        _stateStore = stateStore;
+        ObservableCollection<IInstructionSetItem> steadyIntensityTypeComboBoxItems1 = new ObservableCollection<IInstructionSetItem>();
+        ((System.Collections.ObjectModel.Collection<IInstructionSetItem>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateInstructionSetItem("Light", GpuUnrealSteadyIntensityType.Light));
+        ((System.Collections.ObjectModel.Collection<IInstructionSetItem>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateInstructionSetItem("Heavy", GpuUnrealSteadyIntensityType.Heavy));
+        ((System.Collections.ObjectModel.Collection<IInstructionSetItem>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateInstructionSetItem("Extreme", GpuUnrealSteadyIntensityType.Extreme));
+        ((System.Collections.ObjectModel.Collection<IInstructionSetItem>)steadyIntensityTypeComboBoxItems1).Add(viewModelFactory.CreateInstructionSetItem("Custom", GpuUnrealSteadyIntensityType.Custom));
         this.SteadyIntensityTypeComboBoxItems = steadyIntensityTypeComboBoxItems1;
         this.OpenSelectGpuWindow = (ICommand)new RelayCommand(new System.Action<object>(this.OnOpenSelectGpuWindow));
         ((global::System.ComponentModel.INotifyPropertyChanged)this._localizationProvider).PropertyChanged += new global::System.ComponentModel.PropertyChangedEventHandler(this.LocalizationProvider_OnPropertyChanged);
     }
 
     /// <summary>
-    /// True only when a current job exists and has loaded. With no job it is false.
+    /// True only while the licence is valid.
     /// </summary>
-    public bool HasLicense => this._jobHolder.GetCurrentJob()?.HasLoaded == true;
+    public bool HasLicense => this._stateStore.GetState().IsValid;
 
     public GpuUnrealConfig Config
     {
@@ -64,7 +64,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
             this.SetVariableIntensityIncreaseIntervalDefaults();
             // Going through the setter writes the matching type back into the config and refreshes
             // the steady load. The result is null when no option carries the config's type.
-            this.SelectedSteadyIntensityType = this.SteadyIntensityTypeComboBoxItems.FirstOrDefault<ComboBoxOption>((Func<ComboBoxOption, bool>)(a => (GpuUnrealSteadyIntensityType)a.Value == this.config.SteadyIntensityType));
+            this.SelectedSteadyIntensityType = this.SteadyIntensityTypeComboBoxItems.FirstOrDefault<IInstructionSetItem>((Func<IInstructionSetItem, bool>)(a => (GpuUnrealSteadyIntensityType)a.Value == this.config.SteadyIntensityType));
         }
     }
 
@@ -285,12 +285,12 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
 
     public string SwitchIntensityIntervalStr => this.GetMillisStr(this.SwitchIntensityInterval);
 
-    public ComboBoxOption SelectedSteadyIntensityType
+    public IInstructionSetItem SelectedSteadyIntensityType
     {
         get => this.steadyIntensityTypeSelectedItem;
         set
         {
-            if (!this.SetField<ComboBoxOption>(ref this.steadyIntensityTypeSelectedItem, value, null, "SelectedSteadyIntensityType"))
+            if (!this.SetField<IInstructionSetItem>(ref this.steadyIntensityTypeSelectedItem, value, null, "SelectedSteadyIntensityType"))
                 return;
             if (this.config != null)
                 this.config.SteadyIntensityType = (GpuUnrealSteadyIntensityType)value.Value;
@@ -300,11 +300,11 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
         }
     }
 
-    public ObservableCollection<ComboBoxOption> SteadyIntensityTypeComboBoxItems
+    public ObservableCollection<IInstructionSetItem> SteadyIntensityTypeComboBoxItems
     {
         get => this.steadyIntensityTypeComboBoxItems;
         // Replacing the option list also refreshes the steady load bindings.
-        private set => this.SetField<ObservableCollection<ComboBoxOption>>(ref this.steadyIntensityTypeComboBoxItems, value, new string[2]
+        private set => this.SetField<ObservableCollection<IInstructionSetItem>>(ref this.steadyIntensityTypeComboBoxItems, value, new string[2]
         {
     "SteadyIntensity",
     "SteadyIntensityStr"
@@ -338,7 +338,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
     /// <summary>
     /// The selection button is offered only when more than one GPU is reported.
     /// </summary>
-    public bool ShouldDisplaySelectGpuWindow => this._testContext.GetSensorProvider().GetGpuInformations().Count > 1;
+    public bool ShouldDisplaySelectGpuWindow => this._repositoryFactory.GetLogRepository().GetGraphicCards().Count > 1;
 
     public ICommand OpenSelectGpuWindow { get; }
 
@@ -346,7 +346,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
     {
         // The dialog is handed the config's GpuIndexes collection, and its awaited result is not
         // read here.
-        await this._dialogService.ShowSelectionDialogAsync(this.config.GpuIndexes);
+        await this._dialogService.SelectGpusAsync(this.config.GpuIndexes);
     }
 
     private void LocalizationProvider_OnPropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)

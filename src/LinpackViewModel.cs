@@ -5,7 +5,7 @@ using MaterialDesignThemes.Wpf;
 using GarteVio.Data.Tests.Linpack;
 using GarteVio.Interfaces.Models.Tests.CpuLinpack;
 
-public sealed class LinpackViewModel : NotifyPropertyChangedBase, ILinpackResultReceiver, IPropertyCollection, INotifyPropertyChanged
+public sealed class LinpackViewModel : NotifyPropertyChangedBase, ILinpackViewModel, IPropertyCollection, INotifyPropertyChanged
 {
     private readonly IRepositoryFactory _repositoryFactory;
     private readonly ILocalizer _localizer;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -15,7 +16,9 @@ using GongSolutions.Wpf.DragDrop.Utilities;
 
 using Microsoft.Win32;
 
+using GarteVio.Dto.Schedule;
 using GarteVio.Models.Schedule;
+using Newtonsoft.Json;
 
 /// <summary>
 /// The view model for the schedule card.
@@ -105,18 +108,33 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         this.SaveScheduleCommand = new RelayCommand(
             (object arg) =>
                 {
+                    if (this.saveFileDialog.ShowDialog() == true)
+                    {
+                        this.SaveSchedule(this.saveFileDialog.FileName);
+                    }
                 });
 
         this.LoadScheduleCommand = new RelayCommand(
             (object arg) =>
                 {
+                    if (this.openFileDialog.ShowDialog() == true)
+                    {
+                        this.LoadSchedule(this.openFileDialog.FileName);
+                    }
                 });
 
         this.AddPeriodCommand = new RelayCommand(this.AddDefaultPeriod);
         this.DeletePeriodCommand = new RelayCommand(
             (object arg) =>
                 {
+                    // The button goes first, so the periods' change finds as many buttons as periods.
+                    var index = this.SelectedSchedulePeriodButtonViewModelIndex;
+                    this.SchedulePeriodButtonUserControlViewModels.RemoveAt(index);
+                    this.schedule.Periods.RemoveAt(index);
+                    this.SelectPeriod(Math.Min(index, this.schedule.Periods.Count - 1));
+                    this.RaisePropertyChanged2(nameof(this.DeletePeriodButtonVisibility));
                 });
+        this.StartTestCommand = new RelayCommand(async arg => await this.StartTest(false));
     }
 
     /// <summary>
@@ -414,6 +432,16 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         {
             this.RaisePropertyChanged2(nameof(this.IsMonitoringEnabled));
         }
+    }
+
+    public void SaveSchedule(string fileName)
+    {
+        File.WriteAllText(fileName, JsonConvert.SerializeObject(this.scheduleDtoMapper.GetLandaraSchedule(this.Schedule), Formatting.Indented));
+    }
+
+    public void LoadSchedule(string fileName)
+    {
+        this.Schedule = this.scheduleDtoMapper.MapLandaraSchedule(JsonConvert.DeserializeObject<LandaraScheduleDto>(File.ReadAllText(fileName)));
     }
 
     private async Task StartTest(bool overrideSounds)

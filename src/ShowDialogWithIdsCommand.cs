@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using MaterialDesignThemes.Wpf;
 using SelneVel.Views;
 
-public sealed class ShowDialogWithIdsCommand : ISelectionUpdatable, IAsyncExecutable
+public sealed class ShowDialogWithIdsCommand : ISelectionUpdatable, IAsyncExecutable, ICoreSelector
 {
     private readonly IViewModelFactory viewModelFactory;
     private readonly IGpuSelectViewModel gpuSelectViewModel;
@@ -21,8 +21,12 @@ public sealed class ShowDialogWithIdsCommand : ISelectionUpdatable, IAsyncExecut
     /// </summary>
     public void SetSelectedIndices(List<int> indices)
     {
-        gpuSelectViewModel.LoadSelection(indices);
+        gpuSelectViewModel.SetSelectedGpus(indices);
     }
+
+    public void ApplyCoreList(List<int> coreIds) => SetSelectedIndices(coreIds);
+
+    public Task RunAsync() => ExecuteAsync();
 
     public async Task ExecuteAsync()
     {

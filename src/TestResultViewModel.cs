@@ -1,14 +1,13 @@
 using System.ComponentModel;
-using GarteVio.Localization;
 using GarteVio.Providers.Icons;
 
-public sealed class TestResultViewModel : ViewModelBase, ITestItem2, INotifyPropertyChanged {
+public sealed class TestResultViewModel : ViewModelBase, ITestResultViewModel, INotifyPropertyChanged {
     readonly IViewModelFactory service;
-    readonly ILocalizationService service0;
+    readonly ILocalizer service0;
     TestResult sys;
-    ITestResultViewModel propertyCollection;
+    IPropertyCollection propertyCollection;
 
-    public TestResultViewModel(IViewModelFactory s, ILocalizationService service0) {
+    public TestResultViewModel(IViewModelFactory s, ILocalizer service0) {
         this.service   = s;
         this.service0 = service0;
         this.service0.PropertyChanged += Refresh;
@@ -22,12 +21,12 @@ public sealed class TestResultViewModel : ViewModelBase, ITestItem2, INotifyProp
             }
             // The property collection is rebuilt by the factory on every new result, before all
             // bindings are refreshed.
-            PropertyCollection = service.CreateTestResultViewModel(sys);
+            PropertyCollection = service.CreateTestOutputViewModel(sys);
             OnPropertyChanged(string.Empty);
         }
     }
 
-    public ITestResultViewModel PropertyCollection {
+    public IPropertyCollection PropertyCollection {
         get => propertyCollection;
         set => SetProperty(ref propertyCollection, value);
     }
@@ -35,8 +34,8 @@ public sealed class TestResultViewModel : ViewModelBase, ITestItem2, INotifyProp
     /// With no result, the icon falls back to the CPU icon and the name to the unknown-test-type
     /// text.
     /// </summary>
-    public LandaraPackIconKind TestIcon => sys?.TestType.GetPackIcon() ?? LandaraPackIconKind.Cpu;
-    public string TestName => service0[sys?.TestType.GetLocalizationKey() ?? Resources.TestType_Unknown];
+    public LandaraPackIconKind TestIcon => sys?.TestType.ToIconKind() ?? LandaraPackIconKind.Cpu;
+    public string TestName => sys?.TestType.ToDisplayName() ?? service0[GarteVio.Localization.Resources.TestType_Unknown];
     /// <summary>
     /// Any localization change refreshes every binding, so TestName is re-read in the new language.
     /// </summary>

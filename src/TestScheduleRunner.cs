@@ -441,11 +441,6 @@ public sealed class TestScheduleRunner : NotifyPropertyChangedBase, IScheduleExe
 
     public async Task StartScheduleAsync(ISchedule schedule, bool showStabilityCertificateTests)
     {
-        // Only the first period is kept, so any schedule passed in here runs as a single period.
-        if (schedule.Periods.Count > 1)
-        {
-            schedule.Periods = new ObservableCollection<ITestSchedulePeriod>(schedule.Periods.Take(1));
-        }
         // A StabilityCertificate schedule is dropped without logging anything unless the state is
         // Enterprise.
         if (!this.stateStore.GetState().IsEnterprise && schedule.ScheduleType == LandaraScheduleType.StabilityCertificate)

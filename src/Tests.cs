@@ -12,7 +12,7 @@ using GarteVio.Models.SysInfo.HwInfo.Sdk;
 /// <summary>
 /// The test interfaces below each add the typed config of one test kind to ITest.
 /// </summary>
-public interface IVramTest : ITest, INotifyPropertyChanged
+public interface ITestExecutor : ITest, INotifyPropertyChanged
 {
     VramConfig Config { get; }
 }

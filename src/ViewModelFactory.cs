@@ -190,7 +190,7 @@ public sealed class ViewModelFactory : IViewModelFactory
                 ccs.Update(cpuTest);
                 return ccs;
             case CpuLinpackTestResult gsProgressBarCpuLinpackTest:
-                var pclt = this._container.GetInstance<ph>();
+                var pclt = this._container.GetInstance<ILinpackViewModel>();
                 pclt.SetResult(gsProgressBarCpuLinpackTest);
                 return pclt;
 
