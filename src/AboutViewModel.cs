@@ -5,15 +5,15 @@ using System.Windows.Input;
 /// <summary>
 /// Exposes version and licence text for the about screen, re-read whenever the language changes.
 /// </summary>
-public sealed class AboutViewModel : ViewModelBase, IAboutInfoViewModel
+public sealed class AboutViewModel2 : ViewModelBase, DialogContext
 {
-    private readonly IJobHolder           _jobHolder;
-    private readonly ILocalizationService _localizer;
+    private readonly IStateStore          _stateStore;
+    private readonly ILocalizer           _localizer;
     private ICommand                      _openBrowserCommand;
 
-    public AboutViewModel(IJobHolder jobHolder, ILocalizationService localizer)
+    public AboutViewModel2(IStateStore stateStore, ILocalizer localizer)
     {
-        _jobHolder = jobHolder;
+        _stateStore = stateStore;
         _localizer = localizer;
         // An empty property name tells WPF bindings that every property changed, so all localized
         // strings refresh at once.
@@ -35,10 +35,10 @@ public sealed class AboutViewModel : ViewModelBase, IAboutInfoViewModel
         {
             // Unlicensed jobs and an expiry of DateTime.MinValue both get the same text with no
             // date.
-            if (!_jobHolder.GetCurrentJob().IsLicensed || _jobHolder.GetCurrentJob().ExpiryDate == DateTime.MinValue)
+            if (_stateStore.HasState() || _stateStore.GetState().ExpirationDate == DateTime.MinValue)
                 return _localizer[ResourceStrings.GetString(1375863570)];
 
-            DateTime expiryDate = _jobHolder.GetCurrentJob().ExpiryDate;
+            DateTime expiryDate = _stateStore.GetState().ExpirationDate;
 
             // Checked before the past-date test, so expiries on or after this cutoff never show a
             // date. DateTime.Parse reads the cutoff using the current culture.

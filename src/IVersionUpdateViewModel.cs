@@ -18,7 +18,7 @@ public interface IVersionUpdateViewModel : INotifyPropertyChanged
 
     LandaraRelease NewerRelease { get; }
 
-    void CheckForUpdate();
+    void CheckForNewerVersion();
 
     void AddNewerVersionHandler(EventHandler<NewerVersionAvailableArgs> handler);
 

@@ -51,7 +51,7 @@ public sealed class JsonSettingsStore : SettingsProvider
     }
 
     public AppSettings GetSettings() => _settings;
-    public AppSettings GetDefaultSettings() => _defaultSettings;
+    public AppSettings GetDefaults() => _defaultSettings;
     /// <summary>
     /// True whenever the constructor replaced the loaded settings with defaults.
     /// </summary>

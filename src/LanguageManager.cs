@@ -125,11 +125,8 @@ public sealed class LanguageManager : NotifyPropertyChangedBase, ILocalizer
         }
     }
 
-    /// <summary>
-    /// Removes every space, so "Stop on error" becomes "Stoponerror".
-    /// </summary>
     private static string FixForUsToUk(string text)
     {
-        return String.Join(string.Empty, text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+        return String.Join(" ", text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
     }
 }

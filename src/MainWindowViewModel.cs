@@ -426,7 +426,7 @@ public sealed class MainWindowViewModel : NotifyPropertyChangedBase, IMainViewMo
         get => _executionManager.IsScheduleExecuting;
     }
 
-    public bool AutoUpdate => _settingsManager.GetSettings().CheckForUpdates != CheckForUpdatesChoice.Off;
+    public bool AutoUpdate => _settingsManager.GetSettings().CheckForUpdates != VersionUpdateCheckType.Disabled;
 
     public bool IsLoading => _isViewModelLoading;
 
@@ -531,7 +531,8 @@ public sealed class MainWindowViewModel : NotifyPropertyChangedBase, IMainViewMo
             }
         }
 
-        VersionUpdater.CheckForUpdatesOnSelectedAction();
+        CheckLicenseExpirationAsync();
+        VersionUpdater.CheckForNewerVersion();
     }
 
     /// <summary>

@@ -144,6 +144,11 @@ public sealed class VersionUpdateChecker : NotifyPropertyChangedBase, IVersionUp
             latest = response.Data;
         }
 
+        ReportNewerVersion(latest);
+    }
+
+    internal void ReportNewerVersion(LandaraLatestReleaseWithChangelog latest)
+    {
         // The settings are read only after the network request has been made. When checking is
         // Disabled, the request still happens, but its result is discarded.
         if (settingsProvider.GetSettings().CheckForUpdates == VersionUpdateCheckType.Disabled)

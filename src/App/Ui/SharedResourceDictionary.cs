@@ -14,13 +14,13 @@ using System.Windows.Media.TextFormatting;
 namespace App.Ui
 {
 	/// <summary>
-	/// SharedResourceDictionary
+	/// SkinResourceDictionary
 	/// </summary>
-	public sealed class SharedResourceDictionary : System.Windows.ResourceDictionary
+	public sealed class SkinResourceDictionary : System.Windows.ResourceDictionary
 	{
 		private System.Uri sourceUri;
 
-		public SharedResourceDictionary()
+		public SkinResourceDictionary()
 		{
 		}
 
@@ -64,13 +64,13 @@ namespace App.Ui
 				}
 				// The first instance for a URI loads it and becomes the cached copy; later ones
 				// merge that copy instead of loading it again.
-				if (!SharedResourceDictionary.SharedDictionaries.ContainsKey(value))
+				if (!SkinResourceDictionary.SharedDictionaries.ContainsKey(value))
 				{
 					base.Source = value;
-					SharedResourceDictionary.SharedDictionaries.Add(value, this);
+					SkinResourceDictionary.SharedDictionaries.Add(value, this);
 					return;
 				}
-				base.MergedDictionaries.Add(SharedResourceDictionary.SharedDictionaries[value]);
+				base.MergedDictionaries.Add(SkinResourceDictionary.SharedDictionaries[value]);
 			}
 		}
 
