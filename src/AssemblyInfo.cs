@@ -32,5 +32,3 @@ using System.Windows;
 //
 [assembly: AssemblyVersion("11.0.20.99")]
 [assembly: AssemblyFileVersion("11.0.20.99")]
-
-[assembly: InternalsVisibleTo("LANDARA.Tests")]

@@ -147,7 +147,7 @@ public sealed class VersionUpdateChecker : NotifyPropertyChangedBase, IVersionUp
         ReportNewerVersion(latest);
     }
 
-    internal void ReportNewerVersion(LandaraLatestReleaseWithChangelog latest)
+    public void ReportNewerVersion(LandaraLatestReleaseWithChangelog latest)
     {
         // The settings are read only after the network request has been made. When checking is
         // Disabled, the request still happens, but its result is discarded.

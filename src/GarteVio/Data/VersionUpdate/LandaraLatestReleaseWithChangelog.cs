@@ -3,7 +3,7 @@ namespace GarteVio.Data.VersionUpdate;
 /// <summary>
 /// Pairs the newest stable and testing releases; either one may be null.
 /// </summary>
-internal sealed class LandaraLatestReleaseWithChangelog
+public sealed class LandaraLatestReleaseWithChangelog
 {
     public LandaraLatestReleaseWithChangelog()
     {

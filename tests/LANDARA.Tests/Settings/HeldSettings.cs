@@ -1,0 +1,18 @@
+/// <summary>
+/// The settings as the program holds them once loaded. JsonSettingsStore can't be built under Mono: its
+/// validation parses grid sizes with WPF's GridLengthConverter.
+/// </summary>
+public sealed class HeldSettings : SettingsProvider
+{
+    private readonly AppSettings _settings = new AppSettings();
+
+    public void Save()
+    {
+    }
+
+    public AppSettings GetSettings() => _settings;
+
+    public AppSettings GetDefaults() => new AppSettings();
+
+    public bool GetUsingDefaults() => false;
+}
