@@ -20,6 +20,10 @@ public static class AppInfo {
         return StringResolver.ResolveString(-406586196);
     }
 
+    public static string GetProductName() {
+        return ResourceStrings.GetString(1375900275);
+    }
+
     public static bool IsTesting {
         get {
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
