@@ -40,7 +40,7 @@ namespace App.Ui
             // the one set at construction.
             OpenFlagsCommand = new RelayCommand(async (o) =>
             {
-                await _componentOpenFlagsViewModelFactory.Create(_hwComponent);
+                await _componentOpenFlagsViewModelFactory.ShowComponentAsync(_hwComponent);
             });
         }
 
