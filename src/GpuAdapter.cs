@@ -32,7 +32,7 @@ public sealed class GpuAdapter : AdapterInfoBase
 
     public string Name => _name;
 
-    public int GetDisplayIndex()
+    public int GetIndex()
     {
         return _graphicsCardNumber;
     }
@@ -89,14 +89,14 @@ public sealed class GpuAdapter : AdapterInfoBase
         return _adapterDesc1.AdapterLuid.Low;
     }
 
-    public uint GetSubSysId()
+    public uint GetVendorId()
     {
         return _adapterDesc1.SubSysId;
     }
 
     public uint Flags => _adapterDesc1.Flags;
 
-    public string GetPnpDeviceId()
+    public string GetDriverVersion()
     {
         return _pnpDeviceId;
     }
@@ -106,7 +106,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         return _onBattery;
     }
 
-    public List<string> GetClDevices()
+    public List<string> GetOutputNames()
     {
         return _clDevices;
     }

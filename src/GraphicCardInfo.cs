@@ -39,7 +39,7 @@ public sealed class GraphicCardInfo : AdapterInfoBase
 
     public int GetReservedCountB() => 0;
 
-    public List<string> GetMonitors() => _monitors;
+    public List<string> GetOutputNames() => _monitors;
 
     public void SetArguments(List<string> value)
     {
@@ -61,11 +61,11 @@ public sealed class GraphicCardInfo : AdapterInfoBase
         _deviceIndex = value;
     }
 
-    public uint GetVram() => 0;
+    public uint GetVendorId() => 0;
         
     public uint Flags => 0;
 
-    public string GetManufacturer() => string.Empty;
+    public string GetDriverVersion() => string.Empty;
 
     public bool GetIsHidden() => false;
 }

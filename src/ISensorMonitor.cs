@@ -33,7 +33,7 @@ public interface ISensorMonitor : INotifyPropertyChanged {
     /// </summary>
     bool PauseMonitoringUpdates { get; set; }
 
-    void UpdateSensors();
+    void ClearHistory();
     /// <summary>
     /// The test duration in seconds sets how much history is loaded.
     /// </summary>

@@ -94,7 +94,7 @@ public sealed class DialogCoordinator : IDialogHostController
         }
     }
 
-    public async Task ProcessInputAsync(HardwareComponent input)
+    public async Task ShowComponentAsync(HardwareComponent input)
     {
         using (var scope = new Scope(_container))
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using GarteVio.Extensions;
 using GarteVio.Models.SysInfo;
 using SensorClass = GarteVio.Models.SysInfo.SensorClass;
 

@@ -267,7 +267,7 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
         }
     }
 
-    public void __n6a032829dc9f1cb3367cffe2() {
+    public void ClearHistory() {
         RecordedTime.Clear();
 
         foreach (ISensor item in this.Sensors) {

@@ -1,5 +1,4 @@
 using GarteVio.Interfaces.Models.SysInfo.Cpu;
-using GarteVio.Interfaces.Models.SysInfo.Gpu;
 using GarteVio.Dto.SysInfo.HwInfo;
 
 namespace GarteVio.Dto.SysInfo.Cpu

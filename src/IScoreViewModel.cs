@@ -1,0 +1,5 @@
+using System.ComponentModel;
+
+public interface IScoreViewModel : INotifyPropertyChanged
+{
+}
