@@ -48,9 +48,9 @@ public sealed class GpuAdapter : AdapterInfoBase
         {
             // The first card (index 0) shows the bare name. Later cards get a number one higher
             // than their index, so index 1 shows 2.
-            if (GetDisplayIndex() > 0)
+            if (GetIndex() > 0)
             {
-                return _name + string.Format(StringResolver.ResolveString(-406599931), GetDisplayIndex() + 1);
+                return _name + string.Format(StringResolver.ResolveString(-406599931), GetIndex() + 1);
             }
 
             return _name;

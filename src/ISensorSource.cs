@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public interface ISensorSource
 {
-    HardwareComponent GetHardware();
+    HardwareComponent GetHardwareInfo();
     List<ISensor> GetSensors();
     /// <summary>
     /// Refresh, Reset, Stop and Release are separate calls, so implementers must not fold one into

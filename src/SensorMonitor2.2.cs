@@ -160,7 +160,7 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
     private string GetMotherboardName() {
         // Indexing [0] throws when FindByName returns an empty list. A missing section or property
         // gives an empty name, which then differs from any non-empty saved name.
-        HardwareComponent component = this.sensorSource.__n0bedc5d782541ee010e35e27().FindByName(StringResolver.ResolveString(-406595281))[0];
+        HardwareComponent component = this.sensorSource.GetHardwareInfo().FindByName(StringResolver.ResolveString(-406595281))[0];
         HwInfoComponentSection boardSection = component.GetSections().FirstOrDefault((section) => section.Name == StringResolver.ResolveString(-406595164));
 
         if (boardSection == null) {
@@ -271,7 +271,7 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
         RecordedTime.Clear();
 
         foreach (ISensor item in this.Sensors) {
-            item.__n6ee6f0d6b6ec0ddee69d485d();
+            item.ResetValues();
         }
 
         // After clearing, a zero sample is recorded at once, so RecordedTime always starts with 0.

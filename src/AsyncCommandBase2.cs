@@ -1,0 +1,3 @@
+public interface AsyncCommandBase2 : IDialogLauncher
+{
+}

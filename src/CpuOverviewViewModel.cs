@@ -1,0 +1,5 @@
+using System.ComponentModel;
+
+public interface CpuOverviewViewModel : ComponentOverviewViewModel2, INotifyPropertyChanged
+{
+}

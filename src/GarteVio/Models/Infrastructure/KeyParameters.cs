@@ -1,0 +1,6 @@
+namespace GarteVio.Models.Infrastructure
+{
+    public class KeyParameters
+    {
+    }
+}

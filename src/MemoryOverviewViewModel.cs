@@ -1,0 +1,5 @@
+using System.ComponentModel;
+
+public interface MemoryOverviewViewModel : ComponentOverviewViewModel2, INotifyPropertyChanged
+{
+}
