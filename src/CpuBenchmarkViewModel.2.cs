@@ -50,7 +50,7 @@ public sealed class CpuBenchmarkViewModel : NotifyPropertyChangedBase, ICpuBench
 
                 return string.Format(
                     StringResolver.ResolveString(-406605931),
-                    Repositories.GetRepository().GetThreadCount(), Localizer[StringResolver.ResolveString(-406634005)]);
+                    Repositories.GetSystemInfoProvider().GetThreadCount(), Localizer[StringResolver.ResolveString(-406634005)]);
             }));
         Properties.Add(new IconValueViewModel(() => PackIconKind.FlaskOutline, () => GetInstructionSetName()));
     }

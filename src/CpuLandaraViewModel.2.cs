@@ -46,21 +46,21 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
             viewModelFactory.CreateTranslatedComboBoxItem("Sse",
                 CpuLandaraInstructionSet.Sse)
         };
-        if (_diContainer.GetHardwareInfo().SupportsAvx())
+        if (_diContainer.GetSystemInfoProvider().SupportsAvx())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx", CpuLandaraInstructionSet.Avx)
             );
         }
 
-        if (_diContainer.GetHardwareInfo().SupportsAvx2())
+        if (_diContainer.GetSystemInfoProvider().SupportsAvx2())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx2", CpuLandaraInstructionSet.Avx2)
             );
         }
 
-        if (_diContainer.GetHardwareInfo().SupportsAvx512())
+        if (_diContainer.GetSystemInfoProvider().SupportsAvx512())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx512", CpuLandaraInstructionSet.Avx512)
@@ -94,7 +94,7 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
             // into the caller's config object.
             if (value.FixedThreadCount == 0)
             {
-                value.FixedThreadCount = _diContainer.GetHardwareInfo().GetLogicalCoreCountExcludingExcludedCores();
+                value.FixedThreadCount = _diContainer.GetSystemInfoProvider().GetLogicalCoreCountExcludingExcludedCores();
             }
 
             // An empty name tells bindings that every property changed, covering all properties
@@ -274,7 +274,7 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
         // Without a config, shows the usable logical core count, matching the value the Config
         // setter fills in for zero.
         get => _config is null
-            ? _diContainer.GetHardwareInfo().GetLogicalCoreCountExcludingExcludedCores().ToString()
+            ? _diContainer.GetSystemInfoProvider().GetLogicalCoreCountExcludingExcludedCores().ToString()
             : _config.FixedThreadCount.ToString();
         set
         {

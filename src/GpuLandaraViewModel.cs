@@ -37,21 +37,21 @@ public sealed class GpuLandaraViewModel : NotifyPropertyChangedBase, IPowerSuppl
                 CpuLandaraInstructionSet.Sse)
         };
 
-        if (hardwareInfoApplication.GetHardwareInfo().SupportsAvx())
+        if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx", CpuLandaraInstructionSet.Avx)
             );
         }
 
-        if (hardwareInfoApplication.GetHardwareInfo().SupportsAvx2())
+        if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx2())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx2", CpuLandaraInstructionSet.Avx2)
             );
         }
 
-        if (hardwareInfoApplication.GetHardwareInfo().SupportsAvx512())
+        if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx512())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
                 "Avx512", CpuLandaraInstructionSet.Avx512)

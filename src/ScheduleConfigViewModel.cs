@@ -225,7 +225,7 @@ public sealed class ScheduleConfigViewModel : NotifyPropertyChangedBase, ISchedu
             }
         };
 
-        if (repositoryFactory.CurrentCpu().HasAvx()) {
+        if (repositoryFactory.GetSystemInfoProvider().HasAvx()) {
             list.Add(new TestProfile {
                 IsInfinite = false,
                 TestType = TestType.CpuBenchmark,

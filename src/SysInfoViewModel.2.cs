@@ -34,7 +34,7 @@ public sealed class SysInfoViewModel : NotifyPropertyChangedBase, ISysInfoPageVi
 
         // Lists are filled once here; hardware appearing later is not reflected until a new
         // instance is built.
-        foreach (var cpu in repositoryFactory.GetCpuRepository().GetCpus())
+        foreach (var cpu in repositoryFactory.GetSystemInfoProvider().GetCpus())
         {
             _cpudSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Cpu, cpu.GetHardwareComponent()));
         }

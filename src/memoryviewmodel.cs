@@ -30,7 +30,7 @@ public sealed class MemoryViewModel : NotifyPropertyChangedBase, IMemoryViewMode
             viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406627278), MemoryInstructionSet.Sse)
         };
         // AVX2 is offered only when the CPU reports support. Auto and SSE are always listed.
-        if (_repositoryFactory.GetCpuRepository().SupportsAvx2())
+        if (_repositoryFactory.GetSystemInfoProvider().SupportsAvx2())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406627308), MemoryInstructionSet.Avx2));
         }
@@ -121,7 +121,7 @@ public sealed class MemoryViewModel : NotifyPropertyChangedBase, IMemoryViewMode
             // Zero means unset, so the CPU thread count is used instead.
             if (value.FixedThreadCount == 0)
             {
-                value.FixedThreadCount = _repositoryFactory.GetCpuRepository().GetThreadCount();
+                value.FixedThreadCount = _repositoryFactory.GetSystemInfoProvider().GetThreadCount();
             }
 
             RaisePropertyChanged2(string.Empty);
@@ -275,7 +275,7 @@ public sealed class MemoryViewModel : NotifyPropertyChangedBase, IMemoryViewMode
                 return _config.FixedThreadCount.ToString();
             }
 
-            return _repositoryFactory.GetCpuRepository().GetThreadCount().ToString();
+            return _repositoryFactory.GetSystemInfoProvider().GetThreadCount().ToString();
         }
         set
         {

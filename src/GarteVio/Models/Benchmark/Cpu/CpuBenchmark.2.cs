@@ -145,7 +145,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                         _testResult.Score = (int) _cpuLandaraSharedMemory.GetSecondValue().FourthValue;
 
                         TriggerTestLogMessage(TestLogLineType.Info, StringResolver.ResolveString(-406586309), StringResolver.ResolveString(-406586293),
-                                                Config.Threads == 0 ? 1 : _sysInfo.GetCpuInformation().LogicalCoreCount(),
+                                                Config.Threads == 0 ? 1 : _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
                                                 GetInstructionSetCaption(Config.InstructionSet), ValueFormatter.FormatHundredths(_testResult.Score));
 
                         _testResult.Status = TestStatus.BenchmarkDone;
@@ -186,15 +186,15 @@ namespace GarteVio.Models.Benchmark.Cpu
             {
                 version           = 1,
                 padding2          = 0,
-                sseSupport        = (ulong) _sysInfo.GetCpuInformation().CacheLineSize(),
-                avxSupport        = (ulong) _sysInfo.GetCpuInformation().LogicalCoreCount(),
+                sseSupport        = (ulong) _sysInfo.GetSystemInfoProvider().CacheLineSize(),
+                avxSupport        = (ulong) _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
                 instructionSet    = (ulong) instructionSet,
-                isAvxSupported    = _sysInfo.GetCpuInformation().IsAvxEnabled() ? (ulong)1 : (ulong)0,
+                isAvxSupported    = _sysInfo.GetSystemInfoProvider().IsAvxEnabled() ? (ulong)1 : (ulong)0,
                 numberOfCpuThreads = (Config.Threads == 0) ? (ulong)1  : (ulong)0,
             };
 
             // AVX chosen on a CPU without AVX support writes 0 instead of the enum value.
-            if (Config.InstructionSet == CpuLandaraInstructionSet.Avx && !_sysInfo.GetCpuInformation().SupportsAvx())
+            if (Config.InstructionSet == CpuLandaraInstructionSet.Avx && !_sysInfo.GetSystemInfoProvider().SupportsAvx())
             {
                 data.avxMemoryPercent = 0;
             }
@@ -398,17 +398,17 @@ namespace GarteVio.Models.Benchmark.Cpu
         /// </summary>
         private CpuLandaraInstructionSet GetBenchmarkInstructionSet()
         {
-            if (_sysInfo.GetCpuInformation().SupportsAvx512())
+            if (_sysInfo.GetSystemInfoProvider().SupportsAvx512())
             {
                 return CpuLandaraInstructionSet.Avx512;
             }
 
-            if (_sysInfo.GetCpuInformation().SupportsAvx2())
+            if (_sysInfo.GetSystemInfoProvider().SupportsAvx2())
             {
                 return CpuLandaraInstructionSet.Avx2;
             }
 
-            if (!_sysInfo.GetCpuInformation().SupportsAvx())
+            if (!_sysInfo.GetSystemInfoProvider().SupportsAvx())
             {
                 return CpuLandaraInstructionSet.Sse;
             }

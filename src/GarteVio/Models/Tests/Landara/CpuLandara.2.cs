@@ -110,7 +110,7 @@ namespace GarteVio.Models.Tests.Landara
 
                 // With hyperthreading the row is a logical core and the physical core is row / 2
                 // by integer division, so rows 6 and 7 both report core 3.
-                if (this._sys.Cpu.HasHyperthreading())
+                if (this._sys.GetSystemInfoProvider().HasHyperthreading())
                 {
                     // With HyperThreading display each device once as 2 * physical cores = logical cores => each device will appear twice in this list
                     this.OnTestLogLineGenerated(TestLogLineType.Error, "AppLogTestGotError", "TestGotXErrorsInLogicalPC", new object[] { e.GetSize(), e.GetRow() / 2, e.GetRow() });
@@ -200,7 +200,7 @@ namespace GarteVio.Models.Tests.Landara
         /// <returns></returns>
         private int GetThreadCount()
         {
-            var threadCount = this._sys.Cpu.GetThreadCount();
+            var threadCount = this._sys.GetSystemInfoProvider().GetThreadCount();
             if (this._config.Threads == CpuLandaraThreads.Fixed)
             {
                 // A fixed count of zero or below is clamped to one thread; otherwise every thread
@@ -296,12 +296,12 @@ namespace GarteVio.Models.Tests.Landara
         {
             // Checks run from newest to oldest, so a CPU with AVX2 gets Avx2 even though it also
             // has AVX.
-            if (this._sys.Cpu.HasAvx2())
+            if (this._sys.GetSystemInfoProvider().HasAvx2())
             {
                 return CpuLandaraInstructionSet.Avx2;
             }
 
-            if (!this._sys.Cpu.HasAvx())
+            if (!this._sys.GetSystemInfoProvider().HasAvx())
             {
                 return CpuLandaraInstructionSet.Sse;
             }

@@ -128,10 +128,10 @@ namespace GarteVio.Models.Tests.Linpack
 
             // Physical cores are the default, and logical processors are used only when virtual
             // threads are selected.
-            int threadCount = systemInfoService.ProcessorInfo.GetCoreCount();
+            int threadCount = systemInfoService.GetSystemInfoProvider().GetCoreCount();
             if (_configuration.Threads == CpuLinpackThreads.PhysicalAndVirtual)
             {
-                threadCount = systemInfoService.ProcessorInfo.GetLogicalCount();
+                threadCount = systemInfoService.GetSystemInfoProvider().GetThreadCount();
             }
 
             Result.ThreadCount = threadCount;
@@ -503,19 +503,19 @@ namespace GarteVio.Models.Tests.Memory
 
         private int GetThreadCount()
         {
-            // Any setting other than AutoPhysical uses the fixed count. AutoPhysical uses the
+            // Any setting other than Auto uses the fixed count. Auto uses the
             // logical processor count.
-            if ((_configuration.Threads) != GarteVio.Interfaces.Models.Tests.Memory.MemoryThreads.AutoPhysical)
+            if ((_configuration.Threads) != GarteVio.Interfaces.Models.Tests.Memory.MemoryThreads.Auto)
             {
                 return Convert.ToInt32(_configuration.FixedThreadCount);
             }
 
-            return systemInfoService.ProcessorInfo.GetLogicalCount();
+            return systemInfoService.GetSystemInfoProvider().GetThreadCount();
         }
 
         private int GetMemorySize(int threads)
         {
-            int memorySize = _configuration.MemoryMemUnit == GarteVio.Interfaces.Models.Tests.Memory.MemoryMemUnit.Percentage ?
+            int memorySize = _configuration.MemoryMemUnit == GarteVio.Interfaces.Models.Tests.Memory.MemoryMemUnit.Percent ?
                 (int)systemInfoService.GetLicenseRepository().GetTotalPhys() * _configuration.MemoryInPercent / 100 : _configuration.MemoryInMiB;
 
             // The total is never less than 1024 MiB before it is split across threads.
@@ -536,7 +536,7 @@ namespace GarteVio.Models.Tests.Memory
             }
 
             // GetAvx always returns Sse, so Auto always resolves to Sse.
-            return GetAvx() == GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx ? GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx : GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Sse;
+            return GetAvx() == GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx2 ? GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx2 : GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Sse;
         }
 
         private RegisterBlock7 GetMemorySettings(bool isStabilityCertificate)
@@ -550,9 +550,9 @@ namespace GarteVio.Models.Tests.Memory
                 Word2 = isStabilityCertificate ? (ulong)1 : (ulong)0,
                 Word7 = 0,
                 Word5 = (ulong)targetMemoryMiB,
-                Word6 = (ulong)(GetInstructionSet() == GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx ? 0 : 1),
+                Word6 = (ulong)(GetInstructionSet() == GarteVio.Interfaces.Models.Tests.Memory.MemoryInstructionSet.Avx2 ? 0 : 1),
                 Word3 = (ulong)threadCount,
-                Word4 = (ulong)systemInfoService.ProcessorInfo.GetLogicalCount(),
+                Word4 = (ulong)systemInfoService.GetSystemInfoProvider().GetThreadCount(),
             };
 
             return memorySettings;
