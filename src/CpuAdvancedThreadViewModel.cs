@@ -22,17 +22,17 @@ public sealed class CpuAdvancedThreadViewModel : NotifyPropertyChangedBase, ICpu
         ActiveCores = new ObservableCollection<ICpuCoreViewModel>();
 
         ObservableCollection<IInstructionSetItem> coreCycleDurationUnitComboBoxItems = new ObservableCollection<IInstructionSetItem>();
-        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Milliseconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Milliseconds));
-        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Seconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Seconds));
-        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Minutes", CpuLandaraAdvancedThreadSettingsTimeUnit.Minutes));
-        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Hours", CpuLandaraAdvancedThreadSettingsTimeUnit.Hours));
+        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Milliseconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Milliseconds));
+        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Seconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Seconds));
+        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Minutes", CpuLandaraAdvancedThreadSettingsTimeUnit.Minutes));
+        coreCycleDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Hours", CpuLandaraAdvancedThreadSettingsTimeUnit.Hours));
         CoreCycleDurationUnitComboBoxItems = coreCycleDurationUnitComboBoxItems;
 
         ObservableCollection<IInstructionSetItem> coreSwapDurationUnitComboBoxItems = new ObservableCollection<IInstructionSetItem>();
-        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Milliseconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Milliseconds));
-        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Seconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Seconds));
-        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Minutes", CpuLandaraAdvancedThreadSettingsTimeUnit.Minutes));
-        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateComboBoxItem("Settings_Hours", CpuLandaraAdvancedThreadSettingsTimeUnit.Hours));
+        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Milliseconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Milliseconds));
+        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Seconds", CpuLandaraAdvancedThreadSettingsTimeUnit.Seconds));
+        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Minutes", CpuLandaraAdvancedThreadSettingsTimeUnit.Minutes));
+        coreSwapDurationUnitComboBoxItems.Add(cpuLandaraAdvancedThreadSettingsFactory.CreateInstructionSetItem("Settings_Hours", CpuLandaraAdvancedThreadSettingsTimeUnit.Hours));
         CoreSwapDurationUnitComboBoxItems = coreSwapDurationUnitComboBoxItems;
 
         languageService.PropertyChanged += LanguageServiceOnPropertyChanged;

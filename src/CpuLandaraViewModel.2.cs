@@ -41,28 +41,28 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
         InstructionSetComboBoxItems = new ObservableCollection<IInstructionSetItem>
         {
             viewModelFactory
-                .CreateTranslatedComboBoxItem("Auto",
+                .CreateInstructionSetItem("Auto",
                     CpuLandaraInstructionSet.Auto),
-            viewModelFactory.CreateTranslatedComboBoxItem("Sse",
+            viewModelFactory.CreateInstructionSetItem("Sse",
                 CpuLandaraInstructionSet.Sse)
         };
         if (_diContainer.GetSystemInfoProvider().SupportsAvx())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx", CpuLandaraInstructionSet.Avx)
             );
         }
 
         if (_diContainer.GetSystemInfoProvider().SupportsAvx2())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx2", CpuLandaraInstructionSet.Avx2)
             );
         }
 
         if (_diContainer.GetSystemInfoProvider().SupportsAvx512())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx512", CpuLandaraInstructionSet.Avx512)
             );
         }

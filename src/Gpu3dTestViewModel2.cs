@@ -60,7 +60,7 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
         SetRunCount(index);
         // SetProgress must run before Configure, because BuildCounters reads adapterInfo and
         // throws if it is still null. The index must be within the adapter list.
-        adapterInfo = repositoryFactory.GetLogRepository().GetAdapters()[index];
+        adapterInfo = repositoryFactory.GetLogRepository().GetGpus()[index];
     }
 
     public void AddProgressHandler(EventHandler<TestEventArgs> handler) {

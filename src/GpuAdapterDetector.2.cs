@@ -26,12 +26,12 @@ public sealed class GpuAdapterDetector : IItemsProvider
         {
             // fall back to a placeholder graphics card entry
             SetSummary(new GraphicCardInfo());
-            this.GetItems().Clear();
-            this.GetItems().Add(GetSummary());
+            this.GetGpus().Clear();
+            this.GetGpus().Add(GetSummary());
         }
     }
 
-    public List<AdapterInfoBase> GetItems() => _gpuInformationDataViewModels;
+    public List<AdapterInfoBase> GetGpus() => _gpuInformationDataViewModels;
 
     private void SetItems(List<AdapterInfoBase> items)
     {
@@ -80,7 +80,7 @@ public sealed class GpuAdapterDetector : IItemsProvider
                 // Hidden adapters are enumerated but kept out of the list.
                 if (!cCOlDModelDropdownItem.GetIsHidden())
                 {
-                    this.GetItems().Add(cCOlDModelDropdownItem);
+                    this.GetGpus().Add(cCOlDModelDropdownItem);
                 }
 
                 adapterIndex++;
@@ -91,7 +91,7 @@ public sealed class GpuAdapterDetector : IItemsProvider
         catch (Exception)
         {
             // A failure partway clears adapters already added so the caller sees an empty list.
-            this.GetItems().Clear();
+            this.GetGpus().Clear();
             return false;
         }
     }
@@ -138,7 +138,7 @@ public sealed class GpuAdapterDetector : IItemsProvider
 
                 List<string> resolutions = GetAvailableGpuResolutions(adapter);
                 GpuAdapter cCOlDModelDropdownItem = new GpuAdapter(adapterDescriptor, resolutions, adapterIndex);
-                this.GetItems().Add(cCOlDModelDropdownItem);
+                this.GetGpus().Add(cCOlDModelDropdownItem);
                 adapterIndex++;
                 continue;
             }
@@ -147,7 +147,7 @@ public sealed class GpuAdapterDetector : IItemsProvider
         }
         catch (Exception)
         {
-            this.GetItems().Clear();
+            this.GetGpus().Clear();
             return false;
         }
     }

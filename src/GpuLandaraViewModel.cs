@@ -31,29 +31,29 @@ public sealed class GpuLandaraViewModel : NotifyPropertyChangedBase, IPowerSuppl
         InstructionSetComboBoxItems = new ObservableCollection<IInstructionSetItem>
         {
             viewModelFactory
-                .CreateTranslatedComboBoxItem("Auto",
+                .CreateInstructionSetItem("Auto",
                     CpuLandaraInstructionSet.Auto),
-            viewModelFactory.CreateTranslatedComboBoxItem("Sse",
+            viewModelFactory.CreateInstructionSetItem("Sse",
                 CpuLandaraInstructionSet.Sse)
         };
 
         if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx", CpuLandaraInstructionSet.Avx)
             );
         }
 
         if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx2())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx2", CpuLandaraInstructionSet.Avx2)
             );
         }
 
         if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx512())
         {
-            InstructionSetComboBoxItems.Add(viewModelFactory.CreateTranslatedComboBoxItem(
+            InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx512", CpuLandaraInstructionSet.Avx512)
             );
         }
@@ -119,7 +119,7 @@ public sealed class GpuLandaraViewModel : NotifyPropertyChangedBase, IPowerSuppl
     /// <summary>
     /// The GPU picker is shown only when more than one graphics card is known.
     /// </summary>
-    public bool ShouldDisplaySelectGpuWindow => _hardwareInfoApplication.GetLogRepository().GetGraphicCards().Count > 1;
+    public bool ShouldDisplaySelectGpuWindow => _hardwareInfoApplication.GetLogRepository().GetGpus().Count > 1;
 
     private void TranslationManagerOnPropertyChanged(object? sender, PropertyChangedEventArgs e)
     {

@@ -118,7 +118,7 @@ public sealed class GpuSettingsViewModel : NotifyPropertyChangedBase, IGpu3dView
         }
     }
 
-    public bool ShouldDisplaySelectGpuWindow => repositoryFactory.GetLogRepository().GetGpu3dProgressesForDevice().Count > 1;
+    public bool ShouldDisplaySelectGpuWindow => repositoryFactory.GetLogRepository().GetGpus().Count > 1;
 
     public ICommand OpenSelectGpuWindow => openSelectGpuWindowCommand;
 

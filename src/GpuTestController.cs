@@ -106,7 +106,7 @@ public sealed class GpuTestController : NotifyPropertyChangedBase, IGpuTest
 
         GpuIndex = index;
 
-        _adapter = _repositoryFactory.GetLogRepository().GetAdapters()[index];
+        _adapter = _repositoryFactory.GetLogRepository().GetGpus()[index];
     }
 
     private ulong GetSteadyIntensity()

@@ -24,13 +24,13 @@ public sealed class GraphicCardSelectionViewModel : NotifyPropertyChangedBase, I
         _localizer.PropertyChanged += OnLocalizerPropertyChanged;
         // Items are made in repository order, so each Index is the card's position in the adapter
         // list.
-        for (int x = 0; x < _repositoryFactory.GetLogRepository().__n8c67ca21ff64921100b486c4().Count; x++)
+        for (int x = 0; x < _repositoryFactory.GetLogRepository().GetGpus().Count; x++)
         {
             SelectableItem tempModel = new SelectableItem()
             {
                 Index = x,
                 IsSelected = false,
-                Name = _repositoryFactory.GetLogRepository().__n8c67ca21ff64921100b486c4()[x].Name
+                Name = _repositoryFactory.GetLogRepository().GetGpus()[x].Name
             };
             tempModel.PropertyChanged += OnCardPropertyChanged;
             _graphicCards.Add(tempModel);
@@ -78,9 +78,9 @@ public sealed class GraphicCardSelectionViewModel : NotifyPropertyChangedBase, I
         // if none matches, index 0 is used even when there are no cards.
         if (_selectedIndices.Count == 0)
         {
-            for (int gpuCount = 0; gpuCount < _repositoryFactory.GetLogRepository().__n8c67ca21ff64921100b486c4().Count; gpuCount++)
+            for (int gpuCount = 0; gpuCount < _repositoryFactory.GetLogRepository().GetGpus().Count; gpuCount++)
             {
-                AdapterInfoBase gpu = _repositoryFactory.GetLogRepository().__n8c67ca21ff64921100b486c4()[gpuCount];
+                AdapterInfoBase gpu = _repositoryFactory.GetLogRepository().GetGpus()[gpuCount];
                 if (gpu.Description.ToUpper().Contains(StringResolver.ResolveString(-406673236)) || gpu.Description.ToUpper().Contains(StringResolver.ResolveString(-406673231)))
                 {
                     _selectedIndices.Add(gpuCount);

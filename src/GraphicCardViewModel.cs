@@ -24,7 +24,7 @@ public sealed class GraphicCardViewModel : NotifyPropertyChangedBase, IVramViewM
         GraphicCardComboBoxItems = new ObservableCollection<ISettingItem>();
         // The combo box items are built in the same order as the repository's card list, so a
         // GpuIndex matches both the list and the combo box.
-        foreach (var card in _hardwareConfigViewModel.GetLogRepository().GetGraphicCards())
+        foreach (var card in _hardwareConfigViewModel.GetLogRepository().GetGpus())
         {
             GraphicCardComboBoxItems.Add(viewModelProvider.CreateSettingItem(card.Description, card));
         }
@@ -76,7 +76,7 @@ public sealed class GraphicCardViewModel : NotifyPropertyChangedBase, IVramViewM
                     // GpuIndex is the card's position in the repository list; a card that is not
                     // in the list gives -1.
                     _vramConfig.GpuIndex = 
-                        _hardwareConfigViewModel.GetLogRepository().GetGraphicCards().IndexOf((AdapterInfoBase)SelectedGraphicCard!.Value);
+                        _hardwareConfigViewModel.GetLogRepository().GetGpus().IndexOf((AdapterInfoBase)SelectedGraphicCard!.Value);
                 }
             }
         }
@@ -191,7 +191,7 @@ public sealed class GraphicCardViewModel : NotifyPropertyChangedBase, IVramViewM
             _vramConfig = value!;
             // An index past the end of the current card list, for example one saved on another
             // machine, falls back to the first card.
-            if (_vramConfig.GpuIndex >= _hardwareConfigViewModel.GetLogRepository().GetGraphicCards().Count)
+            if (_vramConfig.GpuIndex >= _hardwareConfigViewModel.GetLogRepository().GetGpus().Count)
             {
                 _vramConfig.GpuIndex = 0;
             }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public interface IItemsProvider
 {
-    List<AdapterInfoBase> GetItems();
+    List<AdapterInfoBase> GetGpus();
 
     GraphicCardInfo GetSummary();
 }

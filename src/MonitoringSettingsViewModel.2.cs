@@ -16,15 +16,15 @@ public sealed class MonitoringSettingsViewModel : NotifyPropertyChangedBase, IMo
 
             MonitoringUpdateIntervalComboBoxItems = new ObservableCollection<IInstructionSetItem>
             {
-                viewModelFactory.CreateItem(StringResolver.ResolveString(-406631273), MonitoringUpdateIntervalTimeUnit.Milliseconds),
-                viewModelFactory.CreateItem(StringResolver.ResolveString(-406631253), MonitoringUpdateIntervalTimeUnit.Seconds)
+                viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406631273), MonitoringUpdateIntervalTimeUnit.Milliseconds),
+                viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406631253), MonitoringUpdateIntervalTimeUnit.Seconds)
             };
             _selectedMonitoringUpdateIntervalUnitComboBoxItem = MonitoringUpdateIntervalComboBoxItems.FirstOrDefault(IsStoredMonitoringUpdateIntervalUnit);
 
             GraphUpdateIntervalComboBoxItems = new ObservableCollection<IInstructionSetItem>
             {
-                viewModelFactory.CreateItem(StringResolver.ResolveString(-406631273), MonitoringUpdateIntervalTimeUnit.Milliseconds),
-                viewModelFactory.CreateItem(StringResolver.ResolveString(-406631253), MonitoringUpdateIntervalTimeUnit.Seconds)
+                viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406631273), MonitoringUpdateIntervalTimeUnit.Milliseconds),
+                viewModelFactory.CreateInstructionSetItem(StringResolver.ResolveString(-406631253), MonitoringUpdateIntervalTimeUnit.Seconds)
             };
             _selectedGraphUpdateIntervalUnitComboBoxItem = GraphUpdateIntervalComboBoxItems.FirstOrDefault(IsStoredGraphUpdateIntervalUnit);
         }
