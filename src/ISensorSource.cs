@@ -9,6 +9,7 @@ using System.Collections.Generic;
 public interface ISensorSource
 {
     HardwareComponent GetHardwareInfo();
+    void Reload();
     List<ISensor> GetSensors();
     /// <summary>
     /// Refresh, Reset, Stop and Release are separate calls, so implementers must not fold one into

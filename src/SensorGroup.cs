@@ -134,7 +134,7 @@ public sealed class SensorGroup : ISystemInfoProvider
     {
         // Throws when no "computerinformation" component is found, because index 0 of an empty
         // result is out of range.
-        selectedComponent = hardwareInfoFactory.GetRootComponent().FindByName("computerinformation")[0];
+        selectedComponent = hardwareInfoFactory.GetHardwareInfo().FindByName("computerinformation")[0];
 
         HwInfoComponentSection hardwareInfoComponentSection = selectedComponent.GetSections().FirstOrDefault(a => a.Name == "CPU Core / Thread");
         // If the section is missing, the counts and the availability flag keep their earlier

@@ -35,22 +35,7 @@ public sealed class SensorSource : ISensorSource
         sensors = sensors.OrderBy(sensor => sensor.SensorClass).ToList();
     }
 
-    public HardwareComponent GetHardware()
-    {
-        return hardware;
-    }
-
-    public HardwareComponent GetRootComponent()
-    {
-        return hardware;
-    }
-
     public HardwareComponent GetHardwareInfo()
-    {
-        return hardware;
-    }
-
-    public HardwareComponent __n0bedc5d782541ee010e35e27()
     {
         return hardware;
     }

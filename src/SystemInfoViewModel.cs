@@ -474,7 +474,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     {
         // Takes the first "Gpu[0]" match; an empty result throws here, and everything below
         // depends on this component.
-        SetComponent(_hwInfoManager.GetRootComponent().FindByName("Gpu[0]")[0]);
+        SetComponent(_hwInfoManager.GetHardwareInfo().FindByName("Gpu[0]")[0]);
 
         var vendorSection = GetComponent().GetSections().FirstOrDefault(o => o.Name == StringResolver.ResolveString(-406598800));
         if (vendorSection != null)

@@ -42,7 +42,7 @@ public class MonitoringTests
     public void The_hardware_tree_is_parsed_into_components()
     {
         var source = CreateSource(new NativeLibraryBinding());
-        var computer = source.GetRootComponent().FindByName("computerinformation").Single();
+        var computer = source.GetHardwareInfo().FindByName("computerinformation").Single();
         var cores = computer.GetSections().Single(section => section.Name == "CPU Core / Thread");
 
         Assert.Equal(System.Environment.ProcessorCount.ToString(), cores.GetPropertyStringValueFromEntry("Logic Count"));
@@ -55,7 +55,7 @@ public class MonitoringTests
     {
         var device = new TestDevice(70);
         var source = CreateSource(device);
-        source.GetHardware().FindByName("Mainboard")[0].Name = "-406595281";
+        source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
         var settings = new TestSettings();
         var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(null), null);
         var alerts = new List<SensorInfo>();
