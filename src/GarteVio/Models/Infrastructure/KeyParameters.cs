@@ -1,6 +1,9 @@
 namespace GarteVio.Models.Infrastructure
 {
-    public class KeyParameters
+    /// <summary>
+    /// Key material handed to a cipher engine when it is configured.
+    /// </summary>
+    internal class KeyParameters
     {
     }
 }
