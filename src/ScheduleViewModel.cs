@@ -17,7 +17,9 @@ using GongSolutions.Wpf.DragDrop.Utilities;
 using Microsoft.Win32;
 
 using GarteVio.Dto.Schedule;
+using GarteVio.Models.CommandLine;
 using GarteVio.Models.Schedule;
+using GarteVio.Models.Tests;
 using Newtonsoft.Json;
 
 /// <summary>
@@ -135,6 +137,20 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
                     this.RaisePropertyChanged2(nameof(this.DeletePeriodButtonVisibility));
                 });
         this.StartTestCommand = new RelayCommand(async arg => await this.StartTest(false));
+
+        var testArguments = commandLineOptions.GetMode() == CommandLineMode.Test ? commandLineOptions.GetTestArguments() : null;
+        if (!string.IsNullOrEmpty(testArguments?.ScheduleFile))
+        {
+            this.LoadSchedule(testArguments.ScheduleFile);
+            if (testArguments.CpuBenchmarks)
+            {
+                this.Schedule.Periods.Add(new TestProfile { TestType = TestType.CpuBenchmark });
+            }
+            if (testArguments.MemoryBenchmarks)
+            {
+                this.Schedule.Periods.Add(new TestProfile { TestType = TestType.MemoryBenchmark });
+            }
+        }
     }
 
     /// <summary>
