@@ -155,7 +155,8 @@ public class ContainerCheckTests
 
     private bool Resolves(TypeReference type)
     {
-        return registrations.ContainsKey(Key(type)) || type.FullName == "SimpleInjector.Container";
+        // The container hands out itself, and with flowing scopes the scope of the resolve.
+        return registrations.ContainsKey(Key(type)) || type.FullName == "SimpleInjector.Container" || type.FullName == "SimpleInjector.Scope";
     }
 
     private static TypeDefinition Definition(TypeReference type)
