@@ -31,7 +31,7 @@ public sealed class BenchmarkScoresViewModel : NotifyPropertyChangedBase, IBench
             new() { CurrentResult = new CpuBenchmarkTestResult { Threads = CpuBenchmarkThreads.Multiple, InstructionSet = CpuLandaraInstructionSet.Sse } }
         };
 
-        if (repositoryFactory.GetSystemInfoProvider().SupportsAvx())
+        if (repositoryFactory.GetSystemInfoProvider().IsMemorySupported())
         {
             CpuBenchmarkScores.Add(new CpuBenchmarkTest { CurrentResult = new CpuBenchmarkTestResult { Threads = CpuBenchmarkThreads.Single, InstructionSet = CpuLandaraInstructionSet.Avx } });
             CpuBenchmarkScores.Add(new CpuBenchmarkTest { CurrentResult = new CpuBenchmarkTestResult { Threads = CpuBenchmarkThreads.Multiple, InstructionSet = CpuLandaraInstructionSet.Avx } });

@@ -112,7 +112,7 @@ public sealed class CpuAdvancedThreadViewModel : NotifyPropertyChangedBase, ICpu
             List<ICpuCoreViewModel> activeCores = new List<ICpuCoreViewModel>();
             // One view model per logical core, indexed from 0; the repository count is re-read on
             // every pass of the loop.
-            for (int i = 0; i < _appSettingsService.GetSettingsRepository().GetLogicalCoreCount(); i++)
+            for (int i = 0; i < _appSettingsService.GetSystemInfoProvider().GetThreadCount(); i++)
             {
                 // Each core view model gets the same config and its index, so toggling Active on
                 // it is expected to edit CoreActive directly.

@@ -46,7 +46,7 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
             viewModelFactory.CreateInstructionSetItem("Sse",
                 CpuLandaraInstructionSet.Sse)
         };
-        if (_diContainer.GetSystemInfoProvider().SupportsAvx())
+        if (_diContainer.GetSystemInfoProvider().IsMemorySupported())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx", CpuLandaraInstructionSet.Avx)
@@ -94,7 +94,7 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
             // into the caller's config object.
             if (value.FixedThreadCount == 0)
             {
-                value.FixedThreadCount = _diContainer.GetSystemInfoProvider().GetLogicalCoreCountExcludingExcludedCores();
+                value.FixedThreadCount = _diContainer.GetSystemInfoProvider().GetThreadCount();
             }
 
             // An empty name tells bindings that every property changed, covering all properties
@@ -274,7 +274,7 @@ public sealed class CpuLandaraViewModel : NotifyPropertyChangedBase, ICpuLandara
         // Without a config, shows the usable logical core count, matching the value the Config
         // setter fills in for zero.
         get => _config is null
-            ? _diContainer.GetSystemInfoProvider().GetLogicalCoreCountExcludingExcludedCores().ToString()
+            ? _diContainer.GetSystemInfoProvider().GetThreadCount().ToString()
             : _config.FixedThreadCount.ToString();
         set
         {

@@ -37,7 +37,7 @@ public sealed class GpuLandaraViewModel : NotifyPropertyChangedBase, IPowerSuppl
                 CpuLandaraInstructionSet.Sse)
         };
 
-        if (hardwareInfoApplication.GetSystemInfoProvider().SupportsAvx())
+        if (hardwareInfoApplication.GetSystemInfoProvider().IsMemorySupported())
         {
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateInstructionSetItem(
                 "Avx", CpuLandaraInstructionSet.Avx)

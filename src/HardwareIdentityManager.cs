@@ -190,7 +190,7 @@ public sealed class HardwareIdentityManager : IRepositoryFactory
             return;
         }
 
-        var osInfo = GetSettingsRepository().GetHardwareInformation().GetChildren().FirstOrDefault(i => i.GetText().ToUpperInvariant() == "SYSTEM");
+        var osInfo = GetSettingsRepository().HwInfo.GetChildren().FirstOrDefault(i => i.GetText().ToUpperInvariant() == "SYSTEM");
 
         if (osInfo == null)
         {

@@ -8,7 +8,7 @@ using GarteVio.Models.SysInfo.HwInfo;
 /// setter is separate from the getter that shares its number.
 /// </summary>
 public interface IBenchmarkCounters {
-    HardwareComponent GetHardware();
+    HardwareComponent GetComponent();
     List<HwInfoComponentSection> GetSections();
     List<IMemoryModuleInfo> GetItems();
     int GetCounter01();
@@ -61,7 +61,8 @@ public interface IBenchmarkCounters {
     /// <summary>
     /// Unlike the integer counters, the measurement and the scale are floating point.
     /// </summary>
-    double GetMeasurement();
+    double GetTemperature();
+    double GetPhysicalMemoryMiB();
     string? Type { get; set; }
     float GetScale();
     /// <summary>

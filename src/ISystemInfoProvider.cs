@@ -17,6 +17,10 @@ public interface ISystemInfoProvider
 
     bool IsMemorySupported();
 
+    bool SupportsAvx2();
+
+    bool SupportsAvx512();
+
     int GetSensorCount();
 
     bool IsAvailable();

@@ -225,7 +225,7 @@ public sealed class ScheduleConfigViewModel : NotifyPropertyChangedBase, ISchedu
             }
         };
 
-        if (repositoryFactory.GetSystemInfoProvider().HasAvx()) {
+        if (repositoryFactory.GetSystemInfoProvider().IsMemorySupported()) {
             list.Add(new TestProfile {
                 IsInfinite = false,
                 TestType = TestType.CpuBenchmark,

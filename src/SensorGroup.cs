@@ -19,6 +19,8 @@ public sealed class SensorGroup : ISystemInfoProvider
     private bool hasHyperThreading;
     private bool hasDifferentGpuVendor;
     private bool hasAvx;
+    private bool hasAvx2;
+    private bool hasAvx512;
     private bool hasCoreAndThreadInfo;
     private List<ICpuInfo> monitoringDataInfoViews;
 
@@ -58,7 +60,7 @@ public sealed class SensorGroup : ISystemInfoProvider
         return hasHyperThreading;
     }
 
-    public bool HasDifferentGpuVendor()
+    public bool IsGpuSupported()
     {
         return hasDifferentGpuVendor;
     }
@@ -66,6 +68,16 @@ public sealed class SensorGroup : ISystemInfoProvider
     public bool IsMemorySupported()
     {
         return hasAvx;
+    }
+
+    public bool SupportsAvx2()
+    {
+        return hasAvx2;
+    }
+
+    public bool SupportsAvx512()
+    {
+        return hasAvx512;
     }
 
     public bool IsAvailable()
@@ -125,7 +137,7 @@ public sealed class SensorGroup : ISystemInfoProvider
         return monitoringDataInfoViews.First().GetUsage();
     }
 
-    public List<ICpuInfo> GetMonitoringDataInfoViews()
+    public List<ICpuInfo> GetCpus()
     {
         return monitoringDataInfoViews;
     }
@@ -171,7 +183,9 @@ public sealed class SensorGroup : ISystemInfoProvider
         }
 
         hasHyperThreading = monitoringDataInfoViews.Exists(a => a.HasHyperThreading());
-        hasDifferentGpuVendor = monitoringDataInfoViews.Exists(a => a.ProducesCoreLoadValueSeparatelyFor3dAnd2dLoad());
+        hasDifferentGpuVendor = monitoringDataInfoViews.Exists(a => a.HasSse());
         hasAvx = monitoringDataInfoViews.Exists(a => a.HasAvx());
+        hasAvx2 = selectedComponent.GetChildren().Exists(a => a.Flags.Any(flag => flag.ToUpperInvariant() == "AVX2"));
+        hasAvx512 = selectedComponent.GetChildren().Exists(a => a.Flags.Any(flag => flag.ToUpperInvariant().StartsWith("AVX512") || flag.ToUpperInvariant().StartsWith("AVX-512")));
     }
 }

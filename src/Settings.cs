@@ -43,6 +43,7 @@ public interface ISettingsRepository
 {
     List<HwInfoComponentSection> GetComponentSections();
     string Name { get; }
+    HardwareComponent HwInfo { get; }
     string GetSectionModel();
     string GetSectionVendor();
     string GetSectionRevision();

@@ -45,11 +45,11 @@ public sealed class SysInfoViewModel : NotifyPropertyChangedBase, ISysInfoPageVi
 
         // Motherboard has a single row; memory has a summary row first, followed by one row per
         // child slot.
-        _motherboardSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Motherboard, repositoryFactory.GetSettingsRepository().GetHardwareComponent()));
-        _memorySysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Memory, repositoryFactory.GetLicenseRepository().GetHardwareComponent()));
+        _motherboardSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Motherboard, repositoryFactory.GetSettingsRepository().HwInfo));
+        _memorySysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Memory, repositoryFactory.GetLicenseRepository().GetComponent()));
         // The component is fetched again here, so the child rows come from a second call rather
         // than the instance used for the summary row.
-        foreach (var ramMemorySlot in repositoryFactory.GetLicenseRepository().GetHardwareComponent().GetChildren())
+        foreach (var ramMemorySlot in repositoryFactory.GetLicenseRepository().GetComponent().GetChildren())
         {
             _memorySysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Memory, ramMemorySlot));
         }

@@ -458,6 +458,11 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         return _gpuTemperature?.Value ?? -1d;
     }
 
+    public double GetPhysicalMemoryMiB()
+    {
+        return new Microsoft.VisualBasic.Devices.ComputerInfo().TotalPhysicalMemory / 1048576d;
+    }
+
     public string Type { get; set; }
 
     public float GetScale()
@@ -474,7 +479,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     {
         // Takes the first "Gpu[0]" match; an empty result throws here, and everything below
         // depends on this component.
-        SetComponent(_hwInfoManager.GetHardwareInfo().FindByName("Gpu[0]")[0]);
+        SetComponent(_hwInfoManager.GetHardwareInfo().FindByName("Memory")[0]);
 
         var vendorSection = GetComponent().GetSections().FirstOrDefault(o => o.Name == StringResolver.ResolveString(-406598800));
         if (vendorSection != null)

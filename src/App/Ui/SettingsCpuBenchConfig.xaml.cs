@@ -115,7 +115,7 @@ namespace App.Ui
                 // AVX is downgraded to SSE when the CPU lacks it, so the stored value can differ
                 // from the one assigned; the notification lets the bound control show the
                 // corrected choice.
-                if (value == CpuLandaraInstructionSet.Avx && !this._repositoryFactory.GetSystemInfoProvider().CpuSupportsAVX())
+                if (value == CpuLandaraInstructionSet.Avx && !this._repositoryFactory.GetSystemInfoProvider().IsMemorySupported())
                 {
                     this._config.InstructionSet = CpuLandaraInstructionSet.Sse;
                 }
@@ -130,7 +130,7 @@ namespace App.Ui
         /// <summary>
         /// Queried afresh on every read rather than cached.
         /// </summary>
-        public bool IsCpuAvx => this._repositoryFactory.GetSystemInfoProvider().CpuSupportsAVX();
+        public bool IsCpuAvx => this._repositoryFactory.GetSystemInfoProvider().IsMemorySupported();
         
         private void OnLanguageServicePropertyChanged(object sender, PropertyChangedEventArgs e)
         {

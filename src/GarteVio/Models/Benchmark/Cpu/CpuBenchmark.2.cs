@@ -145,7 +145,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                         _testResult.Score = (int) _cpuLandaraSharedMemory.GetSecondValue().FourthValue;
 
                         TriggerTestLogMessage(TestLogLineType.Info, StringResolver.ResolveString(-406586309), StringResolver.ResolveString(-406586293),
-                                                Config.Threads == 0 ? 1 : _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
+                                                Config.Threads == 0 ? 1 : _sysInfo.GetSystemInfoProvider().GetThreadCount(),
                                                 GetInstructionSetCaption(Config.InstructionSet), ValueFormatter.FormatHundredths(_testResult.Score));
 
                         _testResult.Status = TestStatus.BenchmarkDone;
@@ -187,14 +187,14 @@ namespace GarteVio.Models.Benchmark.Cpu
                 version           = 1,
                 padding2          = 0,
                 sseSupport        = (ulong) _sysInfo.GetSystemInfoProvider().CacheLineSize(),
-                avxSupport        = (ulong) _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
+                avxSupport        = (ulong) _sysInfo.GetSystemInfoProvider().GetThreadCount(),
                 instructionSet    = (ulong) instructionSet,
-                isAvxSupported    = _sysInfo.GetSystemInfoProvider().IsAvxEnabled() ? (ulong)1 : (ulong)0,
+                isAvxSupported    = _sysInfo.GetSystemInfoProvider().IsMemorySupported() ? (ulong)1 : (ulong)0,
                 numberOfCpuThreads = (Config.Threads == 0) ? (ulong)1  : (ulong)0,
             };
 
             // AVX chosen on a CPU without AVX support writes 0 instead of the enum value.
-            if (Config.InstructionSet == CpuLandaraInstructionSet.Avx && !_sysInfo.GetSystemInfoProvider().SupportsAvx())
+            if (Config.InstructionSet == CpuLandaraInstructionSet.Avx && !_sysInfo.GetSystemInfoProvider().IsMemorySupported())
             {
                 data.avxMemoryPercent = 0;
             }
@@ -408,7 +408,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                 return CpuLandaraInstructionSet.Avx2;
             }
 
-            if (!_sysInfo.GetSystemInfoProvider().SupportsAvx())
+            if (!_sysInfo.GetSystemInfoProvider().IsMemorySupported())
             {
                 return CpuLandaraInstructionSet.Sse;
             }

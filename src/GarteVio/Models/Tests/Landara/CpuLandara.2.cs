@@ -110,7 +110,7 @@ namespace GarteVio.Models.Tests.Landara
 
                 // With hyperthreading the row is a logical core and the physical core is row / 2
                 // by integer division, so rows 6 and 7 both report core 3.
-                if (this._sys.GetSystemInfoProvider().HasHyperthreading())
+                if (this._sys.GetSystemInfoProvider().IsCpuSupported())
                 {
                     // With HyperThreading display each device once as 2 * physical cores = logical cores => each device will appear twice in this list
                     this.OnTestLogLineGenerated(TestLogLineType.Error, "AppLogTestGotError", "TestGotXErrorsInLogicalPC", new object[] { e.GetSize(), e.GetRow() / 2, e.GetRow() });
@@ -296,12 +296,12 @@ namespace GarteVio.Models.Tests.Landara
         {
             // Checks run from newest to oldest, so a CPU with AVX2 gets Avx2 even though it also
             // has AVX.
-            if (this._sys.GetSystemInfoProvider().HasAvx2())
+            if (this._sys.GetSystemInfoProvider().SupportsAvx2())
             {
                 return CpuLandaraInstructionSet.Avx2;
             }
 
-            if (!this._sys.GetSystemInfoProvider().HasAvx())
+            if (!this._sys.GetSystemInfoProvider().IsMemorySupported())
             {
                 return CpuLandaraInstructionSet.Sse;
             }

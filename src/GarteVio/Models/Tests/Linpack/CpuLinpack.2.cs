@@ -516,7 +516,7 @@ namespace GarteVio.Models.Tests.Memory
         private int GetMemorySize(int threads)
         {
             int memorySize = _configuration.MemoryMemUnit == GarteVio.Interfaces.Models.Tests.Memory.MemoryMemUnit.Percent ?
-                (int)systemInfoService.GetLicenseRepository().GetTotalPhys() * _configuration.MemoryInPercent / 100 : _configuration.MemoryInMiB;
+                (int)systemInfoService.GetLicenseRepository().GetPhysicalMemoryMiB() * _configuration.MemoryInPercent / 100 : _configuration.MemoryInMiB;
 
             // The total is never less than 1024 MiB before it is split across threads.
             if (memorySize < 1024)
