@@ -5,8 +5,21 @@ using GarteVio.Models.SysInfo.HwInfo;
 /// <summary>
 /// Copies only the certificate level and type between the stored settings and the model.
 /// </summary>
-public sealed class StabilityCertificateMapper : IStabilityCertificateConverter
+public sealed class StabilityCertificateMapper : IStabilityCertificateConverter, IScheduleMapper
 {
+    public CertificateInfo ToDto(StabilityCertificateInfo certificate)
+    {
+        var dto = new CertificateInfo();
+        dto.SetCertificateType(certificate.StabilityCertificateType);
+        dto.SetCertificateLevel(certificate.StabilityCertificateLevel);
+        return dto;
+    }
+
+    public StabilityCertificateInfo ToModel(CertificateInfo certificate)
+    {
+        return new StabilityCertificateInfo { StabilityCertificateType = certificate.GetCertificateType(), StabilityCertificateLevel = certificate.GetCertificateLevel() };
+    }
+
     public StabilityCertificateModel ToModel(StabilityCertificateConfigDto dto)
     {
         var model = new StabilityCertificateModel();

@@ -5,7 +5,7 @@
 public interface IScheduleDtoMapper
 {
     GarteVio.Dto.Schedule.ScheduleExecutionDto GetScheduleExecution(ScheduleExecution p0);
-    GarteVio.Dto.Schedule.SchedulePeriodExecutionDto GetSchedulePeriodExecution(PeriodExecution2 p0);
+    GarteVio.Dto.Schedule.SchedulePeriodExecutionDto MapPeriodExecutionDto(PeriodExecution2 p0);
     GarteVio.Dto.Schedule.LogLineDto GetLogLine(ILogLine p0);
     GarteVio.Dto.Schedule.RealTimeScheduleExecutionDto GetRealTimeExecution(ScheduleExecution p0);
     /// <summary>
