@@ -55,7 +55,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
         {
             // The empty name is listed so that WPF bindings re-read every property of this view
             // model for the new config.
-            if (!this.SetField<GpuUnrealConfig>(ref this.config, value, new string[1]
+            if (!this.SetReference<GpuUnrealConfig>(ref this.config, value, new string[1]
             {
         string.Empty
             }, "Config"))
@@ -290,7 +290,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
         get => this.steadyIntensityTypeSelectedItem;
         set
         {
-            if (!this.SetField<IInstructionSetItem>(ref this.steadyIntensityTypeSelectedItem, value, null, "SelectedSteadyIntensityType"))
+            if (!this.SetReference<IInstructionSetItem>(ref this.steadyIntensityTypeSelectedItem, value, null, "SelectedSteadyIntensityType"))
                 return;
             if (this.config != null)
                 this.config.SteadyIntensityType = (GpuUnrealSteadyIntensityType)value.Value;
@@ -304,7 +304,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
     {
         get => this.steadyIntensityTypeComboBoxItems;
         // Replacing the option list also refreshes the steady load bindings.
-        private set => this.SetField<ObservableCollection<IInstructionSetItem>>(ref this.steadyIntensityTypeComboBoxItems, value, new string[2]
+        private set => this.SetReference<ObservableCollection<IInstructionSetItem>>(ref this.steadyIntensityTypeComboBoxItems, value, new string[2]
         {
     "SteadyIntensity",
     "SteadyIntensityStr"
@@ -338,7 +338,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
     /// <summary>
     /// The selection button is offered only when more than one GPU is reported.
     /// </summary>
-    public bool ShouldDisplaySelectGpuWindow => this._repositoryFactory.GetLogRepository().GetGraphicCards().Count > 1;
+    public bool ShouldDisplaySelectGpuWindow => this._repositoryFactory.GetLogRepository().GetGpus().Count > 1;
 
     public ICommand OpenSelectGpuWindow { get; }
 

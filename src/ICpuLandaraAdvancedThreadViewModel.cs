@@ -73,13 +73,13 @@ public interface ICpuLandaraAdvancedThreadViewModel : INotifyPropertyChanged
 
     string Error { get; }
 
-    ObservableCollection<ComboBoxOption> CoreCycleDurationUnitComboBoxItems { get; }
+    ObservableCollection<IInstructionSetItem> CoreCycleDurationUnitComboBoxItems { get; }
 
-    ComboBoxOption SelectedCoreCycleDurationUnitComboBoxItem { get; set; }
+    IInstructionSetItem SelectedCoreCycleDurationUnitComboBoxItem { get; set; }
 
-    ObservableCollection<ComboBoxOption> CoreSwapDurationUnitComboBoxItems { get; }
+    ObservableCollection<IInstructionSetItem> CoreSwapDurationUnitComboBoxItems { get; }
 
-    ComboBoxOption SelectedCoreSwapDurationUnitComboBoxItem { get; set; }
+    IInstructionSetItem SelectedCoreSwapDurationUnitComboBoxItem { get; set; }
 
     string AdvancedThreadSettingsTitle { get; }
 }

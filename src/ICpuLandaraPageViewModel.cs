@@ -60,8 +60,8 @@ public interface ICpuLandaraPageViewModel : IConfigurable, INotifyPropertyChange
     /// </summary>
     ICommand OpenAdvancedThreadSettingsCommand { get; }
     ICpuLandaraAdvancedThreadViewModel CpuLandaraAdvancedThreadSettingsUserControlViewModel { get; }
-    ObservableCollection<ComboBoxOption> InstructionSetComboBoxItems { get; }
-    ComboBoxOption SelectedInstructionSet { get; set; }
+    ObservableCollection<IInstructionSetItem> InstructionSetComboBoxItems { get; }
+    IInstructionSetItem SelectedInstructionSet { get; set; }
     string StartAtCycleTitle { get; }
     string StartAtCycleToolTip { get; }
     string StartAtCycle { get; set; }

@@ -16,13 +16,13 @@ public interface IPowerSupplyTestViewModel : IConfigurable, INotifyPropertyChang
 
     string InstructionSetTitle { get; }
 
-    ObservableCollection<ComboBoxOption> InstructionSetComboBoxItems { get; }
+    ObservableCollection<IInstructionSetItem> InstructionSetComboBoxItems { get; }
 
     string GraphicCardTitle { get; }
 
     string GraphicCardToolTip { get; }
 
-    ComboBoxOption SelectedInstructionSet { get; set; }
+    IInstructionSetItem SelectedInstructionSet { get; set; }
 
     ICommand OpenSelectGpuWindow { get; }
 

@@ -36,7 +36,7 @@ public sealed class TestProfile : NotifyPropertyChangedBase, ITestSchedulePeriod
         _testType = TestType.CpuLandara;
         // New profiles are stamped with the running app version. Deserialized profiles keep the
         // version from their JSON.
-        Version =  App.Version;
+        Version =  AppInfo.Version;
     }
 
     private TestType _testType;

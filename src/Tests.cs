@@ -37,6 +37,10 @@ public interface IPowerSupplyTest : ITest, INotifyPropertyChanged
     PowerSupplyConfig Config { get; }
 }
 
+public interface IMonitoringTest : ITest, INotifyPropertyChanged
+{
+}
+
 /// <summary>
 /// Runs 3D load on one GPU; Configure has to come before RunAsync, and handlers are added and
 /// removed by explicit calls.

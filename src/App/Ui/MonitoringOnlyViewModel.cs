@@ -5,7 +5,7 @@ namespace App.Ui
     /// <summary>
     /// ViewModel for the monitoring-only test settings
     /// </summary>
-    public sealed class MonitoringOnlyViewModel : IMonitoringOnlyConfigurationStore, INavigable, INotifyPropertyChanged
+    public sealed class MonitoringOnlyViewModel : IMonitoringOnlyPageViewModel, INavigable, INotifyPropertyChanged
     {
         private readonly ILocalizer _MLocalizer;
 

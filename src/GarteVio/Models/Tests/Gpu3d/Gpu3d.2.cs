@@ -35,7 +35,7 @@ namespace GarteVio.Models.Tests.Gpu3d
 			// i, and every later index lookup relies on this.
 			for (var i = 0; i < _sysInfo.GetLogRepository().GetGpus().Count; i++)
 			{
-				var model = modelFactory.CreateGpu3dModel(i);
+				var model = modelFactory.CreateGpuWorker(i);
 				model.AddProgressHandler(OnErrorCountChanged);
 				model.AddStatusHandler(OnProcessExited);
 				_workers.Add(model);

@@ -152,7 +152,7 @@ namespace GarteVio.Models.Tests.Landara
                 unsafe
                 {
                     MemoryBenchmarkBuffer smResult = this._landaraShMem.GetSecondValue();
-                    byte* rh = smResult.SmallBlockField;
+                    byte* rh = &smResult.SmallBlockField.Data;
                     // The byte count comes from FifthValue, so the pointer must have at least that
                     // many readable bytes.
                     this.Result.Hash = Encoding.ASCII.GetString(rh, (int)this._landaraShMem.GetSecondValue().FifthValue);

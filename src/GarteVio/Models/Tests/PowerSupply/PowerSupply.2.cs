@@ -6,7 +6,6 @@ using GarteVio.Interfaces.Models.Tests.CpuLandara;
 using GarteVio.Interfaces.Models.Tests.Gpu3d;
 using GarteVio.Models.Tests.Gpu3d;
 using GarteVio.Models.Tests.Landara;
-using GarteVio.Models.Tts;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -17,7 +16,7 @@ namespace GarteVio.Models.Tests.PowerSupply
     /// Runs the CPU and GPU 3D tests together as one load and sums their errors. The result is
     /// marked crashed as soon as one sub-test stops running while the other does not.
     /// </summary>
-    public class PowerSupply : NotifyPropertyChangedBase, ITestLogSource, ITest
+    public class PowerSupply : NotifyPropertyChangedBase, IPowerSupplyTest, ITest
     {
         private readonly CollectorContext mTimeMaster;
         private readonly IGpu3dTest mGpu3d;

@@ -1,8 +1,7 @@
 using GarteVio.Data;
 using GarteVio.Data.Tests;
 using GarteVio.Data.Tests.Vram;
-using GarteVio.Models.Data;
-using GarteVio.Models.Helpers;
+using GarteVio.Interfaces.Models.Tests.Vram;
 using Stateless;
 using System;
 using System.Diagnostics;
