@@ -57,7 +57,7 @@ public class MonitoringTests
         var source = CreateSource(device);
         source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
         var settings = new TestSettings();
-        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(new CommandLineHandler(null)), null);
+        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(new CommandLineHandler(null)), new CommandLineHandler(null));
         var alerts = new List<SensorInfo>();
         monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
         monitor.Sensors.Single().IsEnabled = true;
