@@ -31,7 +31,7 @@ public interface CollectorContext
 public interface IFanController
 {
     SensorDto ToSensorDtoInRange(ISensor sensor, double from, double to);
-    List<SensorDto> GetSensorDtos(double from, double to);
+    List<SensorDto> GetAllSensorsDto(double from, double to);
     RealTimeSensorDto GetRealTimeSensorDto(ISensor sensor);
     /// <summary>
     /// The Convert methods turn the real-time DTOs back into live series, so the two forms have to
@@ -40,7 +40,7 @@ public interface IFanController
     IDeviceSeries ConvertRealTimeSensor(RealTimeSensorDto dto);
     RealTimeMonitoringDto GetRealTimeMonitoringDto();
     IDeviceSeriesStore ConvertRealTimeMonitoring(RealTimeMonitoringDto dto);
-    List<SensorDto> GetSensorDtos();
+    List<SensorDto> GetAllSensorsDto();
     SensorDto GetSensorDto(ISensor sensor);
     MonitoringDto GetMonitoringDto();
     List<DeviceMonitoringDataDto> GetDeviceMonitoringData();

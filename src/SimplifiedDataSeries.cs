@@ -372,6 +372,19 @@ public sealed class SimplifiedDataSeries
         }
     }
 
+    public List<Point> GetSnapshot()
+    {
+        lock (this.GetPoints())
+        {
+            return this.GetPoints().ToList();
+        }
+    }
+
+    public List<Point> RamerDouglasPeucker(double minX, double maxX)
+    {
+        return SimplifyNet.Simplify(this.GetRange(minX, maxX), this.maxStableDifference, true);
+    }
+
     private List<OxyPlot.DataPoint> GetDataRange(double minX, double maxX)
     {
         lock (this.GetPoints())

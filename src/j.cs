@@ -107,8 +107,3 @@ internal interface IBlockInfo
     /// </summary>
     long GetPosition64();
 }
-internal struct Point2
-{
-    public int X;
-    public int Y;
-}

@@ -1,0 +1,5 @@
+internal struct Point2
+{
+    public int X;
+    public int Y;
+}
