@@ -57,7 +57,8 @@ public class MonitoringTests
         var source = CreateSource(device);
         source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
         var settings = new TestSettings();
-        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(new CommandLineHandler(null)), null);
+        var options = new CommandLineHandler(null);
+        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
         var alerts = new List<SensorInfo>();
         monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
         monitor.Sensors.Single().IsEnabled = true;
