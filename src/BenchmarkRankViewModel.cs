@@ -88,7 +88,7 @@ public sealed class BenchmarkScoreViewModel : ViewModelBase, BenchmarkScoreRankV
                 return BenchmarkRankState.Uploading;
             }
 
-            if (m_Score != null && m_Score.UploadStatus == ScheduleUploadStatus.None)
+            if (m_Score != null && m_Score.UploadStatus == ScheduleUploadStatus.NoUpload)
             {
                 return BenchmarkRankState.NoUpload;
             }

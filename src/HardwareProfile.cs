@@ -20,7 +20,7 @@ public sealed class StabilityCertificateMapper : IStabilityCertificateConverter,
         return new StabilityCertificateInfo { StabilityCertificateType = certificate.GetCertificateType(), StabilityCertificateLevel = certificate.GetCertificateLevel() };
     }
 
-    public StabilityCertificateModel ToModel(StabilityCertificateConfigDto dto)
+    public StabilityCertificateModel ToModel(StabilityCertificateInfo dto)
     {
         var model = new StabilityCertificateModel();
         model.SetStabilityCertificateLevel(dto.StabilityCertificateLevel);
@@ -28,9 +28,9 @@ public sealed class StabilityCertificateMapper : IStabilityCertificateConverter,
         return model;
     }
     
-    public StabilityCertificateConfigDto ToEntity(StabilityCertificateModel model)
+    public StabilityCertificateInfo ToEntity(StabilityCertificateModel model)
     {
-        var dto = new StabilityCertificateConfigDto();
+        var dto = new StabilityCertificateInfo();
         dto.StabilityCertificateLevel = model.GetStabilityCertificateLevel();
         dto.StabilityCertificateType = model.GetStabilityCertificateType();
         return dto;

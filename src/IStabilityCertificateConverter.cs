@@ -1,9 +1,9 @@
 /// <summary>
-/// Converts in both directions between StabilityCertificateConfigDto and StabilityCertificateModel.
+/// Converts in both directions between StabilityCertificateInfo and StabilityCertificateModel.
 /// </summary>
 public interface IStabilityCertificateConverter
 {
-    StabilityCertificateModel ToModel(StabilityCertificateConfigDto dto);
+    StabilityCertificateModel ToModel(StabilityCertificateInfo dto);
 
-    StabilityCertificateConfigDto ToEntity(StabilityCertificateModel model);
+    StabilityCertificateInfo ToEntity(StabilityCertificateModel model);
 }

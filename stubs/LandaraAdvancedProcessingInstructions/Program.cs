@@ -1,10 +1,10 @@
 // Stand-in for the CPU benchmark worker that CpuBenchmark.2.cs starts (exe, folder, argument, archive and event
 // names are hidden strings; the older version names it LandaraAdvancedProcessingInstructions.exe). It reads the run
 // options from the CPU Landara channel (ThreadCountGraphViewModel, index 0, named by the same format call as the
-// host), sets the host's named event when the measured run starts and again when it ends, writes the score
-// (MemoryBenchmarkBuffer FourthValue, workloads per second in hundredths), the hash length (FifthValue) and the hash
-// (SmallBlockField), and exits with code 587, which the host takes as a finished run. Each thread checks every
-// result of its workload against its first one; a differing result fails the run.
+// host; Value6 set to 1 asks for a single thread), sets the host's named event when the measured run starts and
+// again when it ends, writes the score (MemoryBenchmarkBuffer FourthValue, workloads per second in hundredths), the
+// hash length (FifthValue) and the hash (SmallBlockField), and exits with code 587, which the host takes as a finished run.
+// Each thread checks every result of its workload against its first one; a differing result fails the run.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -22,8 +22,8 @@ internal static class Program
             string.Format(StringResolver.ResolveString(-406599024), index),
             string.Format(StringResolver.ResolveString(-406598998), index)))
         {
-            channel.ReadRequest(out _);
-            var threadCount = Environment.ProcessorCount;
+            channel.ReadRequest(out var options);
+            var threadCount = options.Value6 == 1 ? 1 : Environment.ProcessorCount;
             long workloads = 0, errors = 0;
             var reference = Work.Kernel(1, KernelLength);
             barrier.Set();

@@ -33,5 +33,6 @@ public enum StabilityCertificateType
     System,
     Cpu,
     Gpu,
-    Memory
+    Memory,
+    None
 }

@@ -135,7 +135,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                         // get C style string
                         var cDataStr = _cpuLandaraSharedMemory.GetSecondValue();
 
-                        byte* p = cDataStr.SmallBlockField;
+                        byte* p = &cDataStr.SmallBlockField.Data;
                         // FifthValue gives the byte length of the ASCII hash in SmallBlockField;
                         // the buffer is not read up to a terminator.
                         hash = Encoding.ASCII.GetString(p, (int) _cpuLandaraSharedMemory.GetSecondValue().FifthValue);
@@ -184,23 +184,23 @@ namespace GarteVio.Models.Benchmark.Cpu
 
             LandaraRunOptions data = new()
             {
-                version           = 1,
-                padding2          = 0,
-                sseSupport        = (ulong) _sysInfo.GetSystemInfoProvider().CacheLineSize(),
-                avxSupport        = (ulong) _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
-                instructionSet    = (ulong) instructionSet,
-                isAvxSupported    = _sysInfo.GetSystemInfoProvider().IsAvxEnabled() ? (ulong)1 : (ulong)0,
-                numberOfCpuThreads = (Config.Threads == 0) ? (ulong)1  : (ulong)0,
+                Value0            = 1,
+                Value1            = 0,
+                Value2            = (ulong) _sysInfo.GetSystemInfoProvider().CacheLineSize(),
+                Value3            = (ulong) _sysInfo.GetSystemInfoProvider().LogicalCoreCount(),
+                Value4            = (ulong) instructionSet,
+                Value5            = _sysInfo.GetSystemInfoProvider().IsAvxEnabled() ? (ulong)1 : (ulong)0,
+                Value6            = (Config.Threads == 0) ? (ulong)1  : (ulong)0,
             };
 
             // AVX chosen on a CPU without AVX support writes 0 instead of the enum value.
             if (Config.InstructionSet == CpuLandaraInstructionSet.Avx && !_sysInfo.GetSystemInfoProvider().SupportsAvx())
             {
-                data.avxMemoryPercent = 0;
+                data.Value7 = 0;
             }
             else
             {
-                data.avxMemoryPercent = (ulong) Config.InstructionSet;
+                data.Value7 = (ulong) Config.InstructionSet;
             }
 
             return data;
