@@ -318,8 +318,8 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
             a.SensorClass == SensorClass.Frequency &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.Core &&
-            a.SensorReadResult.Location.Processor.ProcessorIndex == coreIndex &&
-            a.SensorReadResult.Location.Thread.ThreadIndex == 0 &&
+            a.SensorReadResult.details.Component.SensorIndex == coreIndex &&
+            a.SensorReadResult.details.Reading.Group2Index == 0 &&
             a.Name.ToUpperInvariant().Contains(StringResolver.ResolveString(-406600301))).ToList();
 
         // Each lookup adds at most one sensor, the first match, so this list holds up to three.
@@ -329,8 +329,8 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
             a.SensorClass == SensorClass.Voltage &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.CpuCore &&
-            a.SensorReadResult.Location.Processor.ProcessorIndex == coreIndex &&
-            a.SensorReadResult.Location.Thread.ThreadIndex == 0 &&
+            a.SensorReadResult.details.Component.SensorIndex == coreIndex &&
+            a.SensorReadResult.details.Reading.Group2Index == 0 &&
             a.Name.ToUpperInvariant().Contains(StringResolver.ResolveString(-406600285)));
 
         if (sensor != null)
@@ -365,7 +365,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
             a.SensorClass == SensorClass.Power &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.Package &&
-            a.SensorReadResult.Location.Processor.ProcessorIndex == coreIndex &&
+            a.SensorReadResult.details.Component.SensorIndex == coreIndex &&
             a.Name.ToUpperInvariant().Contains(StringResolver.ResolveString(-406600270)));
 
         if (sensor != null)
@@ -378,7 +378,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
             a.SensorClass == SensorClass.Temperature &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.Package &&
-            a.SensorReadResult.Location.Processor.ProcessorIndex == coreIndex &&
+            a.SensorReadResult.details.Component.SensorIndex == coreIndex &&
             a.Name.ToUpperInvariant().Contains(StringResolver.ResolveString(-406600242)));
 
         if (sensor != null)
@@ -390,7 +390,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
             a.SensorClass == SensorClass.Temperature &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.Package &&
-            a.SensorReadResult.Location.Processor.ProcessorIndex == coreIndex &&
+            a.SensorReadResult.details.Component.SensorIndex == coreIndex &&
             a.Name.ToUpperInvariant().Contains(StringResolver.ResolveString(-406587580)));
 
         if (sensor != null)

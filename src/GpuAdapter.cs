@@ -139,7 +139,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         }
 
         _pnpDeviceId = text2;
-        _onBattery = IsGpuOnBattery(GetPnpDeviceId());
+        _onBattery = IsGpuOnBattery(GetDriverVersion());
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ public sealed class HwComponentViewModel : IMemoryModuleInfo
     private string _serialNumber;
     private string _speed;
     private string _formFactor;
+    private string _capacity;
 
     [JsonIgnore]
     public HardwareComponent Section
@@ -80,6 +81,11 @@ public sealed class HwComponentViewModel : IMemoryModuleInfo
     /// Replaces Section and Name from the entry, then copies the GPU section's properties into the
     /// memory-module fields by the key mapping below.
     /// </summary>
+    public string GetCapacity()
+    {
+        return _capacity;
+    }
+
     public void SetInfo(HardwareComponent gpuEntry)
     {
         Section = gpuEntry;
@@ -100,6 +106,7 @@ public sealed class HwComponentViewModel : IMemoryModuleInfo
             _serialNumber = gpuEntrySection.GetPropertyStringValueFromEntry("Volt");
             _speed = gpuEntrySection.GetPropertyStringValueFromEntry("Sspec");
             _formFactor = gpuEntrySection.GetPropertyStringValueFromEntry("PartCode");
+            _capacity = gpuEntrySection.GetPropertyStringValueFromEntry("Size");
         }
     }
 }

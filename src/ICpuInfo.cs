@@ -9,6 +9,8 @@ public interface ICpuInfo
 {
     string Name { get; }
 
+    HardwareComponent CpuReport { get; }
+
     string GetVendor();
 
     string GetModel();
@@ -29,7 +31,7 @@ public interface ICpuInfo
 
     bool HasAvx();
 
-    ProcessorManufacturer GetManufacturer();
+    ProcessorManufacturer GetProcessorManufacturer();
 
     int GetFamily();
 

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public interface IHwInfoDescriptor {
     string? Name { get; }
+    HardwareComponent Component { get; }
     string GetManufacturer();
     string GetModelName();
     string GetCodename();
@@ -17,7 +18,7 @@ public interface IHwInfoDescriptor {
     /// Frequency is returned as a double. Its unit is set by the implementer.
     /// </summary>
     double GetFrequency();
-    string GetArchitecture();
+    string GetDipSwitch();
     List<GarteVio.Models.SysInfo.HwInfo.HwInfoComponentSection> GetSections();
     string GetDescription();
     void LoadSnapshot(HardwareComponent component);

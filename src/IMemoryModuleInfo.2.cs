@@ -5,8 +5,9 @@ public interface IMemoryModuleInfo
 {
     string Type { get; }
     int GetIndex();
-    string GetManufacturer();
-    string GetPartNumber();
+    string GetDescription();
+    string GetFrequency();
+    string GetCapacity();
     string GetSerialNumber();
     bool IsEcc();
     string Name { get; }

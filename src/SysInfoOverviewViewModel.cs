@@ -21,7 +21,7 @@ public sealed class SysInfoOverviewViewModel : NotifyPropertyChangedBase, ISysIn
         }
 
         GpuComponentOverviewUserControlViewModels = new List<GpuOverviewViewModel>();
-        foreach (var gpu in repositoryFactory.GetScheduleRepository().GetGpus())
+        foreach (var gpu in repositoryFactory.GetScheduleRepository().GetComponents())
         {
             GpuComponentOverviewUserControlViewModels.Add(viewModelFactory.CreateTestViewModel(gpu));
         }

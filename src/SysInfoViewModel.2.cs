@@ -36,11 +36,11 @@ public sealed class SysInfoViewModel : NotifyPropertyChangedBase, ISysInfoPageVi
         // instance is built.
         foreach (var cpu in repositoryFactory.GetSystemInfoProvider().GetCpus())
         {
-            _cpudSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Cpu, cpu.GetHardwareComponent()));
+            _cpudSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Cpu, cpu.CpuReport));
         }
-        foreach (var gpu in repositoryFactory.GetScheduleRepository().GetGpus())
+        foreach (var gpu in repositoryFactory.GetScheduleRepository().GetComponents())
         {
-            _gpuSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Gpu, gpu.GetHardwareComponent()));
+            _gpuSysInfoTableUserControlViewModels.Add(viewModelFactory.CreateIconViewModel(LandaraPackIconKind.Gpu, gpu.Component));
         }
 
         // Motherboard has a single row; memory has a summary row first, followed by one row per
