@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using GarteVio.Models.SysInfo.HwInfo.Sdk;
+using SimpleInjector;
+using Xunit;
+
+public class SysInfoTests
+{
+    private static SimpleInjector.Container CreateContainer(IDialogService device)
+    {
+        var settings = new TestSettings();
+        var container = new SimpleInjector.Container();
+        container.RegisterInstance(device);
+        container.RegisterInstance<SettingsProvider>(settings);
+        container.RegisterInstance<ILocalizer>(new TestLocalizer());
+        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
+        container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
+        container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
+        container.Register<ISensorMonitor>(() =>
+        {
+            var source = container.GetInstance<ISensorSource>();
+            source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
+            var options = new CommandLineHandler(null);
+            return new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
+        }, Lifestyle.Singleton);
+        container.Register<ICpuInfo, CpuInfoViewModel2>(Lifestyle.Transient);
+        container.Register<ISystemInfoProvider, SensorGroup>(Lifestyle.Singleton);
+        container.Register<IMemoryModuleInfo, HwComponentViewModel>(Lifestyle.Transient);
+        container.Register<IBenchmarkCounters, SystemInfoViewModel>(Lifestyle.Singleton);
+        return container;
+    }
+
+    [Fact]
+    public void The_cpu_counts_and_instruction_sets_are_read_from_the_sensor_library_hardware_tree()
+    {
+        var provider = CreateContainer(new NativeLibraryBinding()).GetInstance<ISystemInfoProvider>();
+        var flags = File.ReadLines("/proc/cpuinfo").First(line => line.StartsWith("flags")).Split(' ');
+
+        Assert.Equal(Environment.ProcessorCount, provider.GetThreadCount());
+        Assert.Single(provider.GetCpus());
+        Assert.Equal(flags.Contains("avx2"), provider.SupportsAvx2());
+        Assert.Equal(flags.Any(flag => flag.StartsWith("avx512")), provider.SupportsAvx512());
+    }
+
+    [Fact]
+    public void A_feature_counts_when_any_cpu_has_it_and_avx2_needs_its_own_flag()
+    {
+        var cpu = "<Cpu>{0}<SECTION><SHORTNAME>-406600525</SHORTNAME>{1}</SECTION><SECTION><SHORTNAME>-406600478</SHORTNAME>{2}</SECTION></Cpu>";
+        var device = new TestDevice("<HwInfo><Root><SECTIONS><computerinformation><SECTION><SHORTNAME>CPU Core / Thread</SHORTNAME>" +
+            Property("Core Count", "8") + Property("Thread Count", "16") + Property("Logic Count", "12") + "</SECTION><SECTIONS>" +
+            string.Format(cpu, "A", Flag("-406600492"), Flag("sse4_2")) +
+            string.Format(cpu, "B", Flag("vmx"), Flag("-406600659") + Flag("avx512f")) +
+            "</SECTIONS></computerinformation><Mainboard /><Memory /></SECTIONS></Root></HwInfo>");
+
+        var provider = CreateContainer(device).GetInstance<ISystemInfoProvider>();
+
+        Assert.Equal(new[] { 8, 16, 12 }, new[] { provider.GetSensorCount(), provider.GetCoreCount(), provider.GetThreadCount() });
+        Assert.True(provider.IsAvailable());
+        Assert.Equal(2, provider.GetCpus().Count);
+        Assert.True(provider.IsCpuSupported());
+        Assert.True(provider.IsMemorySupported());
+        Assert.False(provider.SupportsAvx2());
+        Assert.True(provider.SupportsAvx512());
+    }
+
+    [Fact]
+    public void The_memory_modules_are_the_children_of_the_memory_component()
+    {
+        var module = "<Module>{0}<SECTION><SHORTNAME>GPU</SHORTNAME>" + Property("Type", "DDR4 SDRAM") + Property("Size", "{1}") + "</SECTION></Module>";
+        var device = new TestDevice("<HwInfo><Root><SECTIONS><computerinformation /><Mainboard /><Memory><SECTIONS>" +
+            string.Format(module, "DIMM 1", "8 GBytes") + string.Format(module, "DIMM 2", "16 GBytes") + "</SECTIONS></Memory></SECTIONS></Root></HwInfo>");
+
+        var memory = CreateContainer(device).GetInstance<IBenchmarkCounters>();
+
+        Assert.Equal(new[] { "8 GBytes", "16 GBytes" }, memory.GetItems().Select(item => item.GetCapacity()));
+        Assert.Equal("DDR4 SDRAM", memory.Type);
+        Assert.True(memory.GetPhysicalMemoryMiB() > 0);
+    }
+
+    private static string Property(string entry, string description) =>
+        $"<PROPERTY><ENTRY>{entry}</ENTRY><DESCRIPTION>{description}</DESCRIPTION></PROPERTY>";
+
+    private static string Flag(string flag) => Property(flag, "Flag");
+
+    private sealed class TestDevice : IDialogService
+    {
+        private readonly string tree;
+        public TestDevice(string tree) { this.tree = tree; }
+        public void Initialize(uint id) { }
+        public void Reset() { }
+        public int GetResultCode() => 0;
+        public void SetValue(int value) { }
+        public string ReadString(int index) => "";
+        public string QueryString() => tree;
+        public void Shutdown() { }
+        public void Suppress() { }
+        public RawHardwareRecord GetData(SensorReading reading, int index, int count) => new RawHardwareRecord();
+    }
+
+    private sealed class TestSettings : SettingsProvider
+    {
+        private readonly AppSettings settings = new AppSettings();
+        public void Save() { }
+        public AppSettings GetSettings() => settings;
+        public AppSettings GetDefaults() => new AppSettings();
+        public bool GetUsingDefaults() => true;
+    }
+
+    private sealed class TestLocalizer : ILocalizer
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+        public List<string> Languages => new List<string>();
+        public List<string> LanguageCodes => new List<string>();
+        public string CurrentTwoLetterLanguageCode => "en";
+        public void SetLanguage(string languageCode) { }
+        public string this[string key] => key;
+        public string GetLocalizedString(string key) => key;
+    }
+}
