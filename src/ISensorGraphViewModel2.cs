@@ -49,7 +49,5 @@ public interface ISensorGraphViewModel2 : INotifyPropertyChanged
 
     void Reset();
 
-    void Resize(int width, int height);
-
     void Move(int x, int y);
 }

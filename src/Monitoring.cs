@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using GarteVio.Dto.Monitoring;
+using GarteVio.Extensions.Statistic;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;
 
 /// <summary>

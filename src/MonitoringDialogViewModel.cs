@@ -107,7 +107,7 @@ public sealed class MonitoringDialogViewModel : NotifyPropertyChangedBase, IDial
 
             // One list instance is built and shared by both sensor views, so they show the same
             // sensors in the same order.
-            List<ISensorItem> rtm = _realTimeScheduleExecution.RealTimeMonitoring.AllSensors().Cast<ISensorItem>().ToList();
+            List<ISensorItem> rtm = _realTimeScheduleExecution.RealTimeMonitoring.GetDeviceSeries().Cast<ISensorItem>().ToList();
 
             LastStatusMonitoringUserControlViewModel.Sensors = rtm;
             UsageAggregatorUserControlViewModel.Sensors = rtm;

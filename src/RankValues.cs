@@ -1,5 +1,7 @@
 using System;
 
+namespace GarteVio.Extensions.Statistic;
+
 /// <summary>
 /// Minimum ("current"), maximum ("best") and average ("total") of a recorded series, shown through
 /// the series' unit formatter.

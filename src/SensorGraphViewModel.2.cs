@@ -192,7 +192,7 @@ public sealed class SensorGraphViewModel : NotifyPropertyChangedBase, ISensorGra
             IsAxisVisible = true,
             Position = AxisPosition.Bottom,
             Minimum = 0,
-            Maximum = Sensor.RecordedValues.GetOxyPlotDataPoints().Last().X, //take last recorded value as maximum --> it will always display everything from minimum to maximum
+            Maximum = Sensor.RecordedValues.GetDataPoints().Last().X, //take last recorded value as maximum --> it will always display everything from minimum to maximum
             AxislineStyle = LineStyle.None,
             TickStyle = TickStyle.None,
             LabelFormatter = ValueFormatter.FormatElapsedSeconds
@@ -277,7 +277,7 @@ public sealed class SensorGraphViewModel : NotifyPropertyChangedBase, ISensorGra
             Color2 = OxyColor.Parse(@"#A2B5D8")
         };
 
-        areaSeries.Points.AddRange(sensor.RecordedValues.GetOxyPlotDataPoints());
+        areaSeries.Points.AddRange(sensor.RecordedValues.GetDataPoints());
 
         //add default from to (0 values) to Points2
         foreach (var dataPoint in areaSeries.Points)

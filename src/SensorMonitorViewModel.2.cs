@@ -344,7 +344,7 @@ public sealed class SensorMonitorViewModel : NotifyPropertyChangedBase, ISensorT
 
         // Grouping by device type relies on the group property name matching the one ignored in
         // OnSortDescriptionsCollectionChanged.
-        if (this.MonitoringTableConfig.SensorGroup == SensorGroup.DeviceType)
+        if (this.MonitoringTableConfig.SensorGroup == SensorGroupEnum.DeviceType)
         {
             this.sensorsCollectionView.GroupDescriptions.Add(new PropertyGroupDescription(StringResolver.ResolveString(-406600991)));
         }

@@ -1,3 +1,4 @@
+using GarteVio.Extensions.Statistic;
 using GarteVio.Models.SysInfo;
 using GarteVio.Models.SysInfo.HwInfo;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;

@@ -15,7 +15,7 @@ public static class ServiceRegistration
         container.Register<IDialogService, NativeLibraryBinding>(Lifestyle.Singleton);
         container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
         container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
-        container.Register<IDeviceSeries, SensorReadings>(Lifestyle.Transient);
+        container.Register<IDeviceSeries, SensorChartItem>(Lifestyle.Transient);
         container.Register<IDeviceSeriesStore, ItemsContainer>(Lifestyle.Transient);
         container.Register<ISensorMonitor, SensorMonitor2>(Lifestyle.Singleton);
         container.Register<ICpuInfo, CpuInfoViewModel2>(Lifestyle.Transient);

@@ -1,4 +1,5 @@
 using System;
+using GarteVio.Extensions.Statistic;
 using System.Collections.Generic;
 using System.Linq;
 using Simplify.NET;

@@ -100,7 +100,7 @@ namespace App.Ui
 		{
 			get
 			{
-				if (this.deviceUsageInfo.GetSecondSelectedDevice() != null)
+				if (this.deviceUsageInfo.GetDefaultDevice() != null)
 				{
 					return System.Windows.Visibility.Visible;
 				}
@@ -148,9 +148,9 @@ namespace App.Ui
 			{
 				this.FirstOxyGraphSingleLineUserControlViewModel = null;
 			}
-			if ((this.deviceUsageInfo.GetSecondSelectedDevice() != null))
+			if ((this.deviceUsageInfo.GetDefaultDevice() != null))
 			{
-				this.SecondOxyGraphSingleLineUserControlViewModel.UpdateSensor(this.deviceUsageInfo.GetSecondSelectedDevice());
+				this.SecondOxyGraphSingleLineUserControlViewModel.UpdateSensor(this.deviceUsageInfo.GetDefaultDevice());
 				return;
 			}
 			this.SecondOxyGraphSingleLineUserControlViewModel = null;
