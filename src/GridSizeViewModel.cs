@@ -3,7 +3,7 @@ using System.Windows;
 /// <summary>
 /// Each pane size is stored once as a string, and the GridLength properties convert to and from it.
 /// </summary>
-public sealed class GridSizeViewModel : ViewModelBase, ISplitLayout
+public sealed class GridSizeViewModel : ViewModelBase, ISplitterViewModel
 {
 	private string firstSize;
 

@@ -21,7 +21,7 @@ public interface IMonitoringGraphTableViewModel : INotifyPropertyChanged
     ISensorGraphCollectionViewModel OxyGraphSingleLineCollectionUserControlViewModel { get; }
     bool DoUpdate { get; set; }
     SensorFilterViewModel MonitoringTableConfig { get; set; }
-    ISplitLayout MonitoringSizeProvider { get; set; }
+    ISplitterViewModel MonitoringSizeProvider { get; set; }
     MonitoringTableGraphStyle MonitoringTableGraphStyle { get; set; }
     GridLength FirstRowHeight { get; set; }
     GridLength FirstColumnWidth { get; set; }
@@ -34,6 +34,6 @@ public interface IMonitoringGraphTableViewModel : INotifyPropertyChanged
     /// </summary>
     void UpdateTableAndGraph( List<ISensor> sensors,
                               MonitoringTableGraphStyle style,
-                              ISplitLayout sizeProvider,
+                              ISplitterViewModel sizeProvider,
                               SensorFilterViewModel config );
 }

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 public interface IMonitoringTabViewModel : IHeaderViewModel, INotifyPropertyChanged
 {
-    IMonitoringViewModel2 MonitoringAreaMonitoringUserControlViewModel { get; }
+    IMonitoringPanelViewModel MonitoringAreaMonitoringUserControlViewModel { get; }
 
     string MonitoringTitle { get; }
 

@@ -107,12 +107,12 @@ public static class ContainerFactory
         // exact implementation type, so a subclass of either view model falls through to the last
         // registration. With no lifestyle given, they use the container default, which is
         // transient.
-        container.RegisterConditional<ISplitLayout, SplitLayoutViewModel>(c => c.Consumer.ImplementationType == typeof(SelneVel.ViewModels.Monitoring.TestingAreaMonitoringUserControlViewModel));
+        container.RegisterConditional<ISplitterViewModel, SplitLayoutViewModel>(c => c.Consumer.ImplementationType == typeof(SelneVel.ViewModels.Monitoring.TestingAreaMonitoringUserControlViewModel));
 
-        container.RegisterConditional<ISplitLayout, MonitoringSplitLayoutViewModel>(c => c.Consumer.ImplementationType == typeof(SelneVel.ViewModels.Monitoring.MonitoringAreaMonitoringUserControlViewModel));
+        container.RegisterConditional<ISplitterViewModel, MonitoringSplitLayoutViewModel>(c => c.Consumer.ImplementationType == typeof(SelneVel.ViewModels.Monitoring.MonitoringAreaMonitoringUserControlViewModel));
         // This is the fallback for every other consumer. It applies only when no earlier predicate
-        // matched, so it must stay the last ISplitLayout registration.
-        container.RegisterConditional<ISplitLayout, GridSizeViewModel>(c => !c.Handled);
+        // matched, so it must stay the last ISplitterViewModel registration.
+        container.RegisterConditional<ISplitterViewModel, GridSizeViewModel>(c => !c.Handled);
 
         container.Register<ISensorDeviceHolder, SensorDeviceHolder>(SimpleInjector.Lifestyle.Transient);
         container.Register<IResetDialogCommand, ResetDialogCommand>(SimpleInjector.Lifestyle.Transient);
@@ -143,10 +143,10 @@ public static class ContainerFactory
         container.Register<IMonitoringGraphTableViewModel, MonitoringPanelViewModel>(SimpleInjector.Lifestyle.Transient);
         container.Register<ISensorFilterViewModel, SensorFilterViewModel2>(SimpleInjector.Lifestyle.Transient);
         // This type and the one on the next line are the consumer types keyed in the conditional
-        // ISplitLayout registrations above. Swapping the implementation type changes which split
+        // ISplitterViewModel registrations above. Swapping the implementation type changes which split
         // layout they receive.
         container.Register<IMonitoringPageViewModel, SelneVel.ViewModels.Monitoring.TestingAreaMonitoringUserControlViewModel>(SimpleInjector.Lifestyle.Scoped);
-        container.Register<IMonitoringViewModel2, SelneVel.ViewModels.Monitoring.MonitoringAreaMonitoringUserControlViewModel>(SimpleInjector.Lifestyle.Scoped);
+        container.Register<IMonitoringPanelViewModel, SelneVel.ViewModels.Monitoring.MonitoringAreaMonitoringUserControlViewModel>(SimpleInjector.Lifestyle.Scoped);
         container.Register<ISensorTableViewModel, SensorTableViewModel>(SimpleInjector.Lifestyle.Transient);
         container.Register<ISensorTabViewModel, UsageItemViewModel>(SimpleInjector.Lifestyle.Transient);
         container.Register<IUsageGraphViewModel, SelneVel.Views.UsageGraphViewModel>(SimpleInjector.Lifestyle.Transient);
@@ -371,7 +371,7 @@ public static partial class MemoryBenchmarkTypeExtensions
 /// <summary>
 /// The testing screen's graph/table split is persisted as strings in the global settings.
 /// </summary>
-public sealed class SplitLayoutViewModel : ViewModelBase, ISplitLayout, System.ComponentModel.INotifyPropertyChanged
+public sealed class SplitLayoutViewModel : ViewModelBase, ISplitterViewModel, System.ComponentModel.INotifyPropertyChanged
 {
     private readonly IStorageProvider globalSettingsStore;
 

@@ -7,7 +7,7 @@ using SelneVel.ViewModels.Monitoring;
 
 /// <summary>
 /// Combines a sensor table and a sensor graph collection, and keeps the split between them in the
-/// ISplitLayout passed to UpdateTableAndGraph.
+/// ISplitterViewModel passed to UpdateTableAndGraph.
 /// </summary>
 public sealed class MonitoringPanelViewModel : ViewModelBase, IMonitoringGraphTableViewModel, INotifyPropertyChanged
 {
@@ -17,7 +17,7 @@ public sealed class MonitoringPanelViewModel : ViewModelBase, IMonitoringGraphTa
     private SensorClass sensorClassFilter;
     private int gridHeight;
     private int gridWidth;
-    private ISplitLayout monitoringSizeProvider;
+    private ISplitterViewModel monitoringSizeProvider;
     private MonitoringTableGraphStyle monitoringTableGraphStyle;
 
     public MonitoringPanelViewModel(
@@ -30,7 +30,7 @@ public sealed class MonitoringPanelViewModel : ViewModelBase, IMonitoringGraphTa
         TableUserControlViewModel = tableViewModel;
     }
 
-    public ISplitLayout MonitoringSizeProvider
+    public ISplitterViewModel MonitoringSizeProvider
     {
         get => monitoringSizeProvider;
         set
@@ -200,7 +200,7 @@ public sealed class MonitoringPanelViewModel : ViewModelBase, IMonitoringGraphTa
     public void UpdateTableAndGraph(
         List<ISensor> sensors,
         MonitoringTableGraphStyle monitoringTableGraphStyle,
-        ISplitLayout monitoringSizeProvider,
+        ISplitterViewModel monitoringSizeProvider,
         SensorFilterViewModel monitoringTableConfig)
     {
         MonitoringTableConfig = monitoringTableConfig;

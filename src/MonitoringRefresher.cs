@@ -74,9 +74,9 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
         m_StateUpdatedTimer.Start();
         // Intervals in seconds are converted to milliseconds, for example 2 s becomes 2000 ms. No
         // minimum is applied here, and neither this timer nor the graph timer is started here.
-        m_MonitoringUpdatedTimer = new IntervalTimer((float)(m_StorageProvider.Settings().MonitoringUpdateIntervalUnit == AxisUnitEnum.Milliseconds ? m_StorageProvider.Settings().MonitoringUpdateInterval : m_StorageProvider.Settings().MonitoringUpdateInterval * 1000));
+        m_MonitoringUpdatedTimer = new IntervalTimer((float)(m_StorageProvider.Settings().MonitoringUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? m_StorageProvider.Settings().MonitoringUpdateInterval : m_StorageProvider.Settings().MonitoringUpdateInterval * 1000));
         m_MonitoringUpdatedTimer.TimerElapsed(this.m_MonitoringUpdatedTimer_ElapsedImpl);
-        m_GraphUpdatedTimer = new IntervalTimer((float)(m_StorageProvider.Settings().GraphUpdateIntervalUnit == AxisUnitEnum.Milliseconds ? m_StorageProvider.Settings().GraphUpdateInterval : m_StorageProvider.Settings().GraphUpdateInterval * 1000));
+        m_GraphUpdatedTimer = new IntervalTimer((float)(m_StorageProvider.Settings().GraphUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? m_StorageProvider.Settings().GraphUpdateInterval : m_StorageProvider.Settings().GraphUpdateInterval * 1000));
         m_GraphUpdatedTimer.TimerElapsed(this.m_GraphUpdatedTimer_ElapsedImpl);
     }
 
@@ -112,7 +112,7 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
     {
         if (e.PropertyName == "MonitoringUpdateInterval" || e.PropertyName == "MonitoringUpdateIntervalUnit")
         {
-            m_MonitoringUpdatedTimer.SetInterval(m_StorageProvider.Settings().MonitoringUpdateIntervalUnit == AxisUnitEnum.Milliseconds ? m_StorageProvider.Settings().MonitoringUpdateInterval : m_StorageProvider.Settings().MonitoringUpdateInterval * 1000);
+            m_MonitoringUpdatedTimer.SetInterval(m_StorageProvider.Settings().MonitoringUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? m_StorageProvider.Settings().MonitoringUpdateInterval : m_StorageProvider.Settings().MonitoringUpdateInterval * 1000);
             // Monitoring is never polled faster than every 100 ms. For example, 50 ms, or 0 in
             // either unit, becomes 100 ms.
             if (m_MonitoringUpdatedTimer.GetInterval() < 100f)
@@ -127,7 +127,7 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
         }
         if (e.PropertyName == "GraphUpdateInterval" || e.PropertyName == "GraphUpdateIntervalUnit")
         {
-            m_GraphUpdatedTimer.SetInterval(m_StorageProvider.Settings().GraphUpdateIntervalUnit == AxisUnitEnum.Milliseconds ? m_StorageProvider.Settings().GraphUpdateInterval : m_StorageProvider.Settings().GraphUpdateInterval * 1000);
+            m_GraphUpdatedTimer.SetInterval(m_StorageProvider.Settings().GraphUpdateIntervalUnit == MonitoringUpdateIntervalTimeUnit.Milliseconds ? m_StorageProvider.Settings().GraphUpdateInterval : m_StorageProvider.Settings().GraphUpdateInterval * 1000);
             // Graph redraws are floored at 200 ms.
             if (m_GraphUpdatedTimer.GetInterval() < 200f)
             {

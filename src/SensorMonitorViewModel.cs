@@ -15,7 +15,7 @@ using SelneVel.ViewModels.Monitoring;
 public sealed class SensorMonitorViewModel : ViewModelBase, IGraphViewModel2, INotifyPropertyChanged {
     readonly IStorageProvider _service;
     readonly ILocalizationService _localization;
-    readonly ISplitLayout _testing;
+    readonly ISplitterViewModel _testing;
     MonitoringDisplayModeEnum __testingAreaDisplayModeField;
     SensorClass __selectedSensorClass_;
     List<ISensor> __sensors;
@@ -33,7 +33,7 @@ public sealed class SensorMonitorViewModel : ViewModelBase, IGraphViewModel2, IN
     public SensorMonitorViewModel(
         IStorageProvider service,
         ILocalizationService localization,
-        ISplitLayout testing,
+        ISplitterViewModel testing,
         IMonitoringGraphTableViewModel graphTableUserControlViewModel
     ) {
         _service      = service;

@@ -108,7 +108,7 @@ public sealed class MonitoringAreaViewModel : ViewModelBase, IMonitoringTabViewM
     private readonly ILocalizationService _localizationService;
     private readonly IJobHolder _jobHolder;
     private readonly DispatcherTimer _dispatcherTimer;
-    private readonly IMonitoringViewModel2 _monitoringViewModel;
+    private readonly IMonitoringPanelViewModel _monitoringViewModel;
     private readonly IMainWindowDialogService _dialogService;
     /// <summary>
     /// This value is in minutes: TimeSpan(0, 15, 0) gives a 15-minute interval.
@@ -116,7 +116,7 @@ public sealed class MonitoringAreaViewModel : ViewModelBase, IMonitoringTabViewM
     private const int Delay = 15;
 
     public MonitoringAreaViewModel(ILocalizationService localizationService, IJobHolder jobHolder,
-        IMonitoringViewModel2 monitoringViewModel, IMainWindowDialogService dialogService)
+        IMonitoringPanelViewModel monitoringViewModel, IMainWindowDialogService dialogService)
     {
         _localizationService = localizationService;
         _jobHolder = jobHolder;
@@ -128,7 +128,7 @@ public sealed class MonitoringAreaViewModel : ViewModelBase, IMonitoringTabViewM
         _dispatcherTimer.Tick += DispatcherTimerOnTick;
     }
 
-    public IMonitoringViewModel2 MonitoringAreaMonitoringUserControlViewModel => _monitoringViewModel;
+    public IMonitoringPanelViewModel MonitoringAreaMonitoringUserControlViewModel => _monitoringViewModel;
 
     public string MonitoringTitle => _localizationService[ResourceStrings.GetString(1375863775)];
 

@@ -13,7 +13,7 @@ namespace SelneVel.ViewModels.Monitoring
     /// layout and stores its tab and display-mode choices in the MonitoringArea* settings, separate
     /// from the testing area.
     /// </summary>
-    public class MonitoringAreaMonitoringUserControlViewModel : ViewModelBase, IMonitoringViewModel2, INotifyPropertyChanged
+    public class MonitoringAreaMonitoringUserControlViewModel : ViewModelBase, IMonitoringPanelViewModel, INotifyPropertyChanged
     {
         private readonly IStorageProvider mSettingsStore;
         private readonly ILocalizationService mTranslator;
@@ -26,7 +26,7 @@ namespace SelneVel.ViewModels.Monitoring
 
         public MonitoringAreaMonitoringUserControlViewModel(IStorageProvider settings,
             ILocalizationService translator,
-            ISplitLayout monitoringSizeProvider,
+            ISplitterViewModel monitoringSizeProvider,
             IMonitoringData monitoring,
             ISensorFilterViewModel monitoringTableConfigUserControlViewModel,
             IMonitoringGraphTableViewModel graphTableUserControlViewModel)

@@ -26,7 +26,7 @@ namespace SelneVel.ViewModels.Monitoring
 
         public TestingAreaMonitoringUserControlViewModel(IStorageProvider settings,
             ILocalizationService translator,
-            ISplitLayout monitoringSizeProvider,
+            ISplitterViewModel monitoringSizeProvider,
             IMonitoringData monitoring,
             ISensorFilterViewModel monitoringTableConfigUserControlViewModel,
             IMonitoringGraphTableViewModel graphTableUserControlViewModel)
