@@ -28,8 +28,8 @@ public sealed class ScreenshotExporter : IReportUploader
         IViewModelFactory viewModelFactory,
         SettingsProvider settingsService)
     {
-        const string reportTableLight = "/LANDARA.NET;component/Report/ReportTableLight.xaml";
-        const string reportTableDark = "/LANDARA.NET;component/Report/ReportTableDark.xaml";
+        const string reportTableLight = "/LANDARA;component/Report/ReportTableLight.xaml";
+        const string reportTableDark = "/LANDARA;component/Report/ReportTableDark.xaml";
 
         _sensorMonitor = sensorMonitor;
         _viewModelFactory = viewModelFactory;

@@ -57,7 +57,8 @@ public class MonitoringTests
         var source = CreateSource(device);
         source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
         var settings = new TestSettings();
-        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(new CommandLineHandler(null)), null);
+        var options = new CommandLineHandler(null);
+        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
         var alerts = new List<SensorInfo>();
         monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
         monitor.Sensors.Single().IsEnabled = true;
@@ -88,6 +89,28 @@ public class MonitoringTests
 
         Assert.Equal(new[] { "avx", "sse" }, component.Flags);
         Assert.Equal(new[] { "Cores", "Threads" }, component.Properties.Select(property => property.Entry));
+    }
+
+    [Fact]
+    public void A_saved_snapshot_gives_the_last_status_its_recorded_series()
+    {
+        var container = new SimpleInjector.Container();
+        container.RegisterInstance<ILocalizer>(new TestLocalizer());
+        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
+        container.Register<IDeviceSeries, SensorChartItem>(Lifestyle.Transient);
+        container.Register<IDeviceSeriesStore, ItemsContainer>(Lifestyle.Transient);
+        var factory = container.GetInstance<ModelFactory>();
+        var series = factory.CreateDialogViewModel();
+        series.Name = "Total CPU Usage";
+        series.OxyRealTimePoints = new List<OxyPlot.DataPoint> { new OxyPlot.DataPoint(0, 40), new OxyPlot.DataPoint(1, 70), new OxyPlot.DataPoint(2, 55) };
+        var store = factory.CreateDeviceSeriesStore();
+        store.SetDeviceSeries(new List<IDeviceSeries> { series, factory.CreateDialogViewModel() });
+
+        var sensor = store.GetDeviceSeries().Cast<ISensorItem>().First();
+
+        Assert.NotSame(series, store.GetDeviceSeries()[1]);
+        Assert.Equal("Total CPU Usage", sensor.Name);
+        Assert.Equal(new[] { 55d, 40d, 70d, 55d }, new[] { sensor.Value, sensor.MinValue, sensor.MaxValue, sensor.AvgValue });
     }
 
     private sealed class TestDevice : IDialogService
