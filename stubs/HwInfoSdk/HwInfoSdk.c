@@ -177,7 +177,7 @@ static void GetInfo(char *info, int *capacity)
     entry("Name", "Name", model);
     if (readLine("/sys/class/dmi/id/board_vendor", buf, sizeof buf)) entry("Manufacturer", "Manufacturer", buf);
     if (readLine("/sys/class/dmi/id/board_version", buf, sizeof buf)) entry("Version", "Version", buf);
-    text("</SECTION><SECTION><SHORTNAME>BIOS</SHORTNAME>");
+    text("</SECTION><SECTION><SHORTNAME>Bios</SHORTNAME>");
     if (readLine("/sys/class/dmi/id/bios_version", buf, sizeof buf)) entry("Version", "Version", buf);
     if (readLine("/sys/class/dmi/id/bios_date", buf, sizeof buf)) entry("Date", "Date", buf);
     text("</SECTION></Mainboard><Memory>");
