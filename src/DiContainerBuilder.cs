@@ -106,7 +106,7 @@ public static class DiContainerBuilder
         container.Register<IPowerSupplyView, CpuInstructionSetViewModel>(Lifestyle.Transient);
         container.Register<IOxyGraphCollectionViewModel, PropertyListViewModel>(Lifestyle.Transient);
         container.Register<ICpuBenchmarkResultViewModel, CpuBenchmarkViewModel>(Lifestyle.Transient);
-        container.Register<IMemoryBenchmarkViewModel, MemoryBenchmarkViewModel>(Lifestyle.Transient);
+        container.Register<IMemoryBenchmarkViewModel, MemoryBenchmarkResultViewModel>(Lifestyle.Transient);
         container.Register<ICpuCoreViewModel, CoreItemViewModel>(Lifestyle.Transient);
         container.Register<ICpuAdvancedThreadViewModel, CpuAdvancedThreadViewModel>(Lifestyle.Scoped);
         container.Register<ICpuLandaraViewModel2, CpuLandaraViewModel>(Lifestyle.Scoped);

@@ -186,7 +186,7 @@ namespace GarteVio.Models.Benchmark.Cpu
             {
                 Value0            = 1,
                 Value1            = 0,
-                Value2            = (ulong) _sysInfo.GetSystemInfoProvider().CacheLineSize(),
+                Value2            = (ulong) _sysInfo.GetSystemInfoProvider().GetSensorCount(),
                 Value3            = (ulong) _sysInfo.GetSystemInfoProvider().GetThreadCount(),
                 Value4            = (ulong) instructionSet,
                 Value5            = _sysInfo.GetSystemInfoProvider().IsMemorySupported() ? (ulong)1 : (ulong)0,
