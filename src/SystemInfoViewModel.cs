@@ -4,7 +4,7 @@ using GarteVio.Models.SysInfo;
 using GarteVio.Models.SysInfo.HwInfo;
 
 /// <summary>
-/// Snapshot of the first GPU's hardware data: vendor id, a split label, timing values, a scale, a
+/// Snapshot of the memory hardware data: vendor id, a split label, timing values, a scale, a
 /// temperature sensor and its child modules. All values are read in Reset.
 /// </summary>
 public sealed class SystemInfoViewModel : IBenchmarkCounters
@@ -477,7 +477,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
 
     public void Reset()
     {
-        // Takes the first "Gpu[0]" match; an empty result throws here, and everything below
+        // Takes the first "Memory" match; an empty result throws here, and everything below
         // depends on this component.
         SetComponent(_hwInfoManager.GetHardwareInfo().FindByName("Memory")[0]);
 
