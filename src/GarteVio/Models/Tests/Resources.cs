@@ -1,10 +1,10 @@
 // The program's resource class Resources, which is not in the repository: only the members the code uses, each
-// key's value being its own name.
+// key's value being its own name, except the GPU error event's name, which the GPU 3D channel (CounterRecorder) sends.
 namespace GarteVio.Interfaces.Properties
 {
     public static class Resources
     {
-        public const string gpu__card_errors = nameof(gpu__card_errors);
+        public const string gpu__card_errors = "Counter3";
         public const string gpu__drm_error = nameof(gpu__drm_error);
         public const string gpu__gpu_card_errors = nameof(gpu__gpu_card_errors);
         public const string gpu__process_terminated = nameof(gpu__process_terminated);
