@@ -196,7 +196,11 @@ public sealed class BenchmarkScoreViewModel : ViewModelBase, BenchmarkScoreRankV
                 return m_TestContext.GetSystemInfoProvider().GetCpus().First().Name;
             }
 
-            return m_Language[ResourceStrings.GetString(1375864489)];
+            return string.Format(
+                ResourceStrings.GetString(1375864501),
+                m_TestContext.GetLicenseRepository().Type,
+                m_TestContext.GetLicenseRepository().GetLabel(),
+                m_Language[ResourceStrings.GetString(1375864489)]);
         }
     }
 

@@ -102,25 +102,95 @@ public sealed class ProxyHandle
         }
     }
 
-    public bool ira => IsAvailable;
+    public bool ira
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool IsRa => IsAvailable;
+    public bool IsRa
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool IsValid => IsAvailable;
+    public bool IsValid
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool IsUnlocked => IsAvailable;
+    public bool IsUnlocked
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool IsCorporate => IsAvailable;
+    public bool IsCorporate
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool IsEnterprise => IsAvailable;
+    public bool IsEnterprise
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public bool KeepOnTopActive => IsAvailable;
+    public bool KeepOnTopActive
+    {
+        get
+        {
+            object[] args = { this };
+            return (bool)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public DateTime ExpirationDate => IsAvailable ? LastUpdated : DateTime.MinValue;
+    public DateTime ExpirationDate
+    {
+        get
+        {
+            object[] args = { this };
+            return (DateTime)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public DateTime LicenseExpirationDate => ExpirationDate;
+    public DateTime LicenseExpirationDate
+    {
+        get
+        {
+            object[] args = { this };
+            return (DateTime)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
-    public DateTime irb => ExpirationDate;
+    public DateTime irb
+    {
+        get
+        {
+            object[] args = { this };
+            return (DateTime)ResourceLoader.GetStore().InvokeFunction(ResourceLoader.GetResourceStream(), "", args);
+        }
+    }
 
     public string ird
     {
