@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using App.Ui;
 using MaterialDesignThemes.Wpf;
 using GarteVio.Data.Tests.MemoryBench;
 
