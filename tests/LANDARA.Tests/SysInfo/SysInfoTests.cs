@@ -9,7 +9,7 @@ using Xunit;
 
 public class SysInfoTests
 {
-    private static SimpleInjector.Container CreateContainer(IDialogService device)
+    internal static SimpleInjector.Container CreateContainer(IDialogService device)
     {
         var settings = new TestSettings();
         var container = new SimpleInjector.Container();
@@ -80,12 +80,12 @@ public class SysInfoTests
         Assert.True(memory.GetPhysicalMemoryMiB() > 0);
     }
 
-    private static string Property(string entry, string description) =>
+    internal static string Property(string entry, string description) =>
         $"<PROPERTY><ENTRY>{entry}</ENTRY><DESCRIPTION>{description}</DESCRIPTION></PROPERTY>";
 
     private static string Flag(string flag) => Property(flag, "Flag");
 
-    private sealed class TestDevice : IDialogService
+    internal sealed class TestDevice : IDialogService
     {
         private readonly string tree;
         public TestDevice(string tree) { this.tree = tree; }
@@ -109,7 +109,7 @@ public class SysInfoTests
         public bool GetUsingDefaults() => true;
     }
 
-    private sealed class TestLocalizer : ILocalizer
+    internal sealed class TestLocalizer : ILocalizer
     {
         public event PropertyChangedEventHandler PropertyChanged;
         public List<string> Languages => new List<string>();
