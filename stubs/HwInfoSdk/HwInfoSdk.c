@@ -2,7 +2,7 @@
    HwInfoSdk.dll and calls by ordinal. It reports what this Linux machine offers: the CPU, its cores and
    memory from /proc, the board from /sys/class/dmi, temperatures from /sys/class/thermal. It also holds
    LoadLibrary and GetProcAddress for Mono, which maps the binding's kernel32.dll imports of them here
-   (LANDARA.dll.config), so the binding reaches these functions the way it reaches the library on
+   (App.config, built as LANDARA.exe.config), so the binding reaches these functions the way it reaches the library on
    Windows. Built by LANDARA.csproj with gcc where the OS is not Windows. */
 #include <stdio.h>
 #include <string.h>
