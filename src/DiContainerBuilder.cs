@@ -127,7 +127,7 @@ public static class DiContainerBuilder
         container.Register<IMemoryModuleHandler, MemoryChannelViewModel>(Lifestyle.Transient);
         container.Register<MemoryOverviewViewModel, HardwareInfoViewModel3>(Lifestyle.Scoped);
         container.Register<GpuOverviewViewModel, TestPropertyProvider>(Lifestyle.Transient);
-        container.Register<ISysInfoOverviewViewModel, SysInfoOverviewViewModel>(Lifestyle.Scoped);
+        container.Register<ISysInfoOverviewViewModel, ComponentOverviewViewModel>(Lifestyle.Scoped);
         container.Register<IHwInfoComponentViewModel, App.Ui.HwInfoComponentViewModel>(Lifestyle.Transient);
         container.Register<IHwInfoSectionViewModel, App.Ui.HwInfoSectionViewModel>(Lifestyle.Transient);
         container.Register<IFlagsViewModel, FlagsTitleViewModel>(Lifestyle.Transient);

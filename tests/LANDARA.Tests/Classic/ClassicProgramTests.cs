@@ -85,6 +85,7 @@ public class ClassicProgramTests
         test.ShMem.ErrorSim = 1;
 
         Assert.Equal(TestStatus.ErrorDetected, RunUntil(s => s != TestStatus.Running, 20));
+        test.Stop();
     }
 
     [Fact]
