@@ -14,8 +14,8 @@ public class MonitoringTests
     {
         var container = new SimpleInjector.Container();
         container.RegisterInstance(device);
-        container.RegisterInstance<SettingsProvider>(new TestSettings());
-        container.RegisterInstance<ILocalizer>(new TestLocalizer());
+        container.RegisterInstance<SettingsProvider>(new SysInfoTests.TestSettings());
+        container.RegisterInstance<ILocalizer>(new SysInfoTests.TestLocalizer());
         container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
         container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
         container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
@@ -56,7 +56,7 @@ public class MonitoringTests
         var device = new TestDevice(70);
         var source = CreateSource(device);
         source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
-        var settings = new TestSettings();
+        var settings = new SysInfoTests.TestSettings();
         var options = new CommandLineHandler(null);
         var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
         var alerts = new List<SensorInfo>();
@@ -95,7 +95,7 @@ public class MonitoringTests
     public void A_saved_snapshot_gives_the_last_status_its_recorded_series()
     {
         var container = new SimpleInjector.Container();
-        container.RegisterInstance<ILocalizer>(new TestLocalizer());
+        container.RegisterInstance<ILocalizer>(new SysInfoTests.TestLocalizer());
         container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
         container.Register<IDeviceSeries, SensorChartItem>(Lifestyle.Transient);
         container.Register<IDeviceSeriesStore, ItemsContainer>(Lifestyle.Transient);
@@ -135,25 +135,5 @@ public class MonitoringTests
             record.measurement = Temperature;
             return record;
         }
-    }
-
-    private sealed class TestSettings : SettingsProvider
-    {
-        private readonly AppSettings settings = new AppSettings();
-        public void Save() { }
-        public AppSettings GetSettings() => settings;
-        public AppSettings GetDefaults() => new AppSettings();
-        public bool GetUsingDefaults() => true;
-    }
-
-    private sealed class TestLocalizer : ILocalizer
-    {
-        public event PropertyChangedEventHandler PropertyChanged;
-        public List<string> Languages => new List<string>();
-        public List<string> LanguageCodes => new List<string>();
-        public string CurrentTwoLetterLanguageCode => "en";
-        public void SetLanguage(string languageCode) { }
-        public string this[string key] => key;
-        public string GetLocalizedString(string key) => key;
     }
 }

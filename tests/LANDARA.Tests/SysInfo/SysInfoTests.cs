@@ -100,7 +100,7 @@ public class SysInfoTests
         public RawHardwareRecord GetData(SensorReading reading, int index, int count) => new RawHardwareRecord();
     }
 
-    private sealed class TestSettings : SettingsProvider
+    internal sealed class TestSettings : SettingsProvider
     {
         private readonly AppSettings settings = new AppSettings();
         public void Save() { }
