@@ -1,12 +1,12 @@
 /// <summary>
-/// Reporter whose state and error callbacks do nothing. Log reads the recorded time count and
+/// Reporter whose finished and failed callbacks do nothing. OnRunStarted reads the recorded time count and
 /// discards it.
 /// </summary>
-public sealed class ProgressListener : IExecutionReporter
+public sealed class ProgressListener : ExecutionLogger
 {
     #region Fields
 
-    private readonly IMonitoringData _monitoringData;
+    private readonly ISensorMonitor _monitoringData;
     private readonly IScheduleDtoMapper _scheduleDtoMapper;
 
     #endregion
@@ -14,7 +14,7 @@ public sealed class ProgressListener : IExecutionReporter
     #region Constructor & dependencies
 
     public ProgressListener(
-        IMonitoringData monitoringData,
+        ISensorMonitor monitoringData,
         IScheduleDtoMapper scheduleDtoMapper)
     {
         _monitoringData = monitoringData;
@@ -24,16 +24,16 @@ public sealed class ProgressListener : IExecutionReporter
     #endregion
     #region Methods
 
-    public void Log(string message)
+    public void OnRunStarted(string message)
     {
         _ = _monitoringData.RecordedTime.Count;
     }
 
-    public void ReportState(ITestExecution execution, string state)
+    public void OnItemFinished(ScheduleExecution execution, string state)
     {
     }
 
-    public void ReportError(ITestExecution execution, string error)
+    public void OnItemFailed(ScheduleExecution execution, string error)
     {
     }
 

@@ -66,7 +66,7 @@ public static class ServiceRegistration
         container.Register<IBenchmarkDtoMapper, BenchmarkMapper>(Lifestyle.Singleton);
         container.Register<IScheduleDtoMapper, ScheduleMapper>(Lifestyle.Singleton);
         container.Register<ITestRunner, ExecutionCache>(Lifestyle.Singleton);
-        container.Register<ExecutionLogger, ProgressRecorder>(Lifestyle.Singleton);
+        container.Register<ExecutionLogger, ProgressListener>(Lifestyle.Singleton);
         container.Register<IUploadStatus, ScheduleUploadViewModel>(Lifestyle.Singleton);
         container.Register<Dispatcher, ScheduleUploader>(Lifestyle.Singleton);
         return container;
