@@ -7,13 +7,13 @@ using MaterialDesignThemes.Wpf;
 /// </summary>
 [SuppressMessage("Design", "CA1063:Implement IDisposable Correctly")]
 [SuppressMessage("Design", "CA1001:Types that own disposable fields should be disposable")]
-public sealed class BenchmarkHeaderViewModel : ViewModelBase, IBenchmarkHeader, ITestScoreViewModel, INotifyPropertyChanged
+public sealed class BenchmarkHeaderViewModel : ViewModelBase, IHardwareView, IScoreResult, INotifyPropertyChanged
 {
     private readonly ILocalizationService _languageProvider;
-    private BenchmarkResult? _benchmarkResult;
-    private readonly ITestContext _testContext;
+    private MemoryBenchmarkTest _benchmarkResult;
+    private readonly IRepositoryFactory _testContext;
 
-    public BenchmarkHeaderViewModel(ILocalizationService languageProvider, ITestContext testContext)
+    public BenchmarkHeaderViewModel(ILocalizationService languageProvider, IRepositoryFactory testContext)
     {
         _languageProvider = languageProvider;
         _testContext = testContext;
@@ -25,14 +25,14 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IBenchmarkHeader, 
         get
         {
             // Shows "N/A" both when there is no result and when the score is zero.
-            return _benchmarkResult is not null && _benchmarkResult.Score != 0 ? ValueFormatter.FormatCents(_benchmarkResult.Score) : "N/A";
+            return _benchmarkResult is not null && _benchmarkResult.Score != 0 ? ValueFormatter.FormatHundredths(_benchmarkResult.Score) : "N/A";
         }
     }
 
-    public void Update(BenchmarkContext entry)
+    public void Update(TestRecordBase entry)
     {
-        // Entries that are not a BenchmarkResult are ignored, and the previous result stays shown.
-        if (entry is not BenchmarkResult castVariable)
+        // Entries that are not a MemoryBenchmarkTest are ignored, and the previous result stays shown.
+        if (entry is not MemoryBenchmarkTest castVariable)
         {
             return;
         }
@@ -43,7 +43,7 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IBenchmarkHeader, 
         // attaches another handler.
         _benchmarkResult.PropertyChanged += (_, args) =>
         {
-            if (args.PropertyName == nameof(BenchmarkResult.Score))
+            if (args.PropertyName == nameof(MemoryBenchmarkTest.Score))
             {
                 NotifyPropertyChanged(string.Empty);
             }
@@ -51,14 +51,14 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IBenchmarkHeader, 
     }
 
     [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters")]
-    public string HardwareTitle => $"{_testContext.GetScheduleInfo().Type}/{_testContext.GetScheduleInfo().GetSingleOrMultiline()}:{_languageProvider["localizationValidationConfiguration"]}";
+    public string HardwareTitle => $"{_testContext.GetLicenseRepository().Type}/{_testContext.GetLicenseRepository().GetLabel()}:{_languageProvider["localizationValidationConfiguration"]}";
 
     public PackIconKind TitleIcon => PackIconKind.AccountHardHat;
 
     /// <summary>
     /// Empty when there is no result or when the localization lookup returns null.
     /// </summary>
-    public string Title => _benchmarkResult is null ? string.Empty : _languageProvider[MemoryBenchmarkTypeExtensions.ToDisplayName(_benchmarkResult.BenchType)] ?? string.Empty;
+    public string Title => _benchmarkResult is null ? string.Empty : _languageProvider[MemoryBenchmarkTypeExtensions.GetDisplayName(_benchmarkResult.BenchType)] ?? string.Empty;
 
     private void OnPropertyChanged(object? sender, PropertyChangedEventArgs e)
     {

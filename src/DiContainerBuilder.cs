@@ -91,7 +91,7 @@ public static class DiContainerBuilder
         container.Register<ISelectable, CpuBenchmarkViewModel2>(Lifestyle.Transient);
         container.Register<IScoreViewModel, CpuResultViewModel>(Lifestyle.Transient);
         container.Register<IMemoryBenchmarkScoreViewModel, MemoryBenchmarkViewModel2>(Lifestyle.Transient);
-        container.Register<IHardwareView, HardwarePropertyProvider>(Lifestyle.Transient);
+        container.Register<IHardwareView, BenchmarkHeaderViewModel>(Lifestyle.Transient);
         // The benchmark scores page is one instance per scope, but the CPU and memory score cards
         // it builds are transient, so each score gets its own card.
         container.Register<IBenchmarkScoresViewModel, BenchmarkScoresViewModel2>(Lifestyle.Scoped);
