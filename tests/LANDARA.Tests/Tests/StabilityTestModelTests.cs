@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -116,6 +117,33 @@ public class StabilityTestModelTests
         Assert.Equal(3ul, lines.First(l => l.Type == TestLogLineType.Error).GetArguments().Single());
         Assert.Equal(TestStatus.Stopped, result.Status);
         Assert.Equal(TestLogLineType.Info, lines.Last().Type);
+    }
+
+    [Fact]
+    public void Vram_logs_the_errors_its_worker_reports_and_counts_them_in_the_result()
+    {
+        GarteVio.Models.Tests.Vram.Vram.CopyAndInstallPrerequisites().Wait();
+        // Windows starts the extracted worker under the name without its ".exe"; Mono doesn't look for it.
+        var worker = Path.Combine(Path.GetTempPath(), Constants.AppNameUnderline, Constants.Vram_x64, Constants.Vram_LandaraVram);
+        File.Copy(worker + ".exe", worker, true);
+        var container = CreateContainer();
+        container.Register<GarteVio.Models.Tests.Vram.Vram>(Lifestyle.Singleton);
+        // DXGI finds no card here: the list gets the detector's own placeholder card.
+        container.GetInstance<IItemsProvider>().GetGpus().Add(new GraphicCardInfo());
+        ITest test = container.GetInstance<GarteVio.Models.Tests.Vram.Vram>();
+        var lines = Log(test);
+
+        var result = (VramTestResult)test.Prepare(new TestProfile { TestType = TestType.Vram }.CreateTestConfig());
+        test.Start(false);
+        WriteResponse<CpuTimeSample, PerfSnapshot>("Landara CPU 0", ("Value0", new ulong[] { 2, 5, 1024 }));
+        WaitFor(() => result.Cycle == 2);
+        test.Stop().Wait();
+
+        Assert.Equal(new[] { 5, 1024, 2 }, new[] { result.Errors, result.Memory, result.Cycle });
+        var error = lines.Single(l => l.Type == TestLogLineType.Error);
+        Assert.Equal(Strings.LogFormat_ErrorFound, error.GetDetails());
+        Assert.Equal(5ul, error.GetArguments().Single());
+        Assert.Equal(TestStatus.Stopped, result.Status);
     }
 
     [Fact]
