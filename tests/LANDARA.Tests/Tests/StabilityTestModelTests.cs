@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using GarteVio.Data.Tests;
+using GarteVio.Data.Tests.Gpu3d;
 using GarteVio.Data.Tests.Vram;
 using GarteVio.Models.Tests;
 using SimpleInjector;
@@ -143,6 +144,31 @@ public class StabilityTestModelTests
         var error = lines.Single(l => l.Type == TestLogLineType.Error);
         Assert.Equal(Strings.LogFormat_ErrorFound, error.GetDetails());
         Assert.Equal(5ul, error.GetArguments().Single());
+        Assert.Equal(TestStatus.Stopped, result.Status);
+    }
+
+    [Fact]
+    public void Gpu3d_logs_the_card_errors_its_worker_reports_and_counts_them_in_the_result()
+    {
+        // The worker where the model starts it: its archive has a hidden name, and Mono adds no ".exe".
+        var worker = Path.Combine(Path.GetTempPath(), "LANDARA", "Test", "3D");
+        Directory.CreateDirectory(Path.GetDirectoryName(worker));
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LANDARA.GPU.3D.exe"), worker, true);
+        var container = CreateContainer();
+        // DXGI finds no card here: the list gets the detector's own placeholder card.
+        container.GetInstance<IItemsProvider>().GetGpus().Add(new GraphicCardInfo { Name = "Card 0" });
+        ITest test = container.GetInstance<IGpu3dTest>();
+        var lines = Log(test);
+
+        var result = (Gpu3dTestResult)test.Prepare(new TestProfile { TestType = TestType.Gpu3D }.CreateTestConfig());
+        test.Start(false);
+        WriteResponse<CpuCounters, StressBuffer>("CounterData0", ("Word3", new ulong[] { 3 }));
+        WaitFor(() => result.Errors == 3);
+        test.Stop().Wait();
+
+        Assert.Equal(3, result.Errors);
+        var error = lines.Single(l => l.Type == TestLogLineType.Error);
+        Assert.Equal(new object[] { 3, 0, "Card 0" }, error.GetArguments());
         Assert.Equal(TestStatus.Stopped, result.Status);
     }
 
