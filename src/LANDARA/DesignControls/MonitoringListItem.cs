@@ -23,7 +23,21 @@ namespace LANDARA.DesignControls
             MaxLabel = _AddLabel(355, 100);
         }
 
-        private LANDARALabel _AddLabel(int left, int width)
+        /// <summary>
+        /// The narrow columns of MonitoringListItemEmptySmall.
+        /// </summary>
+        protected void UseSmallColumns()
+        {
+            TitleLabel.Width = 95;
+            ValueLabel.Left = TitleLabel.Width;
+            ValueLabel.Width = 50;
+            MinLabel.Left = ValueLabel.Right;
+            MinLabel.Width = 50;
+            MaxLabel.Left = MinLabel.Right;
+            MaxLabel.Width = 50;
+        }
+
+                private LANDARALabel _AddLabel(int left, int width)
         {
             LANDARALabel label = new LANDARALabel();
             label.DoTranslate = false;
@@ -69,13 +83,7 @@ namespace LANDARA.DesignControls
     {
         public MonitoringListItemTitleSmall()
         {
-            TitleLabel.Width = 95;
-            ValueLabel.Left = TitleLabel.Width;
-            ValueLabel.Width = 50;
-            MinLabel.Left = ValueLabel.Right;
-            MinLabel.Width = 50;
-            MaxLabel.Left = MinLabel.Right;
-            MaxLabel.Width = 50;
+            UseSmallColumns();
             Width = ItemWidth;
         }
 
@@ -92,13 +100,7 @@ namespace LANDARA.DesignControls
     {
         public MonitoringListItemSensorSmall(Monito.Sensor s) : base(s)
         {
-            TitleLabel.Width = 95;
-            ValueLabel.Left = TitleLabel.Width;
-            ValueLabel.Width = 50;
-            MinLabel.Left = ValueLabel.Right;
-            MinLabel.Width = 50;
-            MaxLabel.Left = MinLabel.Right;
-            MaxLabel.Width = 50;
+            UseSmallColumns();
             Width = ItemWidth;
         }
 
