@@ -188,4 +188,21 @@ public class StabilityTestModelTests
         Assert.Equal(TestStatus.Stopped, result.Status);
         Assert.Equal(TestLogLineType.Info, Assert.Single(lines).Type);
     }
+
+    [Fact]
+    public void Gpu_unreal_does_not_start_without_a_licence()
+    {
+        var container = CreateContainer();
+        container.Register<IStateStore, LicenseChecker>(Lifestyle.Singleton);
+        container.Register<GpuBackend, CounterDeltaCollector>(Lifestyle.Transient);
+        container.Register<IGpuTest, GpuTestController>(Lifestyle.Transient);
+        container.Register<GarteVio.Models.Tests.GpuUnreal.GpuUnreal>(Lifestyle.Singleton);
+        container.GetInstance<IItemsProvider>().GetGpus().Add(new GraphicCardInfo());
+        ITest test = container.GetInstance<GarteVio.Models.Tests.GpuUnreal.GpuUnreal>();
+
+        var result = test.Prepare(new TestProfile { TestType = TestType.GpuUnreal }.CreateTestConfig());
+        test.Start(false);
+
+        Assert.NotEqual(TestStatus.Running, result.Status);
+    }
 }
