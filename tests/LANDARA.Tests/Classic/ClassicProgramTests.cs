@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
 using System.Threading;
 using LANDARA;
 using LANDARA.CPUZ;
+using LANDARA.DesignControls;
 using LANDARA.Monito;
 using LANDARA.Properties;
 using LANDARA.Test;
@@ -145,6 +148,30 @@ public class ClassicProgramTests
         Assert.Equal(TestStatus.SensorOverMaxValue, TestScheduler.Instance.Status);
         Assert.Equal(90, _changes[_changes.Count - 1].OverMaxAlertValueInfo.ValueReached);
         Assert.Equal(TestProcessStatus.Stopped, test.UpdateStatus());
+    }
+
+    [Fact]
+    public void MonitoringWindow_ShowsTheViewOfItsStyleAndTheChromeOfItsPlace()
+    {
+        using (MonitoringForm form = new MonitoringForm())
+        {
+            form.Show();
+            Control graph = form.Controls.OfType<LANDARA.Graph.LANDARARealTimeGraph>().Single();
+            Control table = form.Controls.OfType<MonitoringListView>().Single();
+            Control both = form.Controls.OfType<MonitoringListGraphView>().Single();
+
+            form.Style = MonitoringFormDisplayStyle.Table;
+            Assert.Equal(new[] { false, true, false }, new[] { graph.Visible, table.Visible, both.Visible });
+            form.Style = MonitoringFormDisplayStyle.Both;
+            Assert.Equal(new[] { false, false, true }, new[] { graph.Visible, table.Visible, both.Visible });
+            form.Style = MonitoringFormDisplayStyle.Graph;
+            Assert.Equal(new[] { true, false, false }, new[] { graph.Visible, table.Visible, both.Visible });
+
+            form.MonitoringLocation = MonitoringFormLocation.Right;
+            Assert.False(form.ShowInTaskbar);
+            form.MonitoringLocation = MonitoringFormLocation.Float;
+            Assert.True(form.ShowInTaskbar);
+        }
     }
 
     [Fact]
