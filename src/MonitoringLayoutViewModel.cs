@@ -20,14 +20,7 @@ public sealed class MonitoringLayoutViewModel : NotifyPropertyChangedBase, ISpli
 
     public GridLength FirstGridSize
     {
-        get
-        {
-            if (_gridLengthConverter.ConvertFromString(FirstSize) is GridLength gridSize)
-            {
-                return gridSize;
-            }
-            return new GridLength(1, GridUnitType.Star);
-        }
+        get => ToGridLength(FirstSize);
         set => FirstSize = _gridLengthConverter.ConvertToString(value);
     }
 
@@ -39,15 +32,13 @@ public sealed class MonitoringLayoutViewModel : NotifyPropertyChangedBase, ISpli
 
     public GridLength SecondGridSize
     {
-        get
-        {
-            if (_gridLengthConverter.ConvertFromString(SecondSize) is GridLength gridSize)
-            {
-                return gridSize;
-            }
-            return new GridLength(1, GridUnitType.Star);
-        }
+        get => ToGridLength(SecondSize);
         set => SecondSize = _gridLengthConverter.ConvertToString(value);
+    }
+
+    private GridLength ToGridLength(string size)
+    {
+        return _gridLengthConverter.ConvertFromString(size) is GridLength gridSize ? gridSize : new GridLength(1, GridUnitType.Star);
     }
 
     private void MonitoringLayoutViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
