@@ -1,5 +1,5 @@
 /// <summary>
-/// The settings as the program holds them once loaded. JsonSettingsStore can't be built under Mono: its
+/// The settings as the program holds them once loaded. JsonSettingsStore can't load a settings file under Mono: its
 /// validation parses grid sizes with WPF's GridLengthConverter.
 /// </summary>
 public sealed class HeldSettings : SettingsProvider

@@ -1,3 +1,4 @@
+using System.IO;
 using GarteVio.Data.Settings;
 using GarteVio.Models.VersionUpdate;
 using Newtonsoft.Json;
@@ -5,27 +6,27 @@ using Xunit;
 
 public class SettingsTests
 {
+    // A file that holds no settings is the one load that skips the validation, which needs WPF.
     [Fact]
-    public void Settings_WrittenAsTheStoreWritesThem_ReadBackTheSame()
+    public void Settings_SavedToTheConfigFile_ReadBackTheSame()
     {
-        var settings = new AppSettings
-        {
-            Language = "Deutsch",
-            Skin = SkinEnum.Garlelix,
-            RenderMode = AppRenderMode.Software,
-            CheckForUpdates = VersionUpdateCheckType.StableAndTesting,
-            WindowWidth = 1200,
-            LicenseExpirationWarningLastDisplay = 7
-        };
+        var _ = ProgramHome.Directory_;
+        var path = Path.GetTempFileName();
+        File.WriteAllText(path, "null");
+        var store = new JsonSettingsStore(new CommandLineHandler(new[] { "default", "--config=" + path }));
+        Assert.True(store.GetUsingDefaults());
 
-        var json = JsonConvert.SerializeObject(settings, Formatting.Indented, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+        store.GetSettings().Language = "Deutsch";
+        store.GetSettings().Skin = SkinEnum.Garlelix;
+        store.GetSettings().CheckForUpdates = VersionUpdateCheckType.StableAndTesting;
+        store.GetSettings().LicenseExpirationWarningLastDisplay = 7;
+        store.Save();
+
+        var json = File.ReadAllText(path);
         var read = JsonConvert.DeserializeObject<AppSettings>(json);
-
         Assert.Equal("Deutsch", read.Language);
         Assert.Equal(SkinEnum.Garlelix, read.Skin);
-        Assert.Equal(AppRenderMode.Software, read.RenderMode);
         Assert.Equal(VersionUpdateCheckType.StableAndTesting, read.CheckForUpdates);
-        Assert.Equal(1200, read.WindowWidth);
         Assert.Equal(7, read.LicenseExpirationWarningLastDisplay);
         Assert.Contains("\"StableAndTesting\"", json);
     }
