@@ -158,10 +158,10 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
     }
 
     private string GetMotherboardName() {
-        // Indexing [0] throws when FindByName returns an empty list. A missing section or property
-        // gives an empty name, which then differs from any non-empty saved name.
-        HardwareComponent component = this.sensorSource.GetHardwareInfo().FindByName(StringResolver.ResolveString(-406595281))[0];
-        HwInfoComponentSection boardSection = component.GetSections().FirstOrDefault((section) => section.Name == StringResolver.ResolveString(-406595164));
+        // A missing board component, section or property gives an empty name, which then differs
+        // from any non-empty saved name.
+        HardwareComponent component = this.sensorSource.GetHardwareInfo().FindByName(StringResolver.ResolveString(-406595281)).FirstOrDefault();
+        HwInfoComponentSection boardSection = component?.GetSections().FirstOrDefault((section) => section.Name == StringResolver.ResolveString(-406595164));
 
         if (boardSection == null) {
             return string.Empty;

@@ -20,7 +20,7 @@ public class BenchmarkTests
     private static readonly string Counts = SysInfoTests.Property("Core Count", "8") + SysInfoTests.Property("Thread Count", "16") + SysInfoTests.Property("Logic Count", "12");
 
     private static readonly string Tree = "<HwInfo><Root><SECTIONS><computerinformation><SECTION><SHORTNAME>CPU Core / Thread</SHORTNAME>" + Counts + "</SECTION></computerinformation>" +
-        "<Mainboard /><Mainboard><SECTION><SHORTNAME>General</SHORTNAME>{1}</SECTION><SECTION><SHORTNAME>Bios</SHORTNAME>{2}</SECTION></Mainboard>" +
+        "<Mainboard><SECTION><SHORTNAME>General</SHORTNAME>{1}</SECTION><SECTION><SHORTNAME>Bios</SHORTNAME>{2}</SECTION></Mainboard>" +
         "<Memory><SECTION><SHORTNAME>-406594139</SHORTNAME>{3}</SECTION><SECTIONS><Module><SECTION><SHORTNAME>GPU</SHORTNAME>{4}</SECTION></Module></SECTIONS></Memory>" +
         "<Analysis><SECTIONS><Adapter>Radeon 7<SECTION><SHORTNAME>BIOS System Slot</SHORTNAME>{5}</SECTION></Adapter></SECTIONS></Analysis></SECTIONS></Root></HwInfo>";
 

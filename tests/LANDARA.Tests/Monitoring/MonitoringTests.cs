@@ -55,7 +55,6 @@ public class MonitoringTests
     {
         var device = new TestDevice(70);
         var source = CreateSource(device);
-        source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
         var settings = new SysInfoTests.TestSettings();
         var options = new CommandLineHandler(null);
         var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);

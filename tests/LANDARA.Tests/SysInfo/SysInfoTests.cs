@@ -22,7 +22,6 @@ public class SysInfoTests
         container.Register<ISensorMonitor>(() =>
         {
             var source = container.GetInstance<ISensorSource>();
-            source.GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
             var options = new CommandLineHandler(null);
             return new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
         }, Lifestyle.Singleton);

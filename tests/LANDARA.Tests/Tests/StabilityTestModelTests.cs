@@ -39,9 +39,7 @@ public class StabilityTestModelTests
         container.Register<SensorMonitor2>(Lifestyle.Singleton);
         container.Register<ISensorMonitor>(() =>
         {
-            // The board is read under its plain name first, then under the hidden one that SensorMonitor2 looks up.
             container.GetInstance<ISettingsRepository>();
-            container.GetInstance<ISensorSource>().GetHardwareInfo().FindByName("Mainboard")[0].Name = "-406595281";
             return container.GetInstance<SensorMonitor2>();
         }, Lifestyle.Singleton);
         container.Register<ICpuInfo, CpuInfoViewModel2>(Lifestyle.Transient);
