@@ -3,7 +3,7 @@ using System.ComponentModel;
 /// <summary>
 /// Groups the three settings panels shown on the settings screen.
 /// </summary>
-public interface ISettingsViewModel : INotifyPropertyChanged
+public interface ISettingsViewModel : AreaViewModel, INotifyPropertyChanged
 {
     GeneralSettingsViewModel GeneralSettingsUserControlViewModel { get; }
 

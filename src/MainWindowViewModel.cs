@@ -206,7 +206,7 @@ public sealed class MainWindowViewModel : NotifyPropertyChangedBase, IMainViewMo
     public AreaViewModel SelectedAreaUserControlViewModel
     {
         get => _selectedAreaUserControlViewModel;
-        private set => _selectedAreaUserControlViewModel = value;
+        private set => SetReference(ref _selectedAreaUserControlViewModel, value);
     }
 
     public ILicenseViewModel LicenseExpireSoonUserControlViewModel
@@ -480,6 +480,14 @@ public sealed class MainWindowViewModel : NotifyPropertyChangedBase, IMainViewMo
         TestingAreaUserControlViewModel.IsAreaVisible = _selectedArea == AreaEnum.StabilityCertificateArea || _selectedArea == AreaEnum.TestingArea;
         TestingAreaUserControlViewModel.IsStabilityCertificate = _selectedArea == AreaEnum.StabilityCertificateArea;
         BenchmarkAreaUserControlViewModel.IsAreaVisible = _selectedArea == AreaEnum.BenchmarkArea;
+        SelectedAreaUserControlViewModel = _selectedArea switch
+        {
+            AreaEnum.MonitoringArea => MonitoringAreaUserControlViewModel,
+            AreaEnum.SysInfoArea => SysInfoAreaUserControlViewModel,
+            AreaEnum.SettingsArea => SettingsAreaUserControlViewModel,
+            AreaEnum.BenchmarkArea => BenchmarkAreaUserControlViewModel,
+            _ => TestingAreaUserControlViewModel
+        };
     }
 
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Usage", "VSTHRD100:Avoid async void methods", Justification = "Part of protected events handling structure")]

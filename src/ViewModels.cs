@@ -22,7 +22,7 @@ using OxyPlot;
 /// <summary>
 /// Backs the benchmark screen, which holds the CPU and memory benchmark panels.
 /// </summary>
-public interface BenchmarkAreaViewModel : INotifyPropertyChanged
+public interface BenchmarkAreaViewModel : AreaViewModel, INotifyPropertyChanged
 {
     IWaitingViewModel WaitingUserControlViewModel { get; }
     ILogViewModel LogUserControlViewModel { get; }
