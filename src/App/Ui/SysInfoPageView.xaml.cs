@@ -1,0 +1,12 @@
+namespace App.Ui
+{
+    using System.Windows.Controls;
+
+    public sealed partial class SysInfoPageView : UserControl
+    {
+        public SysInfoPageView()
+        {
+            InitializeComponent();
+        }
+    }
+}
