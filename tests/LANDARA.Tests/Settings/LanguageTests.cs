@@ -1,24 +1,44 @@
+using System;
 using System.IO;
+using GarteVio.Data.Benchmark.MemoryBenchmark;
+using GarteVio.Data.Tests;
+using SimpleInjector;
 using Xunit;
 
-public class LanguageTests
+public class LanguageTests : IDisposable
 {
-    static LanguageTests()
+    private static readonly string Deutsch = Path.Combine(ProgramHome.Directory_, "Deutsch.Occtd.bin");
+
+    private static void WriteDeutsch()
     {
-        Write("English", "<language>en</language><language>en-US</language>",
-            "<resource key=\"TranslatorKeyLanguage\">Language</resource><resource key=\"TranslatorKeyStopOnError\">Stop on  error</resource>");
-        Write("Deutsch", "<language>de-DE</language>", "<resource key=\"TranslatorKeyLanguage\">Sprache</resource>");
+        File.WriteAllText(Deutsch, "<translation><description title=\"Deutsch\"/><languages><language>de-DE</language></languages><resources>" +
+            "<resource key=\"TranslatorKeyLanguage\">Sprache</resource><resource key=\"TranslatorKeyStopOnError\">Bei  Fehler anhalten</resource></resources></translation>");
     }
 
-    private static void Write(string title, string languages, string resources)
+    public void Dispose() => File.Delete(Deutsch);
+
+    [Fact]
+    public void The_shipped_default_pack_translates_labels_hidden_keys_and_the_memory_benchmark_result()
     {
-        File.WriteAllText(Path.Combine(ProgramHome.Directory_, title + ".Occtd.bin"),
-            "<translation><description title=\"" + (title == "English" ? Strings.DefaultLanguage : title) + "\"/><languages>" + languages + "</languages><resources>" + resources + "</resources></translation>");
+        var container = new Container();
+        container.RegisterInstance<SettingsProvider>(new HeldSettings());
+        container.Register<ILocalizer, LanguageManager>(Lifestyle.Singleton);
+        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
+        container.Register<FormattedLogLine, LogLine>(Lifestyle.Transient);
+        var localizer = container.GetInstance<ILocalizer>();
+
+        Assert.Equal(new[] { "*", Strings.DefaultLanguage }, localizer.Languages);
+        Assert.Equal("Language", localizer["TranslatorKeyLanguage"]);
+        Assert.Equal("-406620137", localizer["-406620137"]);
+        var result = container.GetInstance<ModelFactory>().CreateFormattedLogLine(TimeSpan.Zero, TestLogLineType.Info, "common", "test-control-score",
+            new object[] { localizer[MemoryBenchmarkType.Write.GetDisplayName()], ValueFormatter.FormatHundredths(51000) });
+        Assert.Equal("Benchmark / Write: score " + ValueFormatter.FormatHundredths(51000), result.LineStr);
     }
 
     [Fact]
     public void Language_Switched_LabelsFollow()
     {
+        WriteDeutsch();
         var settings = new HeldSettings();
         settings.GetSettings().Language = Strings.DefaultLanguage;
         var localizer = new LanguageManager(settings);
@@ -28,6 +48,7 @@ public class LanguageTests
         localizer.SetLanguage("Deutsch");
 
         Assert.Equal("Sprache", localizer["TranslatorKeyLanguage"]);
+        Assert.Equal("Bei Fehler anhalten", localizer["TranslatorKeyStopOnError"]);
         Assert.Equal("de", localizer.CurrentTwoLetterLanguageCode);
         Assert.Equal(1, changes);
     }
@@ -35,12 +56,14 @@ public class LanguageTests
     [Fact]
     public void Languages_ListAutomaticFirst_AndFallBackToTheDefaultPack()
     {
+        WriteDeutsch();
         var settings = new HeldSettings();
         settings.GetSettings().Language = "Deutsch";
         var localizer = new LanguageManager(settings);
 
         Assert.Equal(new[] { "*", Strings.DefaultLanguage, "Deutsch" }, localizer.Languages);
-        Assert.Equal("Stop on error", localizer["TranslatorKeyStopOnError"]);
+        Assert.Equal("Enabled", localizer["TranslatorKeyEnabled"]);
+        Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => localizer["NoSuchKey"]);
 
         localizer.SetLanguage("Klingon");
         Assert.Equal("Language", localizer["TranslatorKeyLanguage"]);
