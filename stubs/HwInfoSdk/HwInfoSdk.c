@@ -171,10 +171,10 @@ static void GetInfo(char *info, int *capacity)
     cpuInfoField("flags", 0, flags, sizeof flags);
     for (char *flag = strtok(flags, " "); flag; flag = strtok(NULL, " ")) entry("Flag", flag, "Flag");
     text("</SECTION></Cpu></SECTIONS></computerinformation><Mainboard>");
-    readLine("/sys/class/dmi/id/board_name", model, sizeof model);
+    if (!readLine("/sys/class/dmi/id/board_name", model, sizeof model)) model[0] = 0;
     text(model);
     text("<SECTION><SHORTNAME>General</SHORTNAME>");
-    entry("Name", "Name", model);
+    if (*model) entry("Name", "Name", model);
     if (readLine("/sys/class/dmi/id/board_vendor", buf, sizeof buf)) entry("Manufacturer", "Manufacturer", buf);
     if (readLine("/sys/class/dmi/id/board_version", buf, sizeof buf)) entry("Version", "Version", buf);
     text("</SECTION><SECTION><SHORTNAME>Bios</SHORTNAME>");
