@@ -1,7 +1,7 @@
 // Stand-in for LANDARA.FileUpdater.exe, the updater that UpdateViewModel (src/UpdateViewModel.cs) extracts from its
-// embedded archive to %TEMP%\LANDARA\ExtractedFiles and starts with two arguments, the program's path and the
-// downloaded release archive, just before the program exits. It waits until the program can be replaced, unpacks
-// the archive over the program's folder and starts the program again.
+// embedded zip "-406667680" (the resolver's text of its hidden name) to %TEMP%\LANDARA\ExtractedFiles and starts with
+// two arguments, the program's path and the downloaded release archive, just before the program exits. It waits
+// until the program can be replaced, unpacks the archive over the program's folder and starts the program again.
 using System;
 using System.Diagnostics;
 using System.IO;

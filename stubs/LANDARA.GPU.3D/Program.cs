@@ -1,5 +1,6 @@
-// Stand-in for the GPU 3D worker that Gpu3d.2.cs starts once per card from a hidden archive (%TEMP%\LANDARA\Test\3D;
-// the older version names it LANDARA.GPU.3D.exe), with the card index as its only argument. It talks through
+// Stand-in for the GPU 3D worker that Gpu3d.2.cs extracts from the archive "-406595052" (the resolver's text of its
+// hidden name) as %TEMP%\LANDARA\Test\3D.exe and starts once per card as Test\3D (the older version names it
+// LANDARA.GPU.3D.exe), with the card index as its only argument. It talks through
 // CounterRecorder's channel: map "CounterData{index}", event "CounterEvent{index}"; request CpuCounters (Counter5 1
 // for error detection, Counter6 shader complexity, Counter7 usage limit in percent), response StressBuffer (Word1
 // frames per second, Word3 errors so far, Word4 frames drawn). No graphics device is reached: each frame is drawn

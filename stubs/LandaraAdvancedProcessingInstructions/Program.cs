@@ -1,5 +1,6 @@
-// Stand-in for the CPU benchmark worker that CpuBenchmark.2.cs starts (exe, folder, argument, archive and event
-// names are hidden strings; the older version names it LandaraAdvancedProcessingInstructions.exe). It reads the run
+// Stand-in for the CPU benchmark worker that CpuBenchmark.2.cs extracts from the archive "-406586181" as
+// %TEMP%\-406586121\-406586117\-406586355.exe and starts with the argument "-406586247" (hidden names, as the resolver's
+// text of their ids; the older version names it LandaraAdvancedProcessingInstructions.exe). It reads the run
 // options from the CPU Landara channel (ThreadCountGraphViewModel, index 0, named by the same format call as the
 // host; Value6 set to 1 asks for a single thread), sets the host's named event when the measured run starts and
 // again when it ends, writes the score (MemoryBenchmarkBuffer FourthValue, workloads per second in hundredths), the

@@ -1,5 +1,6 @@
-// Stand-in for the GPU "Unreal" worker that GpuUnreal.2.cs starts once per card from hidden archives
-// (%TEMP%\LANDARA\Test\Unreal3; the exe name is hidden too), with " -x=N -y=N -messagebox" for card N. It talks
+// Stand-in for the GPU "Unreal" worker that GpuUnreal.2.cs extracts, licence permitting, from the archive "-406594597"
+// (the resolver's text of its hidden name) as %TEMP%\LANDARA\Test\Unreal3.exe and starts once per card as Test\Unreal3,
+// with " -x=N -y=N -messagebox" for card N. It talks
 // through CounterDeltaCollector's channel, index N, named by the same format call as the host: request
 // RegisterBlock10 (Word3 the steady intensity in percent), response TimingBuffer (Word1 errors so far, Word3 the
 // intensity in use, Word4 frames per second). No graphics device is reached: each frame is drawn in software, as

@@ -148,10 +148,10 @@ public class StabilityTestModelTests
     [Fact]
     public void Gpu3d_logs_the_card_errors_its_worker_reports_and_counts_them_in_the_result()
     {
-        // The worker where the model starts it: its archive has a hidden name, and Mono adds no ".exe".
+        GarteVio.Models.Tests.Gpu3d.Gpu3d.CopyAndInstallPrerequisites().Wait();
+        // Windows starts the extracted worker under the name without its ".exe"; Mono doesn't look for it.
         var worker = Path.Combine(Path.GetTempPath(), "LANDARA", "Test", "3D");
-        Directory.CreateDirectory(Path.GetDirectoryName(worker));
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LANDARA.GPU.3D.exe"), worker, true);
+        File.Copy(worker + ".exe", worker, true);
         var container = CreateContainer();
         // DXGI finds no card here: the list gets the detector's own placeholder card.
         container.GetInstance<IItemsProvider>().GetGpus().Add(new GraphicCardInfo { Name = "Card 0" });
