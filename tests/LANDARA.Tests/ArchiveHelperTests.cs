@@ -38,6 +38,7 @@ public class ArchiveHelperTests
     [Fact]
     public void InstallPrerequisites_ExtractsEveryWorkerWhereItsModelStartsIt()
     {
+        var _ = ProgramHome.Directory_;
         // Program.Main's own step, private to the program's start class.
         var install = typeof(CommandLineHandler).Assembly.GetType("Program").GetMethod("InstallPrerequisites", BindingFlags.NonPublic | BindingFlags.Static);
         var tasks = (List<Task>)install.Invoke(null, null);
