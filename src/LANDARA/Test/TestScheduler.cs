@@ -436,7 +436,7 @@ namespace LANDARA.Test
 
         public void Clear()
         {
-            if (_status < TestStatus.Finished)
+            if (_status < TestStatus.Starting)
             {
                 Cancel();
                 _schedule.Clear();

@@ -62,7 +62,7 @@ public class ClassicProgramTests
     }
 
     [Fact]
-    public void CpuTest_RunsItsWorkerThenIdlesAtTheEndAndFinishes()
+    public void CpuTest_RunsItsWorkerThenIdlesAtTheEndFinishesAndStartsAgain()
     {
         TestScheduler.Instance.Schedule.TestTime = TimeSpan.FromSeconds(8);
         TestScheduler.Instance.Schedule.SecondIdlePeriod = TimeSpan.FromSeconds(3);
@@ -75,6 +75,15 @@ public class ClassicProgramTests
         Assert.Contains(_changes, e => e.NewStatus == TestStatus.Running);
         Assert.Contains(_changes, e => e.NewStatus == TestStatus.SecondIdle);
         Assert.Equal(TestProcessStatus.Stopped, test.UpdateStatus());
+
+        TestScheduler.Instance.Clear();
+        TestScheduler.Instance.Schedule.TestTime = TimeSpan.FromSeconds(8);
+        CPUOCCT again = new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 2, Prio = 3 });
+        TestScheduler.Instance.Start(again);
+
+        Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
+        Assert.Equal(TestProcessStatus.Running, again.UpdateStatus());
+        again.Stop();
     }
 
     [Fact]
