@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -13,7 +14,7 @@ public sealed class ScheduleTestViewModel : NotifyPropertyChangedBase, ISchedule
     /// The cap applied to the test duration when starting; an infinite period is turned into a
     /// fixed one hour.
     /// </summary>
-    private readonly TimeSpan _gpuUnrealTestMaxTime = new TimeSpan(1, 0, 0);
+    private static readonly TimeSpan _gpuUnrealTestMaxTime = new TimeSpan(1, 0, 0);
     private readonly SettingsProvider _externalParametersParser;
     private readonly IStateStore _updateManager;
     private readonly ILocalizer _localizationProvider;
@@ -97,25 +98,34 @@ public sealed class ScheduleTestViewModel : NotifyPropertyChangedBase, ISchedule
 
     private async void StartTestHandler(object obj)
     {
-        // When HasState is true, the current period is capped at one hour before anything else
-        // runs, and after that the schedule is started as well.
-        if (_updateManager.HasState())
-        {
-            if (SchedulePeriodUserControlViewModel.Period.IsInfinite)
-            {
-                SchedulePeriodUserControlViewModel.Period.IsInfinite = false;
-                // A fresh TimeSpan is built from the ticks, so the period gets its own value of
-                // one hour.
-                SchedulePeriodUserControlViewModel.Period.Duration = new TimeSpan(_gpuUnrealTestMaxTime.Ticks);
-            }
-            else if (SchedulePeriodUserControlViewModel.Period.Duration > _gpuUnrealTestMaxTime)
-            {
-                SchedulePeriodUserControlViewModel.Period.Duration = new TimeSpan(_gpuUnrealTestMaxTime.Ticks);
-            }
-            await _dialogHostController.StartAllTestsAsync();
-        }
-
+        await ApplyLicenceHandlingAsync(_updateManager, _dialogHostController, new[] { SchedulePeriodUserControlViewModel.Period });
         await OnStartTestHandler();
+    }
+
+    /// <summary>
+    /// When HasState is true, each given period is capped at one hour and the dialog is shown,
+    /// before the caller starts its schedule.
+    /// </summary>
+    internal static async Task ApplyLicenceHandlingAsync(IStateStore updateManager, IDialogHostController dialogHostController, IEnumerable<ITestSchedulePeriod> periods)
+    {
+        if (updateManager.HasState())
+        {
+            foreach (var period in periods)
+            {
+                if (period.IsInfinite)
+                {
+                    period.IsInfinite = false;
+                    // A fresh TimeSpan is built from the ticks, so the period gets its own value of
+                    // one hour.
+                    period.Duration = new TimeSpan(_gpuUnrealTestMaxTime.Ticks);
+                }
+                else if (period.Duration > _gpuUnrealTestMaxTime)
+                {
+                    period.Duration = new TimeSpan(_gpuUnrealTestMaxTime.Ticks);
+                }
+            }
+            await dialogHostController.StartAllTestsAsync();
+        }
     }
 
     private void SchedulePeriodUserControlViewModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)

@@ -33,6 +33,8 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
     private readonly ILocalizer resourceService;
     private readonly IScheduleExecutor scheduleExecutor;
     private readonly IScheduleDtoMapper scheduleDtoMapper;
+    private readonly IStateStore stateStore;
+    private readonly IDialogHostController dialogHostController;
     private readonly SaveFileDialog saveFileDialog;
     private readonly OpenFileDialog openFileDialog;
     private IPeriodButtonViewModel selectedSchedulePeriodButtonViewModel;
@@ -63,6 +65,12 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
     /// <param name="scheduleDtoMapper">
     /// The schedule DTO mapper.
     /// </param>
+    /// <param name="stateStore">
+    /// The licence state.
+    /// </param>
+    /// <param name="dialogHostController">
+    /// The dialog host controller.
+    /// </param>
     public ScheduleViewModel(
         ISchedulePeriodViewModel schedulePeriodUserControlViewModel,
         SettingsProvider settingsProvider,
@@ -70,7 +78,9 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         ILocalizer resourceService,
         IScheduleExecutor scheduleExecutor,
         ModelFactory modelFactory,
-        IScheduleDtoMapper scheduleDtoMapper)
+        IScheduleDtoMapper scheduleDtoMapper,
+        IStateStore stateStore,
+        IDialogHostController dialogHostController)
     {
         // Buttons are kept in the same order as the schedule's periods, one button per period; the
         // update and reorder code depends on that match.
@@ -83,6 +93,8 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         this.resourceService = resourceService;
         this.scheduleExecutor = scheduleExecutor;
         this.scheduleDtoMapper = scheduleDtoMapper;
+        this.stateStore = stateStore;
+        this.dialogHostController = dialogHostController;
 
         // An empty property name tells bindings that every property changed, so localized texts
         // such as the card title are read again when the language changes.
@@ -462,6 +474,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
 
     private async Task StartTest(bool overrideSounds)
     {
+        await ScheduleTestViewModel.ApplyLicenceHandlingAsync(this.stateStore, this.dialogHostController, this.Schedule.Periods);
         // Settings are saved before the run starts, so the executor works with the current
         // settings.
         this.settingsProvider.Save();
