@@ -87,6 +87,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         this.schedulePeriodButtonUserControlViewModels = new ObservableCollection<IPeriodButtonViewModel>();
 
         this.schedule = modelFactory.CreateSchedule(LandaraScheduleType.Custom);
+        this.schedule.Periods.CollectionChanged += this.OnPeriodsChanged;
         this.SchedulePeriodUserControlViewModel = schedulePeriodUserControlViewModel;
         this.settingsProvider = settingsProvider;
         this.commandLineOptions = commandLineOptions;
