@@ -168,7 +168,7 @@ public sealed class MainViewModel : NotifyPropertyChangedBase, IMainScreen, Area
         PropertyChangedEventArgs e
     )
     {
-        if (e.PropertyName == "StartCommand")
+        if (e.PropertyName == StringResolver.ResolveString(-406622506))
         {
             ShowProgress = true;
         }
@@ -179,7 +179,7 @@ public sealed class MainViewModel : NotifyPropertyChangedBase, IMainScreen, Area
         PropertyChangedEventArgs e
     )
     {
-        if (e.PropertyName == "TestStopped")
+        if (e.PropertyName == StringResolver.ResolveString(-406622490))
         {
             ShowProgress = false;
         }

@@ -150,5 +150,6 @@ public sealed class ScheduleTestViewModel : NotifyPropertyChangedBase, ISchedule
         _externalParametersParser.Save();
         RaisePropertyChanged2(nameof(CanStartTest));
         await _scheduleManager.StartScheduleAsync(Schedule, false);
+        RaisePropertyChanged2(StringResolver.ResolveString(-406622506));
     }
 }

@@ -481,6 +481,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         this.settingsProvider.Save();
         await this.scheduleExecutor.StartScheduleAsync(this.Schedule, overrideSounds);
         this.RaisePropertyChanged2(nameof(this.IsMonitoringEnabled));
+        this.RaisePropertyChanged2(StringResolver.ResolveString(-406622506));
     }
 
     public void ResetSchedule()
