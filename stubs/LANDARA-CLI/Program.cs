@@ -10,7 +10,7 @@ using System.Threading;
 internal static class Program
 {
     private const int KernelLength = 200000;
-    private const int BufferMiB = 8;
+    private static readonly ulong[] DataSetMiB = { 1, 8, 64 };
 
     private static unsafe int Main(string[] args)
     {
@@ -19,19 +19,26 @@ internal static class Program
             string.Format(StringResolver.ResolveString(-406599024), index),
             string.Format(StringResolver.ResolveString(-406598998), index)))
         {
-            channel.ReadRequest(out _);
-            var threadCount = Math.Min(Environment.ProcessorCount, 2048);
+            channel.ReadRequest(out var options);
+            var threadCount = (int)Math.Min(Math.Max(options.Value2, 1), 2048);
+            var bufferMiB = DataSetMiB[Math.Min(options.Value4, 2)];
+            var extreme = options.Value1 == 1;
             var errors = new long[threadCount];
             var references = new double[threadCount];
             long iterations = 0;
             Work.StartThreads(threadCount, thread =>
             {
-                var buffer = new double[BufferMiB * 131072];
+                var buffer = new double[bufferMiB * 131072];
                 references[thread] = Work.Kernel(thread, KernelLength);
-                for (var i = 0; ; i = (i + 1) % buffer.Length)
+                while (true)
                 {
-                    buffer[i] = Work.Kernel(thread, KernelLength);
-                    if (buffer[i] != references[thread])
+                    var value = Work.Kernel(thread, KernelLength);
+                    for (var i = 0; i < buffer.Length; i++)
+                    {
+                        buffer[i] = value;
+                    }
+
+                    if (value != references[thread] || extreme && Array.Exists(buffer, v => v != value))
                     {
                         Interlocked.Increment(ref errors[thread]);
                     }
@@ -43,7 +50,7 @@ internal static class Program
             var response = new MemoryBenchmarkBuffer();
             while (!channel.WaitForStop(1000))
             {
-                response.FirstValue = (ulong)(threadCount * BufferMiB);
+                response.FirstValue = (ulong)threadCount * bufferMiB;
                 response.SecondValue++;
                 response.ThirdValue = (ulong)Interlocked.Read(ref iterations);
                 var perThread = &response.LargeBlockField.Data;
