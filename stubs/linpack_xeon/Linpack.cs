@@ -1,6 +1,7 @@
 // Stand-in for the Linpack workers (bin\Linpack\32\linpack_xeon32.exe and bin\Linpack\64\linpack_xeon64.exe,
 // both copies of this program). It reads the input file the host writes (its 4th line is the problem size n),
-// says whether the matrix fits in free memory, then solves the same n x n system (Gaussian elimination with
+// says whether the matrix fits in free memory (if not, it waits on its input, as the worker does, until the host
+// stops it), then solves the same n x n system (Gaussian elimination with
 // partial pivoting, n at most 1000 to keep the work small) again and again, for at least a second per run, and
 // prints one result line per run,
 // ending with the normalised residual. The same system gives the same residual every run; a changed one is
@@ -22,6 +23,7 @@ static class Linpack
         if (bytes > FreeBytes())
         {
             Console.WriteLine("Not enough memory: only 1 runs is allowed for size " + size);
+            Console.ReadLine();
             return 1;
         }
         Console.WriteLine("Maximum memory requested that can be used = " + bytes + ", at the size = " + size);

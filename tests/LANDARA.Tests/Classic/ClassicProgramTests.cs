@@ -92,15 +92,18 @@ public class ClassicProgramTests
     }
 
     [Fact]
-    public void Linpack_AChangedResidualEndsTheTestOnError()
+    public void Linpack_AskedForMoreMemoryThanThereIsRetriesAt90PercentAndAChangedResidualEndsTheTestOnError()
     {
         Environment.SetEnvironmentVariable("LINPACK_FAULT_AFTER", "3");
         try
         {
+            double asked = SysInfoWrapper.Instance.TotalMemAvailable * 1.1;
+            CPULinPackConfig config = new CPULinPackConfig { use64Bits = true, Memory = asked };
             TestScheduler.Instance.Schedule.IsInfinite = true;
-            TestScheduler.Instance.Start(new CPULinPack(new CPULinPackConfig { use64Bits = true, Memory = 4 }));
+            TestScheduler.Instance.Start(new CPULinPack(config));
 
             Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
+            Assert.InRange(config.Memory, 1, asked * 0.9);
             Assert.Equal(TestStatus.ErrorDetected, RunUntil(s => s != TestStatus.Running, 20));
         }
         finally
