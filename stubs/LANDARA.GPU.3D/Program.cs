@@ -25,7 +25,7 @@ internal static class Program
             while (!channel.WaitForStop(0))
             {
                 var frame = Stopwatch.StartNew();
-                if (Work.RenderFrame(256, iterations) != reference && settings.Counter5 == 1)
+                if (Work.RenderFrame(256, iterations) + (Work.Faulty(response.Word4 + 1) ? 1 : 0) != reference && settings.Counter5 == 1)
                 {
                     response.Word3++;
                 }

@@ -30,6 +30,11 @@ internal static class Program
                         buffer[i] = seed ^ (ulong)i;
                     }
 
+                    if (Work.Faulty(pass))
+                    {
+                        buffer[0] ^= 1;
+                    }
+
                     for (long i = 0; i < buffer.LongLength; i++)
                     {
                         if (buffer[i] != (seed ^ (ulong)i))

@@ -50,6 +50,11 @@ internal static class Program
                     }
                 }
 
+                if (Work.Faulty(cycle) && chunks.Count > 0)
+                {
+                    chunks[0][0] ^= 1;
+                }
+
                 foreach (var chunk in chunks)
                 {
                     for (var i = 0; i < chunk.Length; i++)

@@ -106,6 +106,15 @@ public sealed unsafe class WorkerChannel<TRequest, TResponse> : IDisposable
 public static class Work
 {
     /// <summary>
+    /// The environment variable WORKER_FAULT_AFTER=k has a stand-in spoil one value of its own work from pass k on,
+    /// so that its check finds an error (as LINPACK_FAULT_AFTER does for the Linpack stand-in); unset, never.
+    /// </summary>
+    public static bool Faulty(ulong pass)
+    {
+        return ulong.TryParse(Environment.GetEnvironmentVariable("WORKER_FAULT_AFTER"), out var after) && after > 0 && pass >= after;
+    }
+
+    /// <summary>
     /// A fixed floating-point workload: a value that the same input always gives, so a different value is a
     /// computation error.
     /// </summary>

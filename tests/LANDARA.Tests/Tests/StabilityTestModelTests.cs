@@ -37,20 +37,26 @@ public class StabilityTestModelTests
 
     /// <summary>
     /// Runs the worker that the model started where the model can reach it: named maps cross no process under Mono,
-    /// so the same exe runs again in a domain of the test process. The returned action waits for it to end once the
+    /// so the same exe runs again in a domain of the test process, and spoils a value of its work on every pass
+    /// (WORKER_FAULT_AFTER), so that it reports errors too. The returned action waits for it to end once the
     /// model has stopped it, and unloads the domain with the worker's threads.
     /// </summary>
     private static Action RunWorker(string exe, params string[] args)
     {
+        Environment.SetEnvironmentVariable("WORKER_FAULT_AFTER", "1");
         var domain = AppDomain.CreateDomain(Path.GetFileName(exe));
         var worker = new Thread(() => domain.ExecuteAssembly(exe, args));
         worker.Start();
         return () =>
         {
             Assert.True(worker.Join(10000), exe + " did not stop");
+            Environment.SetEnvironmentVariable("WORKER_FAULT_AFTER", null);
             AppDomain.Unload(domain);
         };
     }
+
+    private static int ErrorsLogged(List<TestLogEventArgs> lines) =>
+        lines.Where(l => l.Type == TestLogLineType.Error).Sum(l => Convert.ToInt32(l.GetArguments()[0]));
 
     private static List<TestLogEventArgs> Log(ITest test)
     {
@@ -61,14 +67,14 @@ public class StabilityTestModelTests
 
     private static void WaitFor(Func<bool> condition)
     {
-        for (var i = 0; i < 100 && !condition(); i++)
+        for (var i = 0; i < 200 && !condition(); i++)
         {
             Thread.Sleep(100);
         }
     }
 
     [Fact]
-    public void Memory_counts_the_cycles_its_worker_reports_and_stops_it()
+    public void Memory_counts_the_errors_and_cycles_its_worker_reports_and_stops_it()
     {
         GarteVio.Models.Tests.Memory.Memory.CopyAndInstallPrerequisites().Wait();
         ITest test = GetTest<GarteVio.Models.Tests.Memory.Memory>(CreateContainer(), 2);
@@ -82,21 +88,22 @@ public class StabilityTestModelTests
         var result = (MemoryTestResult)test.Prepare(config);
         test.Start(false);
         var worker = RunWorker(Path.Combine(Path.GetTempPath(), AppHelper.Instance.AppId, "memtest", "LandaraMem.exe"));
-        WaitFor(() => result.Cycle >= 2 && result.Hash != null);
+        WaitFor(() => result.Errors > 0 && result.Hash != null);
         var running = result.Status;
         test.Stop().Wait();
         worker();
 
         Assert.Equal(TestStatus.Running, running);
-        Assert.Equal(new[] { 0, 1024 }, new[] { result.Errors, result.Memory });
-        Assert.True(result.Cycle >= 2);
+        Assert.Equal(1024, result.Memory);
+        Assert.True(result.Cycle >= 1 && result.Errors > 0);
+        Assert.Equal(result.Errors, ErrorsLogged(lines));
         Assert.Equal(64, result.Hash.Length);
         Assert.Equal(TestStatus.Stopped, result.Status);
-        Assert.Equal(TestLogLineType.Info, Assert.Single(lines).Type);
+        Assert.Equal(TestLogLineType.Info, lines.Last().Type);
     }
 
     [Fact]
-    public void Vram_counts_the_cycles_its_worker_reports_and_stops_it()
+    public void Vram_logs_the_errors_its_worker_reports_and_counts_them_in_the_result()
     {
         GarteVio.Models.Tests.Vram.Vram.CopyAndInstallPrerequisites().Wait();
         // Windows starts the extracted worker under the name without its ".exe"; Mono doesn't look for it.
@@ -111,18 +118,19 @@ public class StabilityTestModelTests
         var result = (VramTestResult)test.Prepare(new TestProfile { TestType = TestType.Vram }.CreateTestConfig());
         test.Start(false);
         var stopped = RunWorker(worker);
-        WaitFor(() => result.Cycle >= 2);
+        WaitFor(() => result.Errors > 0);
         test.Stop().Wait();
         stopped();
 
-        Assert.Equal(new[] { 0, 1024 }, new[] { result.Errors, result.Memory });
-        Assert.True(result.Cycle >= 2);
+        Assert.Equal(1024, result.Memory);
+        Assert.True(result.Cycle >= 1 && result.Errors > 0);
+        Assert.Equal(result.Errors, ErrorsLogged(lines));
+        Assert.All(lines.Where(l => l.Type == TestLogLineType.Error), l => Assert.Equal(Strings.LogFormat_ErrorFound, l.GetDetails()));
         Assert.Equal(TestStatus.Stopped, result.Status);
-        Assert.Equal(TestLogLineType.Info, Assert.Single(lines).Type);
     }
 
     [Fact]
-    public void Gpu3d_runs_its_worker_on_the_card_and_stops_it()
+    public void Gpu3d_logs_the_card_errors_its_worker_reports_and_counts_them_in_the_result()
     {
         // The worker where the model starts it: its archive has a hidden name, and Mono adds no ".exe".
         var worker = Path.Combine(Path.GetTempPath(), "LANDARA", "Test", "3D");
@@ -137,15 +145,14 @@ public class StabilityTestModelTests
         var result = (Gpu3dTestResult)test.Prepare(new TestProfile { TestType = TestType.Gpu3D }.CreateTestConfig());
         test.Start(false);
         var stopped = RunWorker(worker, "0");
-        Thread.Sleep(2000);
-        var running = result.Status;
+        WaitFor(() => result.Errors > 0);
         test.Stop().Wait();
         stopped();
 
-        Assert.Equal(TestStatus.Running, running);
-        Assert.Equal(0, result.Errors);
+        Assert.True(result.Errors > 0);
+        Assert.Equal(result.Errors, ErrorsLogged(lines));
+        Assert.All(lines.Where(l => l.Type == TestLogLineType.Error), l => Assert.Equal(new object[] { 0, "Card 0" }, l.GetArguments().Skip(1)));
         Assert.Equal(TestStatus.Stopped, result.Status);
-        Assert.DoesNotContain(lines, l => l.Type == TestLogLineType.Error);
     }
 
     [Fact]
