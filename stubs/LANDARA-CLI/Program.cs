@@ -2,8 +2,11 @@
 // (%TEMP%\LANDARA\Results\LANDARA-CLI.exe "*FORCED*_AS_SOLRONOR"). It talks through ThreadCountGraphViewModel's
 // channel, index 0, named by the same format call as the host: request LandaraRunOptions, response
 // MemoryBenchmarkBuffer (FirstValue MiB in use, SecondValue cycle, ThirdValue iterations, LargeBlockField the error
-// count of each thread, FifthValue the hash length, SmallBlockField the hash). Busy threads repeat a fixed workload
-// and count each result that differs from their first as an error. It runs until the host sets the channel event.
+// count of each thread, FifthValue the hash length, SmallBlockField the hash). It reads the request as
+// CpuLandara.BuildArgs writes it: Value2 busy threads, each over a data set of Value4's size (Small, Medium, Large =
+// 1, 8, 64 MiB), repeat a fixed workload, spread each result over their data set and count a result that differs
+// from their first as an error; in Extreme mode (Value1 = 1) they also read their data set back and count a changed
+// value as an error. It runs until the host sets the channel event.
 using System;
 using System.Threading;
 
