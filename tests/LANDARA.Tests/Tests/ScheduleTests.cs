@@ -11,30 +11,13 @@ using Xunit;
 
 public class ScheduleTests
 {
-    /// <summary>
-    /// StabilityCertificateMapper's two mappings: its file (HardwareProfile.cs) is not in the build yet.
-    /// </summary>
-    private sealed class CertificateMapper : IScheduleMapper
-    {
-        public CertificateInfo ToDto(StabilityCertificateInfo certificate)
-        {
-            var dto = new CertificateInfo();
-            dto.SetCertificateType(certificate.StabilityCertificateType);
-            dto.SetCertificateLevel(certificate.StabilityCertificateLevel);
-            return dto;
-        }
-
-        public StabilityCertificateInfo ToModel(CertificateInfo certificate) =>
-            new StabilityCertificateInfo { StabilityCertificateType = certificate.GetCertificateType(), StabilityCertificateLevel = certificate.GetCertificateLevel() };
-    }
-
     private static ScheduleMapper CreateMapper()
     {
         var container = new Container();
         var modelFactory = new ObjectFactory(container);
         container.Register<ISchedule>(() => new ScheduleConfigViewModel(modelFactory, null, null), Lifestyle.Transient);
         container.Register<ITestSchedulePeriod, TestProfile>(Lifestyle.Transient);
-        return new ScheduleMapper(null, modelFactory, null, null, null, new CertificateMapper());
+        return new ScheduleMapper(null, modelFactory, null, null, null, new StabilityCertificateMapper());
     }
 
     private static ISchedule SaveAndLoad(ScheduleMapper mapper, ISchedule schedule, string file)
