@@ -5,27 +5,14 @@ using System.Text;
 using System.Xml;
 using GarteVio.Models.SysInfo;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;
-using SimpleInjector;
 using Xunit;
 
 public class MonitoringTests
 {
-    private static ISensorSource CreateSource(IDialogService device)
-    {
-        var container = new SimpleInjector.Container();
-        container.RegisterInstance(device);
-        container.RegisterInstance<SettingsProvider>(new SysInfoTests.TestSettings());
-        container.RegisterInstance<ILocalizer>(new SysInfoTests.TestLocalizer());
-        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
-        container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
-        container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
-        return container.GetInstance<ISensorSource>();
-    }
-
     [Fact]
     public void Sensors_are_read_through_the_source_from_the_sensor_library()
     {
-        var source = CreateSource(new NativeLibraryBinding());
+        var source = StabilityTestModelTests.CreateContainer().GetInstance<ISensorSource>();
         var total = source.GetSensors().Single(sensor => sensor.Name == "Total CPU Usage");
         var cores = source.GetSensors().Where(sensor => sensor.ReadingLocation == ReadingLocationEnum.CoreThread && sensor.SensorClass == SensorClass.Usage);
 
@@ -41,7 +28,7 @@ public class MonitoringTests
     [Fact]
     public void The_hardware_tree_is_parsed_into_components()
     {
-        var source = CreateSource(new NativeLibraryBinding());
+        var source = StabilityTestModelTests.CreateContainer().GetInstance<ISensorSource>();
         var computer = source.GetHardwareInfo().FindByName("computerinformation").Single();
         var cores = computer.GetSections().Single(section => section.Name == "CPU Core / Thread");
 
@@ -54,10 +41,10 @@ public class MonitoringTests
     public void A_temperature_above_the_limit_raises_an_alert_on_each_refresh()
     {
         var device = new TestDevice(70);
-        var source = CreateSource(device);
-        var settings = new SysInfoTests.TestSettings();
-        var options = new CommandLineHandler(null);
-        var monitor = new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
+        var container = StabilityTestModelTests.CreateContainer();
+        container.Options.AllowOverridingRegistrations = true;
+        container.RegisterInstance<IDialogService>(device);
+        var monitor = container.GetInstance<ISensorMonitor>();
         var alerts = new List<SensorInfo>();
         monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
         monitor.Sensors.Single().IsEnabled = true;
@@ -93,12 +80,7 @@ public class MonitoringTests
     [Fact]
     public void A_saved_snapshot_gives_the_last_status_its_recorded_series()
     {
-        var container = new SimpleInjector.Container();
-        container.RegisterInstance<ILocalizer>(new SysInfoTests.TestLocalizer());
-        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
-        container.Register<IDeviceSeries, SensorChartItem>(Lifestyle.Transient);
-        container.Register<IDeviceSeriesStore, ItemsContainer>(Lifestyle.Transient);
-        var factory = container.GetInstance<ModelFactory>();
+        var factory = StabilityTestModelTests.CreateContainer().GetInstance<ModelFactory>();
         var series = factory.CreateDialogViewModel();
         series.Name = "Total CPU Usage";
         series.OxyRealTimePoints = new List<OxyPlot.DataPoint> { new OxyPlot.DataPoint(0, 40), new OxyPlot.DataPoint(1, 70), new OxyPlot.DataPoint(2, 55) };

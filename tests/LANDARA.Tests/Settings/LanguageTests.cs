@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using GarteVio.Data.Benchmark.MemoryBenchmark;
 using GarteVio.Data.Tests;
-using SimpleInjector;
 using Xunit;
 
 public class LanguageTests : IDisposable
@@ -17,14 +16,17 @@ public class LanguageTests : IDisposable
 
     public void Dispose() => File.Delete(Deutsch);
 
+    private static ILocalizer CreateLocalizer(string language)
+    {
+        var container = StabilityTestModelTests.CreateContainer();
+        container.GetInstance<SettingsProvider>().GetSettings().Language = language;
+        return container.GetInstance<ILocalizer>();
+    }
+
     [Fact]
     public void The_shipped_default_pack_translates_labels_hidden_keys_and_the_memory_benchmark_result()
     {
-        var container = new Container();
-        container.RegisterInstance<SettingsProvider>(new HeldSettings());
-        container.Register<ILocalizer, LanguageManager>(Lifestyle.Singleton);
-        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
-        container.Register<FormattedLogLine, LogLine>(Lifestyle.Transient);
+        var container = StabilityTestModelTests.CreateContainer();
         var localizer = container.GetInstance<ILocalizer>();
 
         Assert.Equal(new[] { "*", Strings.DefaultLanguage }, localizer.Languages);
@@ -39,9 +41,7 @@ public class LanguageTests : IDisposable
     public void Language_Switched_LabelsFollow()
     {
         WriteDeutsch();
-        var settings = new HeldSettings();
-        settings.GetSettings().Language = Strings.DefaultLanguage;
-        var localizer = new LanguageManager(settings);
+        var localizer = CreateLocalizer(Strings.DefaultLanguage);
         var changes = 0;
         localizer.PropertyChanged += (s, e) => changes++;
 
@@ -57,9 +57,7 @@ public class LanguageTests : IDisposable
     public void Languages_ListAutomaticFirst_AndFallBackToTheDefaultPack()
     {
         WriteDeutsch();
-        var settings = new HeldSettings();
-        settings.GetSettings().Language = "Deutsch";
-        var localizer = new LanguageManager(settings);
+        var localizer = CreateLocalizer("Deutsch");
 
         Assert.Equal(new[] { "*", Strings.DefaultLanguage, "Deutsch" }, localizer.Languages);
         Assert.Equal("Enabled", localizer["TranslatorKeyEnabled"]);

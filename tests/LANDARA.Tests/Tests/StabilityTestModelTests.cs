@@ -19,7 +19,7 @@ public class StabilityTestModelTests
     /// The program's own registrations, with the settings file given by --config; a file that holds no settings is
     /// the one load that skips the validation, which needs WPF.
     /// </summary>
-    private static Container CreateContainer()
+    internal static Container CreateContainer()
     {
         Assert.NotNull(ProgramHome.Directory_);
         var settings = Path.GetTempFileName();
