@@ -24,31 +24,23 @@ public class BenchmarkTests
         "<Memory><SECTION><SHORTNAME>-406594139</SHORTNAME>{3}</SECTION><SECTIONS><Module><SECTION><SHORTNAME>GPU</SHORTNAME>{4}</SECTION></Module></SECTIONS></Memory>" +
         "<Analysis><SECTIONS><Adapter>Radeon 7<SECTION><SHORTNAME>BIOS System Slot</SHORTNAME>{5}</SECTION></Adapter></SECTIONS></Analysis></SECTIONS></Root></HwInfo>";
 
-    private static IRepositoryFactory CreateRepositories(string tree)
-    {
-        var container = SysInfoTests.CreateContainer(new SysInfoTests.TestDevice(tree));
-        container.Register<IHwInfoDescriptor, HardwareComponentViewModel>(Lifestyle.Transient);
-        container.Register<IComponentProvider, DeviceItemsViewModel>(Lifestyle.Singleton);
-        container.Register<ISettingsRepository, HardwareInfoViewModel>(Lifestyle.Singleton);
-        container.Register<IItemsProvider, GpuAdapterDetector>(Lifestyle.Singleton);
-        container.Register<IRepositoryFactory, HardwareIdentityManager>(Lifestyle.Singleton);
-        return container.GetInstance<IRepositoryFactory>();
-    }
+    private static Container CreateContainer(params string[] sections) =>
+        SysInfoTests.CreateContainer(new SysInfoTests.TestDevice(string.Format(Tree, sections)));
 
     private static string P(string entry, string description) => SysInfoTests.Property(entry, description);
 
     [Fact]
     public void The_uploaded_system_information_is_read_from_the_hardware_tree_with_the_memory_timings_in_their_fields()
     {
-        var repositories = CreateRepositories(string.Format(Tree,
-            "",
+        var container = CreateContainer("",
             "<PROPERTY><ENTRY>Model</ENTRY><DESCRIPTION>X570 Board</DESCRIPTION><TYPE>Name</TYPE></PROPERTY>",
             P("Version", "F36") + P("Date", "2023-05-01"),
             P("-406594303", "16-18-18-38") + P("-406594249", "4") + P("-406593591", "7") + P("-406593746", "2T") + P("-406593731", "2"),
             P("No", "1") + P("Type", "DDR4 SDRAM") + P("Size", "16 GBytes") + P("PartCode", "F4-3600"),
-            P("System Slot Name", "PCIEX16")));
+            P("System Slot Name", "PCIEX16"));
+        var repositories = container.GetInstance<IRepositoryFactory>();
 
-        var sysInfo = new SysInfoMapper(repositories).GetSysInfo();
+        var sysInfo = container.GetInstance<ISysInfoDtoMapper>().GetSysInfo();
 
         Assert.Equal(repositories.GetSessionId(), sysInfo.SystemGuid);
         Assert.Equal(12, sysInfo.CpuInfos.LogicalCoreCount);
@@ -68,11 +60,10 @@ public class BenchmarkTests
     [Fact]
     public void A_memory_benchmark_hands_its_request_to_the_worker_follows_its_signals_and_takes_an_end_without_a_score_as_a_crash()
     {
-        var repositories = CreateRepositories(string.Format(Tree, "", "", "", "", "", ""));
-        var context = new Ticker();
-        var channel = new CounterDeltaReporter(context);
-        new GarteVio.Models.Tests.Memory.Memory(repositories, channel, context);
-        var benchmark = new MemoryBenchmark(context, repositories, new SysInfoTests.TestLocalizer(), channel);
+        var container = StabilityTestModelTests.CreateContainer();
+        var repositories = container.GetInstance<IRepositoryFactory>();
+        StabilityTestModelTests.GetTest<GarteVio.Models.Tests.Memory.Memory>(container, 2);
+        var benchmark = StabilityTestModelTests.GetTest<MemoryBenchmark>(container, 9);
         var phases = new SemaphoreSlim(0);
         var lines = new List<TestLogEventArgs>();
         benchmark.OnBenchStarted += (sender, e) => phases.Release();
@@ -96,11 +87,7 @@ public class BenchmarkTests
             Assert.True(phases.Wait(5000));
         }
 
-        for (var i = 0; i < 100 && result.Status == TestStatus.Running; i++)
-        {
-            Thread.Sleep(100);
-            context.Tick();
-        }
+        StabilityTestModelTests.WaitFor(() => result.Status != TestStatus.Running);
 
         Assert.Equal(TestStatus.Crashed, result.Status);
         Assert.Equal(0, result.Score);
@@ -110,8 +97,7 @@ public class BenchmarkTests
     [Fact]
     public void A_licensed_upload_answer_gives_its_slot_the_ranks_and_bars_and_a_failure_marks_only_the_waiting_slots()
     {
-        var repositories = CreateRepositories(string.Format(Tree, "", "", "", "", "", ""));
-        var scores = new BenchmarkScoresViewModel(repositories, new BenchmarkMapper());
+        var scores = StabilityTestModelTests.CreateContainer().GetInstance<IBenchmarkUploadViewModel>();
         var write = scores.MemoryBenchmarkScores.Single(s => s.BenchType == MemoryBenchmarkType.Write);
         var read = scores.MemoryBenchmarkScores.Single(s => s.BenchType == MemoryBenchmarkType.Read);
 
@@ -144,20 +130,5 @@ public class BenchmarkTests
         Assert.Equal(ScheduleUploadStatus.Error, read.UploadStatus);
         Assert.Equal("offline", read.ErrorMessage);
         Assert.Equal(ScheduleUploadStatus.SuccessWithLicense, write.UploadStatus);
-    }
-
-    private sealed class Ticker : CollectorContext
-    {
-        public event EventHandler<EmptyEventArgs2> SensorsRefreshed;
-        public event EventHandler<EmptyEventArgs> ReadingsRefreshed;
-        public event EventHandler<EmptyEventArgs3> MonitoringTick;
-        public event EventHandler<EventArgs> Paused;
-        public event EventHandler<ShutdownEventArgs> GraphTick;
-        public bool GetIsRunning() => true;
-        public void SetIsRunning(bool isRunning) { }
-        public void ResetRun() { }
-        public void CompleteRun() { }
-        public void CancelRun() { }
-        public void Tick() => SensorsRefreshed?.Invoke(this, null);
     }
 }

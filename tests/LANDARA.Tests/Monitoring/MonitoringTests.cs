@@ -41,10 +41,7 @@ public class MonitoringTests
     public void A_temperature_above_the_limit_raises_an_alert_on_each_refresh()
     {
         var device = new TestDevice(70);
-        var container = StabilityTestModelTests.CreateContainer();
-        container.Options.AllowOverridingRegistrations = true;
-        container.RegisterInstance<IDialogService>(device);
-        var monitor = container.GetInstance<ISensorMonitor>();
+        var monitor = SysInfoTests.CreateContainer(device).GetInstance<ISensorMonitor>();
         var alerts = new List<SensorInfo>();
         monitor.AttachSensorObserver((sender, info) => alerts.Add(info));
         monitor.Sensors.Single().IsEnabled = true;

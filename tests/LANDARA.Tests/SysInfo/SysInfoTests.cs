@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using GarteVio.Models.SysInfo.HwInfo.Sdk;
@@ -9,33 +7,21 @@ using Xunit;
 
 public class SysInfoTests
 {
-    internal static SimpleInjector.Container CreateContainer(IDialogService device)
+    /// <summary>
+    /// The program's own registrations with the sensor library's device in place of the native one.
+    /// </summary>
+    internal static Container CreateContainer(IDialogService device)
     {
-        var settings = new TestSettings();
-        var container = new SimpleInjector.Container();
+        var container = StabilityTestModelTests.CreateContainer();
+        container.Options.AllowOverridingRegistrations = true;
         container.RegisterInstance(device);
-        container.RegisterInstance<SettingsProvider>(settings);
-        container.RegisterInstance<ILocalizer>(new TestLocalizer());
-        container.Register<ModelFactory, ObjectFactory>(Lifestyle.Singleton);
-        container.Register<ISensor, SensorViewModel>(Lifestyle.Transient);
-        container.Register<ISensorSource, SensorSource>(Lifestyle.Singleton);
-        container.Register<ISensorMonitor>(() =>
-        {
-            var source = container.GetInstance<ISensorSource>();
-            var options = new CommandLineHandler(null);
-            return new SensorMonitor2(source, null, null, settings, new SensorCatalog(options), options);
-        }, Lifestyle.Singleton);
-        container.Register<ICpuInfo, CpuInfoViewModel2>(Lifestyle.Transient);
-        container.Register<ISystemInfoProvider, SensorGroup>(Lifestyle.Singleton);
-        container.Register<IMemoryModuleInfo, HwComponentViewModel>(Lifestyle.Transient);
-        container.Register<IBenchmarkCounters, SystemInfoViewModel>(Lifestyle.Singleton);
         return container;
     }
 
     [Fact]
     public void The_cpu_counts_and_instruction_sets_are_read_from_the_sensor_library_hardware_tree()
     {
-        var provider = CreateContainer(new NativeLibraryBinding()).GetInstance<ISystemInfoProvider>();
+        var provider = StabilityTestModelTests.CreateContainer().GetInstance<ISystemInfoProvider>();
         var flags = File.ReadLines("/proc/cpuinfo").First(line => line.StartsWith("flags")).Split(' ');
 
         Assert.Equal(Environment.ProcessorCount, provider.GetThreadCount());
@@ -97,25 +83,5 @@ public class SysInfoTests
         public void Shutdown() { }
         public void Suppress() { }
         public RawHardwareRecord GetData(SensorReading reading, int index, int count) => new RawHardwareRecord();
-    }
-
-    internal sealed class TestSettings : SettingsProvider
-    {
-        private readonly AppSettings settings = new AppSettings();
-        public void Save() { }
-        public AppSettings GetSettings() => settings;
-        public AppSettings GetDefaults() => new AppSettings();
-        public bool GetUsingDefaults() => true;
-    }
-
-    internal sealed class TestLocalizer : ILocalizer
-    {
-        public event PropertyChangedEventHandler PropertyChanged;
-        public List<string> Languages => new List<string>();
-        public List<string> LanguageCodes => new List<string>();
-        public string CurrentTwoLetterLanguageCode => "en";
-        public void SetLanguage(string languageCode) { }
-        public string this[string key] => key;
-        public string GetLocalizedString(string key) => key;
     }
 }

@@ -33,7 +33,7 @@ public class StabilityTestModelTests
     /// A test out of the collection that TestScheduleRunner takes, by its place there: under Mono the CPU test and
     /// Linpack can't be created (a 16 KB struct passed by value, a culture under a hidden name).
     /// </summary>
-    private static T GetTest<T>(Container container, int index) => (T)container.GetAllInstances<ITest>().ElementAt(index);
+    internal static T GetTest<T>(Container container, int index) => (T)container.GetAllInstances<ITest>().ElementAt(index);
 
     /// <summary>
     /// Runs the worker that the model started where the model can reach it: named maps cross no process under Mono,
@@ -65,7 +65,7 @@ public class StabilityTestModelTests
         return lines;
     }
 
-    private static void WaitFor(Func<bool> condition)
+    internal static void WaitFor(Func<bool> condition)
     {
         for (var i = 0; i < 200 && !condition(); i++)
         {

@@ -1,0 +1,12 @@
+namespace App.Ui
+{
+    using System.Windows.Controls;
+
+    public sealed partial class SensorsView : UserControl
+    {
+        public SensorsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
