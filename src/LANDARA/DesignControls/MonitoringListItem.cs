@@ -24,7 +24,7 @@ namespace LANDARA.DesignControls
         }
 
         /// <summary>
-        /// The narrow columns of MonitoringListItemEmptySmall.
+        /// Narrow columns, each one placed right after the previous: the small title, sensor and empty rows.
         /// </summary>
         protected void UseSmallColumns()
         {
@@ -37,7 +37,7 @@ namespace LANDARA.DesignControls
             MaxLabel.Width = 50;
         }
 
-                private LANDARALabel _AddLabel(int left, int width)
+        private LANDARALabel _AddLabel(int left, int width)
         {
             LANDARALabel label = new LANDARALabel();
             label.DoTranslate = false;

@@ -9,17 +9,7 @@ namespace LANDARA.DesignControls
 	{
 		public MonitoringListItemEmptySmall()
 		{
-            // Narrow columns, each one placed right after the previous
-            TitleLabel.Width = 95;
-
-            ValueLabel.Left = TitleLabel.Width;
-            ValueLabel.Width = 50;
-
-            MinLabel.Left = ValueLabel.Right;
-            MinLabel.Width = 50;
-
-            MaxLabel.Left = MinLabel.Right;
-            MaxLabel.Width = 50;
+            UseSmallColumns();
 		}
 		/// <summary>
 		/// This width matches the columns, 95 + 50 + 50 + 50 = 245, so changing a column width
