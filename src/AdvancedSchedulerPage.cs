@@ -388,6 +388,7 @@ public sealed class HwInfoSectionsViewModel : ViewModelBase, IComponentSectionsV
         set
         {
             _sections = value;
+            ComponentSectionUserControlViewModels.Clear();
             foreach (GarteVio.Models.SysInfo.HwInfo.HwInfoComponentSection section in _sections)
             {
                 ComponentSectionUserControlViewModels.Add(_viewModelFactory.CreateHwInfoComponent(section));
