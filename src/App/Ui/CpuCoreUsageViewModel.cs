@@ -149,7 +149,9 @@ namespace App.Ui
             {
                 // The index is passed alongside the sensor, so list order decides each graph's
                 // position value.
-                items.Add(_viewModelFactory.CreateSquareGraphViewModel(CpuCoreUsageSensors[i], i));
+                var viewModel = _viewModelFactory.CreateSquareGraphViewModel(CpuCoreUsageSensors[i], i);
+                viewModel.DoUpdate = DoUpdate;
+                items.Add(viewModel);
             }
 
             // The whole collection is replaced rather than cleared and refilled, giving a single
@@ -169,7 +171,7 @@ namespace App.Ui
         private void LocalizerOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
             // Raised on any localizer property change, whichever property actually changed.
-            RaisePropertyChanged2("DisplayCpuCoreCount");
+            RaisePropertyChanged2(nameof(Name));
         }
     }
 }
