@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -11,17 +12,19 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Rejects anything except digits and ".", and rejects all further input once the current
-        /// text parses above 999.
+        /// Rejects anything except digits and ".", and rejects any input that would make the
+        /// text parse above 1000.
         /// </summary>
         private void OnPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             ValidateTextInput(e);
-            // This tests the text before the keystroke, so a value such as 999 can still grow to
-            // 9990.
-            if (int.TryParse(((TextBox)sender).Text, out var value))
+            if (e.Handled) { return; }
+            // This tests the text as it would be after the keystroke.
+            var box = (TextBox)sender;
+            var text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text);
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
             {
-                if (value > 999)
+                if (value > 1000)
                 {
                     e.Handled = true;
                     return;
