@@ -12,17 +12,17 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Caps the size box at 999, judged on the text as it would read with the new characters
-        /// inserted at the caret.
+        /// Caps the size box at 999, judged on the text as it would read after the keystroke replaces
+        /// any selection.
         /// </summary>
         private void OnSizePreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             RejectNonNumericInput(e);
 
             TextBox testSizeTextBox = (TextBox)sender;
-            // Selected text is not removed here. For "12" with the caret at 1, typing "5" gives
+            // Selected text is replaced by the input. For "12" with the caret at 1, typing "5" gives
             // "152".
-            string hypotheticalText = testSizeTextBox.Text.Insert(testSizeTextBox.CaretIndex, e.Text);
+            string hypotheticalText = GetProspectiveText(testSizeTextBox, e.Text);
             if (int.TryParse(hypotheticalText, out var _))
             {
                 if (int.Parse(hypotheticalText) > 999)
