@@ -137,7 +137,14 @@ namespace App.Views
         private async void OpenFlags(object input)
         {
             // async void: an exception from the export is not observed by the command caller.
-            await _imageService.ExportAsync(_component);
+            try
+            {
+                await _imageService.ExportAsync(_component);
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
     }
 }
