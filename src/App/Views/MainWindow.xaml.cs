@@ -66,7 +66,11 @@ namespace App.Views
             // The window state and the view model flag mirror each other in both directions; the
             // setter in ViewModelPropertyChanged reassigns the same state, so the loop settles
             // after one round.
-            this.StateChanged += (o, e) => ((MainViewModel)this.DataContext).IsMaximized = this.WindowState == WindowState.Maximized;
+            this.StateChanged += (o, e) =>
+            {
+                if (this.WindowState != WindowState.Minimized)
+                    ((MainViewModel)this.DataContext).IsMaximized = this.WindowState == WindowState.Maximized;
+            };
             this.viewModel.PropertyChanged += ViewModelPropertyChanged;
             this.WindowState = viewModel.IsMaximized ? WindowState.Maximized : WindowState.Normal;
             this.settings.doc().PropertyChanged += (o, e) =>
