@@ -110,8 +110,8 @@ public sealed class MemoryBenchViewModel : ViewModelBase, IBenchmarkSettings, IB
         get => config?.Run ?? BenchmarkToRun.All;
         set
         {
-            // The getter tolerates a null config but this setter does not; with a null Config,
-            // assigning Run throws.
+            // With a null Config, a default configuration is created to hold the value.
+            config ??= new MemoryBenchmarkConfig();
             config.Run = value;
             gax(nameof(Run));
         }
@@ -126,8 +126,8 @@ public sealed class MemoryBenchViewModel : ViewModelBase, IBenchmarkSettings, IB
         get => config?.BenchmarkType ?? MemoryBenchmarkType.Read;
         set
         {
-            // The getter tolerates a null config but this setter does not; with a null Config,
-            // assigning BenchmarkType throws.
+            // With a null Config, a default configuration is created to hold the value.
+            config ??= new MemoryBenchmarkConfig();
             config.BenchmarkType = value;
             gax(nameof(BenchmarkType));
         }
