@@ -27,6 +27,7 @@ public static class ArchiveExtractor
                 Directory.CreateDirectory(entryPath);
                 continue;
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
             var entryStream = entry.Open();
             using (var fileStream = File.Create(entryPath))
             {
