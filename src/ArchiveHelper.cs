@@ -28,6 +28,7 @@ public static class ArchiveHelper
                 continue;
             }
 
+            Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
             var fileToWrite = entry.Open();
             using (var stream = File.Create(entryPath))
             {
