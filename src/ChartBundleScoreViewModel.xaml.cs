@@ -48,6 +48,8 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IHardwareView, ISc
                 NotifyPropertyChanged(string.Empty);
             }
         };
+
+        NotifyPropertyChanged(string.Empty);
     }
 
     [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters")]
