@@ -128,6 +128,7 @@ public sealed class CpuAdvancedThreadViewModel : NotifyPropertyChangedBase, ICpu
             // The collection is replaced rather than refilled; ActiveCores has a plain
             // auto-property setter and raises no change notification of its own.
             ActiveCores = new ObservableCollection<ICpuCoreViewModel>(activeCores);
+            RaisePropertyChanged2(nameof(ActiveCores));
 
             // Returns null when the stored unit matches none of the four items, leaving the combo
             // box empty.
