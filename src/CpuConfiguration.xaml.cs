@@ -125,6 +125,13 @@ public sealed class CpuAdvancedThreadViewModel : ViewModelBase, ICpuLandaraAdvan
             SelectedCoreSwapDurationUnitComboBoxItem = CoreSwapDurationUnitComboBoxItems.FirstOrDefault(a => (CpuLandaraAdvancedThreadSettingsTimeUnit)a.Value == _cpuLandaraAdvancedThreadConfig.SwapActiveCoreIntervalUnit);
 
             NotifyPropertyChanged(nameof(HasError));
+            NotifyPropertyChanged(nameof(Error));
+            NotifyPropertyChanged(nameof(CycleCore));
+            NotifyPropertyChanged(nameof(SwapCore));
+            NotifyPropertyChanged(nameof(CycleActiveCoreInterval));
+            NotifyPropertyChanged(nameof(SwapActiveCoreInterval));
+            NotifyPropertyChanged(nameof(Threads));
+            NotifyPropertyChanged(nameof(CpuLandaraAdvancedThreadConfig));
             NotifyPropertyChanged(nameof(ActiveCores));
         }
     }
