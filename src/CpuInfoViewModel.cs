@@ -83,8 +83,8 @@ public sealed class CpuInfoViewModel : NotifyPropertyChangedBase, CpuOverviewVie
 
     private string GetValueFamily()
     {
-        // The family number is formatted through ValueFormatter rather than used as a raw string.
-        return ValueFormatter.FormatRate(_cpu.GetFamily());
+        // The family number is shown as its plain identifier.
+        return _cpu.GetFamily().ToString();
     }
 
     private string GetLabel_Stepping()
