@@ -78,6 +78,10 @@ public sealed class CpuInstructionSetViewModel : NotifyPropertyChangedBase, IPow
     private void LocalizationProvider_PropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged2(string.Empty);
+        foreach (var row in Properties)
+        {
+            row.Activate();
+        }
     }
 
     private string GetInstructionSetValue()
