@@ -142,6 +142,11 @@ public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuLandaraResultCo
     private void OnLanguageChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         OnPropertyChanged(string.Empty);
+
+        foreach (var prop in Properties)
+        {
+            prop.Activate();
+        }
     }
 
     private string LandaraInstructionSet
