@@ -22,6 +22,7 @@ public sealed class CpuResultViewModel : NotifyPropertyChangedBase, IScoreViewMo
 
         _cpuBenchmarkConfig = config;
         _cpuBenchmarkConfig.PropertyChanged += CpuBenchmarkConfig_PropertyChanged;
+        RaisePropertyChanged2(string.Empty);
     }
 
     private void CpuBenchmarkConfig_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
