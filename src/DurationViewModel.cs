@@ -49,9 +49,9 @@ public sealed class DurationViewModel : ViewModelBase, IDurationViewModel, INoti
                 return;
             }
             _sensorRecordPeriod.IsInfinite = value;
-            DoPropertiesChanged("TestTimeIsInfinite");
-            DoPropertiesChanged("TestTimeEnabled");
-            DoPropertiesChanged("TestTimeIsDisabled");
+            DoPropertiesChanged(nameof(IsInfinite));
+            DoPropertiesChanged(nameof(IsInfiniteVisibility));
+            DoPropertiesChanged(nameof(IsTimedVisibility));
         }
     }
 
