@@ -39,5 +39,6 @@ public sealed class FlagsTitleViewModel : NotifyPropertyChangedBase, IFlagsViewM
     public void ApplySnapshot(HardwareComponent component)
     {
         this.component = component;
+        RaisePropertyChanged2(nameof(Flags));
     }
 }
