@@ -18,13 +18,20 @@ namespace GarteVio.Data.Tests.Landara
         }
 
         /// <summary>
-        /// The copy constructor copies only Mode and LandaraInstructionSet, and leaves
-        /// AdvancedThreadConfig null.
+        /// The copy constructor copies all settings, including a separate copy of
+        /// AdvancedThreadConfig.
         /// </summary>
         public CpuLandaraConfig(CpuLandaraConfig cloneFrom)
         {
+            DataSet = cloneFrom.DataSet;
             Mode = cloneFrom.Mode;
             LandaraInstructionSet = cloneFrom.LandaraInstructionSet;
+            LoadType = cloneFrom.LoadType;
+            Threads = cloneFrom.Threads;
+            FixedThreadCount = cloneFrom.FixedThreadCount;
+            StartAtCycle = cloneFrom.StartAtCycle;
+            _AdvancedThreadConfig = new CpuThreadSettings();
+            JsonConvert.PopulateObject(JsonConvert.SerializeObject(cloneFrom.AdvancedThreadConfig), _AdvancedThreadConfig);
         }
 
         [JsonConverter(typeof(StringEnumConverter))]
