@@ -447,12 +447,13 @@ namespace GarteVio.Models.Benchmark.Cpu
 
             _cts    = new CancellationTokenSource();
             _ct     = _cts.Token;
+            var ct  = _ct;
             // Monitor task: expects two signals on Barrier, first the start (within 10 s) and then
             // the stop (within 20 s). A timeout on either stops the process and marks the run as
             // crashed.
             _testTask = Task.Run(() =>
             {
-                var signaled            = WaitMonitorTask(Barrier, 10000);
+                var signaled            = WaitMonitorTask(Barrier, 10000, ct);
                 if (signaled == MonitorTaskWaitStatus.CancellationRequested) { return; }
                 if (signaled == MonitorTaskWaitStatus.Timeout)
                 {
@@ -469,7 +470,7 @@ namespace GarteVio.Models.Benchmark.Cpu
 
                 // Second signal marks the end of the measured run; only after it does the tick
                 // handler see a completed task and read the score.
-                signaled                = WaitMonitorTask(Barrier, 20000);
+                signaled                = WaitMonitorTask(Barrier, 20000, ct);
                 if (signaled == MonitorTaskWaitStatus.CancellationRequested) { return; }
                 if (signaled == MonitorTaskWaitStatus.Timeout)
                 {
@@ -531,7 +532,7 @@ namespace GarteVio.Models.Benchmark.Cpu
         /// Waits for one signal on the shared named event, returning CancellationRequested as soon
         /// as the token is set, even if the same slice also received the signal.
         /// </summary>
-        private MonitorTaskWaitStatus WaitMonitorTask(EventWaitHandle barrier, int timeoutThreshold)
+        private MonitorTaskWaitStatus WaitMonitorTask(EventWaitHandle barrier, int timeoutThreshold, CancellationToken ct)
         {
             var passCount = timeoutThreshold/100 /*intervals of 100 to make cancelling possible*/;
             var waitFlag = false;
@@ -544,7 +545,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                 waitFlag = barrier.WaitOne(100);
                 passCount--;
 
-                if (_ct.IsCancellationRequested)
+                if (ct.IsCancellationRequested)
                 {
                     return MonitorTaskWaitStatus.CancellationRequested;
                 }
