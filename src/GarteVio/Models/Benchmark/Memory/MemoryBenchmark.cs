@@ -145,7 +145,8 @@ namespace GarteVio.Models.Benchmark.Memory
 			mCancellationTokenSource = new CancellationTokenSource();
 			mCancellationToken = mCancellationTokenSource.Token;
 			// The monitor starts first so its 10 second start window also covers process start-up.
-			mRunningTask = Task.Run(Monitor);
+			var monitorToken = mCancellationToken;
+			mRunningTask = Task.Run(() => Monitor(monitorToken));
 
 			mChildProcess = new ExternalProcess(CopyMemoryBenchExeCopy(), ResourceStrings.GetString(1375900456), true, false);
 			mChildProcess.SetProcessPriority(ProcessPriorityClass.Normal);
@@ -207,11 +208,11 @@ namespace GarteVio.Models.Benchmark.Memory
 		/// <summary>
 		/// Checks for the success or failure when something crashed in the monitoring.
 		/// </summary>
-		private void Monitor() {
+		private void Monitor(CancellationToken cancellationToken) {
 			// First signal: the benchmark has started, within 10 seconds. Second signal: it has
 			// finished, within 20 more seconds. Either timeout stops the child and marks the run
 			// crashed.
-			var monitorStatus = WaitSuccessEvent(StabilityTestSuccessEvent, 10000);
+			var monitorStatus = WaitSuccessEvent(StabilityTestSuccessEvent, 10000, cancellationToken);
 			// Return if we get cancellation or success.
 			if (monitorStatus == MonitorTaskWaitStatus.CancellationRequested) {
 				return;
@@ -228,7 +229,7 @@ namespace GarteVio.Models.Benchmark.Memory
 			var stopWatch = new System.Diagnostics.Stopwatch();
 			stopWatch.Start();
 			OnBenchStarted?.Invoke(this, EventArgs.Empty);
-			monitorStatus = WaitSuccessEvent(StabilityTestSuccessEvent, 20000);
+			monitorStatus = WaitSuccessEvent(StabilityTestSuccessEvent, 20000, cancellationToken);
 			if (monitorStatus == MonitorTaskWaitStatus.CancellationRequested) {
 				return;
 			}
@@ -241,7 +242,7 @@ namespace GarteVio.Models.Benchmark.Memory
 			}
 			OnBenchStopped?.Invoke(this, EventArgs.Empty);
 		}
-		private MonitorTaskWaitStatus WaitSuccessEvent(EventWaitHandle successEvent, int millisecondsToWait) {
+		private MonitorTaskWaitStatus WaitSuccessEvent(EventWaitHandle successEvent, int millisecondsToWait, CancellationToken cancellationToken) {
 			// Waits in 100 ms slices so cancellation is seen within about 100 ms. For example,
 			// 10000 gives 100 slices and 250 gives 2 slices (200 ms). Values under 100 give no
 			// slices and report Timeout at once.
@@ -251,7 +252,7 @@ namespace GarteVio.Models.Benchmark.Memory
 				eventReceived = successEvent.WaitOne(100);
 				// Cancellation is checked after each wait, so it wins even if the signal came in
 				// the same slice.
-				if (mCancellationToken.IsCancellationRequested) {
+				if (cancellationToken.IsCancellationRequested) {
 					return MonitorTaskWaitStatus.CancellationRequested;
 				}
 				i--;
