@@ -92,12 +92,12 @@ namespace GarteVio.Models.Tests.Gpu3d
 		}
 
 		/// <summary>
-		/// Only the first exit is handled: once the status is Crashed, later exits from other cards
-		/// return early and are not logged twice.
+		/// Only the first exit of a running test is handled: once the status is Crashed, later exits
+		/// from other cards return early and are not logged twice.
 		/// </summary>
 		private void OnProcessExited(object sender, IndexEventArgs e)
 		{
-			if (Result.Status == TestStatus.Crashed)
+			if (Result.Status != TestStatus.Running)
 			{
 				return;
 			}
