@@ -270,7 +270,10 @@ namespace GarteVio.Models.Tests.Landara
 
             mCpuLandaraShMem.Reset();
             // Stopped makes the log handler ignore any late shared-memory events.
-            mTestResult.Status = TestStatus.Stopped;
+            if (mTestResult.Status != TestStatus.Crashed)
+            {
+                mTestResult.Status = TestStatus.Stopped;
+            }
             OnNewTestLogLineGenerated(TestLogLineType.Info, R.Settings_StressTester_Landara_CPU, R.Settings_StressTester_Landara_Stop, null);
         }
 
