@@ -153,14 +153,20 @@ namespace GarteVio.Models.Tests.PowerSupply
                 Result.Errors = totalErrors;
             }
 
-            // The check stays quiet while both subtests are Running or both are Required. Any
-            // other mix, such as one crashed or stopped, stops both and marks this test Crashed.
+            // The check stays quiet while both subtests are Running, both are Required or both
+            // are Stopped. Any other mix, such as one crashed or stopped, stops both and marks
+            // this test Crashed.
             if (mCpuLandaraTestResult.Status == TestStatus.Running && mGpu3dTestResult.Status == TestStatus.Running)
             {
                 return;
             }
 
             if (mCpuLandaraTestResult.Status == TestStatus.Required && mGpu3dTestResult.Status == TestStatus.Required)
+            {
+                return;
+            }
+
+            if (mCpuLandaraTestResult.Status == TestStatus.Stopped && mGpu3dTestResult.Status == TestStatus.Stopped)
             {
                 return;
             }
