@@ -218,11 +218,11 @@ namespace GarteVio.Providers.Report
         public string ErrorsClass => ScheduleExecution!.Errors != 0 ? "Failed" : "Success";
 
         /// <summary>
-        /// This format string is not localized but is filled with the error count and the localized
+        /// This localized format string is filled with the error count and the localized
         /// "at least" word. A count of zero shows the no-errors text instead.
         /// </summary>
         public string Errors => ScheduleExecution!.Errors != 0 ?
-            string.Format(Strings.ReportScheduleExecutionError, ScheduleExecution!.Errors, _translator[Strings.ReportScheduleExecutionErrorAtLeast]) : _translator[Strings.ReportScheduleExecutionNoErrors];
+            string.Format(_translator[Strings.ReportScheduleExecutionError], ScheduleExecution!.Errors, _translator[Strings.ReportScheduleExecutionErrorAtLeast]) : _translator[Strings.ReportScheduleExecutionNoErrors];
 
         public string CpuUsage => _translator[Strings.ReportScheduleExecutionCpuUsage];
         
