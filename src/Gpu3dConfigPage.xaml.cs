@@ -44,7 +44,7 @@ public sealed class GpuTestViewModel : ViewModelBase, Gpu3dTestViewModel, IConfi
             // An empty name refreshes every bound property because the whole config changed. The
             // selection is synced only on a real change. First throws if the config's complexity
             // is outside 1 to 8.
-            if (SetProperty(ref _config, value, new[] { string.Empty }))
+            if (SetProperty(ref _config, value, new[] { string.Empty }) && _config != null)
                 SelectedShaderComplexity = ShaderComplexityComboBoxItems.First(item => (int)item.Value == _config!.ShaderComplexity);
         }
     }
