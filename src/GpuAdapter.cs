@@ -159,7 +159,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         {
             RegistryKey registryKey2 = registryKey.OpenSubKey(text);
             // Values of any other kind are skipped, so the cast below only ever unboxes a long.
-            if (registryKey2.GetValueKind(StringResolver.ResolveString(-406599882)) != RegistryValueKind.QWord)
+            if (registryKey2.GetValue(StringResolver.ResolveString(-406599882)) == null || registryKey2.GetValueKind(StringResolver.ResolveString(-406599882)) != RegistryValueKind.QWord)
             {
                 continue;
             }
@@ -184,7 +184,7 @@ public sealed class GpuAdapter : AdapterInfoBase
 
         // Only a string value can mark battery attachment. Absent keys and other kinds count as
         // false.
-        if (registryKey.GetValueKind(StringResolver.ResolveString(-406599813)) != RegistryValueKind.String)
+        if (registryKey.GetValue(StringResolver.ResolveString(-406599813)) == null || registryKey.GetValueKind(StringResolver.ResolveString(-406599813)) != RegistryValueKind.String)
         {
             return false;
         }
