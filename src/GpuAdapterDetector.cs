@@ -48,9 +48,9 @@ public sealed class GpuAdapterDetector : ISensorProvider
                     var resolutions = GetSupportedResolutionsDxWay(adapter);
                     var newGpu = new LandaraGpu(desc, resolutions, currentIndex);
 
-                    // This fallback adds only adapters whose IsVisible() is false. The preference
+                    // This fallback adds only adapters whose IsVisible() is true. The preference
                     // method adds every listed adapter.
-                    if (!newGpu.IsVisible())
+                    if (newGpu.IsVisible())
                     {
                         GetSensors().Add(newGpu);
                     }
