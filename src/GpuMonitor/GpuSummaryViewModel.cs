@@ -61,6 +61,7 @@ namespace GpuMonitor
 		public void SelectGpu(int sernsorGroupId)
 		{
 			_selectedGpu = sernsorGroupId;
+			DisplayProperties.Clear();
 			foreach (var property in _propertyFilter)
 			{
 				var prop = CurrentGpu.Properties.FirstOrDefault(p => p.PropertyName == property.PropertyName);
