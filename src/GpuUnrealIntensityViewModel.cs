@@ -135,7 +135,7 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
 
     private string GetSteadyText()
     {
-        return localizer["Custom"];
+        return localizer["Steady"];
     }
 
     private string GetLightText()
@@ -155,7 +155,7 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
 
     private string GetCustomText()
     {
-        return localizer["Unknown"];
+        return localizer["Custom"];
     }
 
     private string GetVariableMaxText()
@@ -175,7 +175,7 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
 
     private string GetSwitchText()
     {
-        return localizer["TimeSpanMinutesAbbr2"];
+        return localizer["switch"];
     }
 
     private string GetSwitchSecondText()
