@@ -294,6 +294,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
                 return;
             if (this.config != null)
                 this.config.SteadyIntensityType = (GpuUnrealSteadyIntensityType)value.Value;
+            this.OnPropertyChanged("IsSteadyIntensityVisible");
             // Raised so bindings re-read the steady load after the selected type changes.
             this.OnPropertyChanged("SteadyIntensity");
             this.OnPropertyChanged("SteadyIntensityStr");
@@ -320,6 +321,8 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
             if (this.config != null)
                 this.config.IntensityType = value;
             this.OnPropertyChanged("IntensityType");
+            this.OnPropertyChanged("IsSteadyIntensityVisible");
+            this.OnPropertyChanged("IsVariableIntensityVisible");
             this.OnPropertyChanged("SteadyIntensity");
             this.OnPropertyChanged("SteadyIntensityStr");
         }
