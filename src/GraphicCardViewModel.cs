@@ -98,7 +98,12 @@ public sealed class GraphicCardViewModel : NotifyPropertyChangedBase, IVramViewM
         {
             // A value that is not a whole number makes int.Parse throw before anything is changed.
             _vramConfig.MemoryInMiB = int.Parse(value);
-            // This needs a selected card; with none selected the cast dereferences null.
+            // The percentage is only derived when a card is selected.
+            if (_selectedGraphicCard == null)
+            {
+                return;
+            }
+
             var graphicCard = (AdapterInfoBase)_selectedGraphicCard.Value;
             // Integer division truncates: 3000 MiB on an 8192 MiB card gives 36 percent. A card
             // reporting zero total memory throws DivideByZeroException.
