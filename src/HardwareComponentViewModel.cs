@@ -139,7 +139,7 @@ public sealed class HardwareComponentViewModel : IHwInfoDescriptor
                     }
                     else if (unit.StartsWith("MB"))
                     {
-                        SetFrequency(memory / 1024d / 1024d);
+                        SetFrequency(memory);
                     }
                     else
                     {
