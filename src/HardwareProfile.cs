@@ -216,12 +216,12 @@ public sealed class HardwareInfoModel : ITestItem
     }
 
     /// <summary>
-    /// Trims the text and keeps only the leading run of digits and dots: "  8192 X" gives 8192.
+    /// Trims the text and keeps only the leading run of digits and dots: "  15.9 X" gives 15.9.
     /// Text without a leading digit parses as empty and throws a FormatException.
     /// </summary>
-    private static int ParseLeadingNumber(string value)
+    private static double ParseLeadingNumber(string value)
     {
         var text = value.Trim();
-        return int.Parse(new string(text.TakeWhile(a => char.IsDigit(a) || a == '.').ToArray()));
+        return double.Parse(new string(text.TakeWhile(a => char.IsDigit(a) || a == '.').ToArray()), System.Globalization.CultureInfo.InvariantCulture);
     }
 }
