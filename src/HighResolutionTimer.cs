@@ -33,6 +33,8 @@ public sealed class HighResolutionTimer {
 
     private volatile bool _enabled;
 
+    private volatile int _generation;
+
     private Thread _worker;
 
     /// <summary>
@@ -132,13 +134,14 @@ public sealed class HighResolutionTimer {
             return;
 
         _enabled = true;
+        int generation = ++_generation;
 
         _worker = new Thread(() => {
                                   float timestamp = 0;
                                   var stopwatch = new Stopwatch();
                                   stopwatch.Start();
 
-                                  while (_enabled) {
+                                  while (_enabled && generation == _generation) {
                                       // The deadline is absolute rather than relative to the last
                                       // tick, so lateness does not build up. A late tick is
                                       // followed by immediate catch-up ticks.
@@ -165,7 +168,7 @@ public sealed class HighResolutionTimer {
 
                                               // Stop is noticed during the wait, and the thread
                                               // exits without a final tick.
-                                              if (_enabled)
+                                              if (_enabled && generation == _generation)
                                                   continue;
 
                                               return;
@@ -179,7 +182,7 @@ public sealed class HighResolutionTimer {
                                       double delta = begin - timestamp;
                                       _tick?.Invoke(this, new MonitoringTickEventArgs(delta));
 
-                                      if (!_enabled)
+                                      if (!_enabled || generation != _generation)
                                           return;
 
                                       // to avoid timestamp roundoff error, start a new stopwatch every hour.
