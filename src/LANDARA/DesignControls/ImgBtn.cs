@@ -17,6 +17,9 @@ namespace LANDARA.DesignControls {
 			if (disposing && components != null) {
 				components.Dispose();
 			}
+			if (disposing) {
+				Translation.Translator.Instance.OnChangeLanguage -= new Translation.OnChangeLanguageEventHandler(Translator_OnChangeLanguage);
+			}
 			base.Dispose(disposing);
 		}
 
@@ -69,8 +72,8 @@ namespace LANDARA.DesignControls {
 				// Images are looked up by name in the LANDARA.BtnResource resources of this control's
 				// assembly. A name that is not found leaves the matching bitmap null.
 				_rManager = new ResourceManager("LANDARA.BtnResource",this.GetType().Assembly);
-				// The handler is added here and never removed in this class, so the translator
-				// holds a reference to every button created.
+				// The handler is added here and removed in Dispose, so the translator
+				// holds a reference to each button until it is disposed.
 				Translation.Translator.Instance.OnChangeLanguage += new Translation.OnChangeLanguageEventHandler(Translator_OnChangeLanguage);
 			}
 			private void Translator_OnChangeLanguage(object source,EventArgs e)
