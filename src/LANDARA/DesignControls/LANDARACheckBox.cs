@@ -95,9 +95,8 @@ namespace LANDARA.DesignControls
         {
             if (_doTranslate)
             {
-                // This assignment goes through the overridden Text setter and so has no visible
-                // effect; the label keeps the key text.
-                Text = Translator.Instance._(_keyText);
+                // The translated caption is shown on the inner label.
+                _label.Text = Translator.Instance._(_keyText);
             }
         }
 
