@@ -342,10 +342,10 @@ namespace LANDARA.DesignControls
             if (_sensor == null)
                 return;
 
-            NameLbl.Text = _sensor.CustomName;
+            NameLbl.Text = _sensor.Name;
             ValueLbl.Text = _sensor.StringValueExt;
 
-            SensorNameTextBox.Text = this._sensor.Name;
+            SensorNameTextBox.Text = this._sensor.CustomName;
             SensorMaxValueCheckBox.Checked = _sensor.WatchMaxAlertValue;
             SensorMaxValueIntTextBox.ParsedValue = (int)_sensor.MaxAlertValue;
             SensorMaxValueIntTextBox.Enabled = _sensor.WatchMaxAlertValue;
