@@ -166,12 +166,9 @@ namespace LANDARA.DesignControls
                     // positive offset.
                     this.ScrollBar.Value = Math.Abs(this.MainPanel.AutoScrollPosition.Y);
                 }
-                foreach (MonitoringEditListItem item in this._items)
+                for (int i = 0; i < this.SensorDataSource.Count; i++)
                 {
-                    if (item.Visible)
-                    {
-                        item.BeginEdit();
-                    }
+                    this._items[i].BeginEdit();
                 }
             }
         }
