@@ -125,10 +125,13 @@ namespace LANDARA.DesignControls
         {
             this.Width = 0x1e8;
             this.Btn.Image = this._infoBtnRight;
-            // Exceptions from the view are swallowed, including a NullReferenceException when
-            // Style is None and no view was ever assigned.
+            // Exceptions from the view are swallowed.
             try
             {
+                if (this._style == MonitoringFormDisplayStyle.None)
+                {
+                    return;
+                }
                 this._displayCtrl.Reconfigure();
                 this._displayCtrl.Visible = true;
                 this._displayCtrl.UpdateDisplay();
