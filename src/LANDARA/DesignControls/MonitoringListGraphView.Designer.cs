@@ -133,6 +133,7 @@ namespace LANDARA.DesignControls
 				this.SmallListView.Visible = false;
 				return;
 			}
+			this.SmallListView.Visible = true;
 			this.SmallListView.Top = this.Height / num + 25;
 			this.SmallListView.Height = this.Height - this.SmallListView.Location.Y;
 		}
