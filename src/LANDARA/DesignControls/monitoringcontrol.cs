@@ -54,13 +54,12 @@ namespace LANDARA.DesignControls
         {
             Pen p = new Pen(Color.Black);
             p.Width = 1;
-            Graphics g = CreateGraphics();
+            Graphics g = e.Graphics;
             // Only the right and bottom edges get a dark line, one pixel inside the control's
             // bounds.
             g.DrawLine(p, Width - 1, 0, Width - 1, Height);
             g.DrawLine(p, 0, Height - 1, Width, Height - 1);
             p.Dispose();
-            g.Dispose();
         }
         #endregion
     }
