@@ -223,7 +223,7 @@ namespace LANDARA
 						int r, g, b;
 						if ((int.TryParse(values[0], out r)) && (int.TryParse(values[1], out g))
 							&& (int.TryParse(values[2], out b)))
-							colorList.Add(Color.FromArgb(r, b, g));
+							colorList.Add(Color.FromArgb(r, g, b));
 					}
 				}
 				ParsedGraphLineColor = colorList.ToArray();
