@@ -15,10 +15,10 @@ namespace LANDARA {
             if (m.Msg == WM_MOUSEMOVE && m.LParam != IntPtr.Zero) {
                 // LParam holds the packed cursor coordinates, so this comparison changes only when
                 // the cursor moves to a new position.
-                int position = m.LParam.ToInt32();
+                int position = unchecked((int)m.LParam.ToInt64());
                 if (position != _latestPosition) {
                     Updater.Instance.StopFastBlinking = true;
-                    _latestPosition = m.LParam.ToInt32();
+                    _latestPosition = position;
                 }
             }
             return false;
