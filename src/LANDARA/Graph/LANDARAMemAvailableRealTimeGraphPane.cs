@@ -47,6 +47,8 @@ namespace LANDARA.Graph
             set
             {
                 // Compact mode hides the legend; clearing it shows the legend again.
+                base.IsSmall = value;
+                Margin.Top = 10.0f;
                 Legend.IsVisible = !value;
             }
         }
