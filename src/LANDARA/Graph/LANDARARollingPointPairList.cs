@@ -22,8 +22,8 @@ namespace LANDARA.Graph
             // kept and X is renumbered from zero.
             for (int i = 0, l = (capacity < list.Count) ? (capacity) : (list.Count) ; i < l; i++) 
             {
-                if (list._mBuffer[i] == null) break;
-                this.Add(list._mBuffer[i].Y);
+                if (list[i] == null) break;
+                this.Add(list[i].Y);
             }
         }
         public void Add(double value) 
