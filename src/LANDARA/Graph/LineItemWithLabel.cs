@@ -15,7 +15,7 @@ namespace LANDARA.Graph
         /// X is 1 in chart-fraction units, which puts the label at the right edge of the chart,
         /// next to the end of the line. Y is set to the last point's value on each refresh.
         /// </summary>
-        private TextObj _lastPointLbl = new TextObj(string.Empty, 1, 0, CoordType.XChartFractionYPaneFraction, AlignH.Left, AlignV.Center);
+        private TextObj _lastPointLbl = new TextObj(string.Empty, 1, 0, CoordType.XChartFractionYScale, AlignH.Left, AlignV.Center);
         private Sensor _sensor;
 
         public LineItemWithLabel(string label, Sensor s) : base(label)
