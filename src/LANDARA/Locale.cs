@@ -8,7 +8,7 @@ namespace LANDARA
     public class Locale
     {
         private List<CultureInfo> _cultures;
-        private ResourceManager _resourceManager = new ResourceManager("LocalizationSample;LocalizationSample", Assembly.GetExecutingAssembly());
+        private ResourceManager _resourceManager = new ResourceManager("LocalizationSample.LocalizationSample", Assembly.GetExecutingAssembly());
 
         public Locale()
         {
