@@ -99,7 +99,7 @@ namespace LANDARA.Models.SquareGraphScreenViewModels
         {
             // Any change in the shared settings is passed on as a change notification of this view
             // model.
-            OnPropertyChanged(@"_mSharedUiSettings");
+            OnPropertyChanged(nameof(Name));
         }
     }
 }
