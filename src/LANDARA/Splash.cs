@@ -72,7 +72,13 @@ namespace LANDARA
         {
             if (_process != null)
             {
-                _process.Kill();
+                try
+                {
+                    _process.Kill();
+                }
+                catch (Exception)
+                {
+                }
                 // Waits up to 1000 ms for the exit so the executable's file is released before
                 // deletion.
                 _process.WaitForExit(0x3e8);
