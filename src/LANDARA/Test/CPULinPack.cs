@@ -79,10 +79,11 @@ namespace LANDARA.Test {
 
         public bool Start() {
             int nbErrors = 0;
+            bool started;
 
             // Allows up to 9 retries after the first attempt; each shrinks memory by 10%, so the
             // last run uses 0.9^9, about 39% of the original size.
-            while (!_StartTest() && nbErrors < 9) {
+            while (!(started = _StartTest()) && nbErrors < 9) {
                 UpdateStatus();
                 // Only a memory shortage is retried; a missing binary or any other failure returns
                 // false at once.
@@ -96,8 +97,8 @@ namespace LANDARA.Test {
             }
 
             // Also reached when the retries run out, since the loop then ends without a successful
-            // start.
-            return true;
+            // start; only a successful last attempt reports success.
+            return started;
         }
 
         public bool Stop() {
