@@ -86,18 +86,18 @@ namespace LANDARA.Test {
         ~CPULinPackWorker() { Stop(); }
 
         /// <summary>
-        /// The config file is written before the binary check, so it is created even when the
+        /// The config file is written after the binary check, so it is not created when the
         /// executable is missing.
         /// </summary>
         private bool _StartTest() {
             string fileName;
 
-            fileName = generateLinpackConfigFile();
-
             if (!File.Exists(_testPath + _testExe)) {
                 _status = TestProcessStatus.BinaryMissing;
                 return false;
             }
+
+            fileName = generateLinpackConfigFile();
 
             _status = TestProcessStatus.Starting;
             _process = new TestProcess(_testPath + _testExe, "\"" + fileName + "\"", true, true);
@@ -128,8 +128,8 @@ namespace LANDARA.Test {
         }
 
         /// <summary>
-        /// Waits for the results table header so later output lines are result rows only. Nothing
-        /// ends the loop if the header never appears.
+        /// Waits for the results table header so later output lines are result rows only. Returns
+        /// false if the process exits before the header appears.
         /// </summary>
         private bool _SkipHeaders() {
             string line;
@@ -139,6 +139,7 @@ namespace LANDARA.Test {
                         if (line.Contains("Align. Time(s)")) return true;
                     }
                 }
+                if (!_process.IsRunning) return false;
                 Thread.Sleep(200);
             }
         }
