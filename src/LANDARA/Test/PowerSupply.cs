@@ -41,6 +41,8 @@ namespace LANDARA.Test
         /// </summary>
         public bool Start()
         {
+            this._gpu3d.Stop();
+            this._cpulinpack.Stop();
             this._cpulinpack = new CPULinPack(this.Config.CPULinPackConfig);
             this._gpu3d = new GPU3D(this.Config.GPU3DConfig);
             return (this._gpu3d.Start() && this._cpulinpack.Start());
