@@ -107,6 +107,9 @@ namespace LANDARA.Test
                     // without a listener.
                     _process.OutputDataReceived += new DataReceivedEventHandler(_process_OutputDataReceived);
                     _process.BeginOutputReadLine();
+                    // Error lines are drained so the child never blocks on a full pipe.
+                    _process.ErrorDataReceived += delegate { };
+                    _process.BeginErrorReadLine();
                 }
             }
 
@@ -220,7 +223,8 @@ namespace LANDARA.Test
         /// <param name="output"></param>
         public void Append(string output)
         {
-            _outputLineList.Add(output);
+            lock (_outputLineList)
+                _outputLineList.Add(output);
         }
 
         /// <summary>
@@ -229,14 +233,17 @@ namespace LANDARA.Test
         /// <returns></returns>
         public string ReadLine()
         {
-            if (_outputLineList.Count == 0)
-                return null;
-            else
+            lock (_outputLineList)
             {
-                // Lines are returned oldest first.
-                string outp = _outputLineList[0];
-                _outputLineList.RemoveAt(0);
-                return outp;
+                if (_outputLineList.Count == 0)
+                    return null;
+                else
+                {
+                    // Lines are returned oldest first.
+                    string outp = _outputLineList[0];
+                    _outputLineList.RemoveAt(0);
+                    return outp;
+                }
             }
         }
 
@@ -245,7 +252,7 @@ namespace LANDARA.Test
         /// </summary>
         public int Count
         {
-            get { return _outputLineList.Count; }
+            get { lock (_outputLineList) return _outputLineList.Count; }
         }
     }
 }
