@@ -308,6 +308,7 @@ namespace LANDARA.Test
                         args.TimeOccured = this.ElapsedTime;
 
                         StatusChanged(this, args);
+                        return;
                     }
 
                 }
@@ -453,7 +454,7 @@ namespace LANDARA.Test
             {
                 // Only a Running test has its process stopped here; other statuses just switch to
                 // UserCancelled.
-                if (_status == TestStatus.Running)
+                if (_status == TestStatus.Running || _status == TestStatus.Starting)
                 {
                     _test.Stop();
                 }
