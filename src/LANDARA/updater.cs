@@ -165,7 +165,10 @@ namespace LANDARA
             }
 
             // Blinking always ends with Blink(true).
-            MainformInstance.Blink(true);
+            if (MainformInstance != null)
+            {
+                MainformInstance.Blink(true);
+            }
             _fastBlinkerThread.Abort();
         }
 
