@@ -9,14 +9,13 @@ using System.Threading.Tasks;
 public sealed class DialogCoordinator : IDialogHostController
 {
     private readonly Container _container;
-    private readonly Mutex _mutex;
+    private readonly SemaphoreSlim _gate = new SemaphoreSlim(1, 1);
     private DialogHost _dialog;
     private bool _progressDialogRunning;
 
     public DialogCoordinator(Container container)
     {
         _container = container;
-        _mutex = new Mutex();
     }
 
     public DialogHost GetDialogHost()
@@ -44,17 +43,17 @@ public sealed class DialogCoordinator : IDialogHostController
     }
 
     /// <summary>
-    /// Allows one operation at a time. It polls the mutex every 300 ms instead of blocking, so the
+    /// Allows one operation at a time. It polls the semaphore every 300 ms instead of blocking, so the
     /// calling thread stays free to process UI work while it waits.
     /// </summary>
     private async Task RunGuardedAsync(IDialogLauncher operation)
     {
-        while (!_mutex.WaitOne(0))
+        while (!_gate.Wait(0))
         {
             await Task.Delay(300);
         }
 
-        // The mutex is taken first and then the wait for any open dialog begins. If no host has
+        // The semaphore is taken first and then the wait for any open dialog begins. If no host has
         // been set, the operation runs at once.
         if (GetDialogHost() != null)
         {
@@ -73,7 +72,7 @@ public sealed class DialogCoordinator : IDialogHostController
         }
         finally
         {
-            _mutex.ReleaseMutex();
+            _gate.Release();
         }
     }
 
