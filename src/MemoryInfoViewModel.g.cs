@@ -448,7 +448,7 @@ public sealed class MemoryInfoViewModel : IHardwareInfoCollector
         if (memorySection != null)
         {
             SetTimingString(memorySection.GetPropertyStringValueFromEntry(ResourceStrings.GetString(1375908816)));
-            string[] timings = GetTimingString().Split('-');
+            string[] timings = (GetTimingString() ?? string.Empty).Split('-');
 
             int parsed;
             if (timings.Length > 0 && int.TryParse(timings[0], out parsed))
