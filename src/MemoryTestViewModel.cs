@@ -62,10 +62,16 @@ public sealed class MemoryTestViewModel : NotifyPropertyChangedBase, ITestResult
     /// <param name="testResult">The memory test result with the data to display in this view.</param>
     public void SetResult(MemoryTestResult testResult)
     {
-        // Each call subscribes again and adds four more rows without removing the earlier ones. A
+        // Each call replaces the earlier subscription and rows with new ones. A
         // null result throws here.
+        if (this.result != null)
+        {
+            this.result.PropertyChanged -= this.OnResultPropertyChanged;
+        }
+
         this.result = testResult;
         this.result.PropertyChanged += this.OnResultPropertyChanged;
+        this.Properties.Clear();
         this.Properties.Add(new IconValueViewModel(() => PackIconKind.Refresh, this.GetCycle));
         this.Properties.Add(new IconValueViewModel(() => PackIconKind.AccountHardHat, this.GetThreadCount));
         this.Properties.Add(new IconValueViewModel(() => PackIconKind.Memory, this.GetMemory));
