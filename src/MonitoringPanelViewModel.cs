@@ -89,7 +89,7 @@ public sealed class MonitoringPanelViewModel : ViewModelBase, IMonitoringGraphTa
         get => MonitoringTableGraphStyle != MonitoringTableGraphStyle.Horizontal ? new GridLength(1, GridUnitType.Star) : monitoringSizeProvider.FirstGridSize;
         set
         {
-            if(monitoringSizeProvider.FirstGridSize == value)return;
+            if(MonitoringTableGraphStyle != MonitoringTableGraphStyle.Horizontal || monitoringSizeProvider.FirstGridSize == value)return;
             monitoringSizeProvider.FirstGridSize = value;
             DoPropertyChanged(nameof(FirstColumnWidth));
         }
