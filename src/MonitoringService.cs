@@ -91,6 +91,7 @@ public sealed class MonitoringService : CollectorContext
             // sensor list as just refreshed.
             SensorsRefreshed?.Invoke (this, new EmptyEventArgs2 ());
             ReadingsRefreshed?.Invoke (this, new EmptyEventArgs ());
+            SetLastUpdate (DateTime.Now);
         }
         catch (System.Threading.Tasks.TaskCanceledException)
         {
