@@ -81,7 +81,10 @@ public sealed class MonitoringTimerViewModel : NotifyPropertyChangedBase, IMonit
 
         await UiDispatcher.RunOnUiThreadAsync(RunTestsAsync);
 
-        _timer.Start();
+        if (IsAreaVisible)
+        {
+            _timer.Start();
+        }
     }
 
     private async Task StartAllTestsAsync()
