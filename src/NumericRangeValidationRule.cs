@@ -8,18 +8,16 @@ public sealed class NumericRangeValidationRule : ValidationRule
     }
     
     /// <summary>
-    /// Any input that parses as an int is accepted; the range messages are reached only when
-    /// parsing fails.
+    /// Input must parse as an int and be at least 500; the range messages report which bound
+    /// was not met.
     /// </summary>
     public override ValidationResult Validate (object value, CultureInfo cultureInfo)
     {
         int num;
-        if (int.TryParse (value.ToString (), out num))
+        if (!int.TryParse (value.ToString (), out num))
         {
-            return new ValidationResult (true, null);
+            return new ValidationResult (false, "Must be more or equal than 500.");
         }
-        // After a failed parse num is 0, so neither comparison holds and the 500 message is the
-        // one returned.
         if (num < 0)
         {
             return new ValidationResult (false, "Must be more or equal than 0.");
@@ -28,6 +26,10 @@ public sealed class NumericRangeValidationRule : ValidationRule
         {
             return new ValidationResult (false, "Must be more or equal than 100.");
         }
-        return new ValidationResult (false, "Must be more or equal than 500.");
+        if (num < 500)
+        {
+            return new ValidationResult (false, "Must be more or equal than 500.");
+        }
+        return new ValidationResult (true, null);
     }
 }
