@@ -32,9 +32,9 @@ public sealed class PowerSupplyViewModel : ViewModelBase, IPowerSupplyTestViewMo
             viewModelFactory.CreateNamedValue(TranslationKey.InstructionSetClassic, CpuLandaraInstructionSet.Sse)
         ];
         InstructionSetComboBoxItems = observableCollection;
-        if(testContext.GetTestOptions().IsVerbose())
+        if(testContext.GetTestOptions().SupportsAvx())
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateNamedValue(TranslationKey.InstructionSetAvx, CpuLandaraInstructionSet.Avx));
-        if(testContext.GetTestOptions().IsAutoStart())
+        if(testContext.GetTestOptions().SupportsAvx2())
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateNamedValue(TranslationKey.InstructionSetAvx2, CpuLandaraInstructionSet.Avx2));
         if(testContext.GetTestOptions().SupportsAvx512())
             InstructionSetComboBoxItems.Add(viewModelFactory.CreateNamedValue(TranslationKey.InstructionSetAvx512, CpuLandaraInstructionSet.Avx512));
