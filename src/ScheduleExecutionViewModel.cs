@@ -116,7 +116,10 @@ public sealed class ScheduleExecutionViewModel : ViewModelBase, IProgressViewMod
   /// </summary>
   private void ScheduleExecutionOnLogAppended(object sender, EventArgs e)
   {
-    TestSummaryUserControlViewModel.TestResult = ScheduleExecution.CurrentPeriodExecution.Result;
+    if (ScheduleExecution.CurrentPeriodExecution != null)
+    {
+      TestSummaryUserControlViewModel.TestResult = ScheduleExecution.CurrentPeriodExecution.Result;
+    }
     NotifyOfPropertyChange(string.Empty);
   }
 
@@ -281,10 +284,10 @@ public sealed class ScheduleExecutionViewModel : ViewModelBase, IProgressViewMod
         case nameof(ScheduleExecution.CurrentPeriodExecution):
 
           // Follows Result changes of the new period so the summary stays current.
-          ScheduleExecution.CurrentPeriodExecution.PropertyChanged +=
-            OnCurrentPeriodExecutionChanged;
           if (_scheduleExecution.CurrentPeriodExecution != null)
           {
+            ScheduleExecution.CurrentPeriodExecution.PropertyChanged +=
+              OnCurrentPeriodExecutionChanged;
             TestSummaryUserControlViewModel.TestResult = ScheduleExecution.CurrentPeriodExecution.Result;
           }
 
