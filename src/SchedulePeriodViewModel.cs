@@ -60,6 +60,9 @@ public sealed class SchedulePeriodViewModel : ViewModelBase, IDurationInputViewM
 				return;
 			}
 			this.period.IsInfinite = value;
+			base.crf("IsInfinite");
+			base.crf("IsInfiniteVisibility");
+			base.crf("IsTimedVisibility");
 			base.crf("DurationSummary");
 			base.crf("SummaryCard");
 			base.crf("IsTimed");
@@ -74,7 +77,7 @@ public sealed class SchedulePeriodViewModel : ViewModelBase, IDurationInputViewM
 			return this.isInHours;
 		}
 		set {
-			if (!base.cri<bool>(ref this.isInHours, value, null, "IsInHours")) {
+			if (!base.cri<bool>(ref this.isInHours, value, null, "IsTestDurationInHours")) {
 				return;
 			}
 			this.UpdatePeriodDuration();
@@ -99,7 +102,7 @@ public sealed class SchedulePeriodViewModel : ViewModelBase, IDurationInputViewM
 		bool flag = (int)this.period.Duration.TotalMinutes % 60 == 0;
 		if (this.isInHours != flag) {
 			this.isInHours = flag;
-			base.crf("IsInHours");
+			base.crf("IsTestDurationInHours");
 		}
 		if (this.isInHours) {
 			this.duration = (int)this.period.Duration.TotalHours;
