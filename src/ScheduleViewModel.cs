@@ -94,6 +94,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         this.resourceService = resourceService;
         this.scheduleExecutor = scheduleExecutor;
         this.scheduleDtoMapper = scheduleDtoMapper;
+        this.ReconstructPeriodButtons();
         this.stateStore = stateStore;
         this.dialogHostController = dialogHostController;
 
@@ -203,7 +204,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
             this.schedule.Periods.CollectionChanged += this.OnPeriodsChanged;
             // Selects the first period of the new schedule; if the schedule has no periods, the
             // setter ignores index 0.
-            this.SelectedSchedulePeriodButtonViewModelIndex = 0;
+            this.SelectPeriod(0);
 
             #endregion Subscribe
 
@@ -309,9 +310,9 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
     {
         get
         {
-            // A negative index would throw here; the index setter never stores one, and
-            // SelectPeriod's temporary -1 is replaced straight away.
-            if (this.SelectedSchedulePeriodButtonViewModelIndex <
+            // A negative index, which SelectPeriod leaves when no button matches, gives null.
+            if (this.SelectedSchedulePeriodButtonViewModelIndex >= 0 &&
+                this.SelectedSchedulePeriodButtonViewModelIndex <
                 this.SchedulePeriodButtonUserControlViewModels.Count)
             {
                 return this.SchedulePeriodButtonUserControlViewModels[this.SelectedSchedulePeriodButtonViewModelIndex];
