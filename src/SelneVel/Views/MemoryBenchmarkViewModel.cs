@@ -22,10 +22,10 @@ namespace SelneVel.Views {
         }
 
         public string BenchToRunTitle => this._dataModel[nameof(Resources.BenchmarkToRun)];
-        public string BenchToRunAll => this._dataModel[nameof(Resources.AllToolTip)];
-        public string BenchToRunAllToolTip => this._dataModel[nameof(Resources.AllTitle)];
-        public string BenchToRunSpecific => this._dataModel[nameof(Resources.SelectedToolTip)];
-        public string BenchToRunSpecificToolTip => this._dataModel[nameof(Resources.SelectedTitle)];
+        public string BenchToRunAll => this._dataModel[nameof(Resources.AllTitle)];
+        public string BenchToRunAllToolTip => this._dataModel[nameof(Resources.AllToolTip)];
+        public string BenchToRunSpecific => this._dataModel[nameof(Resources.SelectedTitle)];
+        public string BenchToRunSpecificToolTip => this._dataModel[nameof(Resources.SelectedToolTip)];
         public string MemoryBenchTypeTitle => this._dataModel[nameof(Resources.MemType)];
         public string MemoryBenchTypeToolTip => this._dataModel[nameof(Resources.MemTypeToolTip)];
         public string MemoryBenchTypeRead => this._dataModel[nameof(Resources.MemReadBandwidth)];
