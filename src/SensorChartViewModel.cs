@@ -325,6 +325,11 @@ public sealed class SensorChartViewModel : ViewModelBase, ISensorGraphSingleLine
 
 	private void UpdateTimeAxis(AreaSeries firstSeries)
 	{
+		if (firstSeries.Points.Count == 0)
+		{
+			return;
+		}
+
 		// Example: a newest X of 250 gives a window from 150 to 250.
 		yAxisRelative.Maximum = firstSeries.Points.Last().X;
 		yAxisRelative.Minimum = firstSeries.Points.Last().X - visibleRange;
