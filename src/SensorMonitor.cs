@@ -79,15 +79,15 @@ public sealed class SensorMonitor : IMonitoringService
     {
         // Each setting contributes at most one bit; the combined value is passed to Open.
         uint sdk = MonitoringFlags.Disable;
-        if(!settingsService.Settings().MonitoringCsmiSasEnable)
+        if(settingsService.Settings().MonitoringCsmiSasEnable)
             sdk |= MonitoringFlags.DiskSataEnable;
-        if(!settingsService.Settings().MonitoringDriveScanEnable)
+        if(settingsService.Settings().MonitoringDriveScanEnable)
             sdk |= MonitoringFlags.DiskScanEnable;
-        if(!settingsService.Settings().MonitoringEcEnable)
+        if(settingsService.Settings().MonitoringEcEnable)
             sdk |= MonitoringFlags.EmbeddedControllerEnable;
-        if(!settingsService.Settings().MonitoringGpuI2CEnable)
+        if(settingsService.Settings().MonitoringGpuI2CEnable)
             sdk |= MonitoringFlags.GpuI2CEnable;
-        if(!settingsService.Settings().MonitoringImeEnable)
+        if(settingsService.Settings().MonitoringImeEnable)
             sdk |= MonitoringFlags.IntelMeiEnable;
         if(settingsService.Settings().MonitoringSmBusEnable)
             sdk |= MonitoringFlags.SmBusEnable;
