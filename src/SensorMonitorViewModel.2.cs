@@ -133,7 +133,15 @@ public sealed class SensorMonitorViewModel : NotifyPropertyChangedBase, ISensorT
     {
         get => this._isDeviceTypeColumnVisible;
 
-        set => this.SetStruct(ref this._isDeviceTypeColumnVisible, value, null, nameof(this.ShowDeviceTypeColumn));
+        set
+        {
+            if (!this.SetStruct(ref this._isDeviceTypeColumnVisible, value, null, nameof(this.ShowDeviceTypeColumn)))
+            {
+                return;
+            }
+
+            this.RaisePropertyChanged2(nameof(this.IsDeviceTypeColumnVisible));
+        }
     }
 
     public Visibility IsDeviceTypeColumnVisible => this._isDeviceTypeColumnVisible ? Visibility.Visible : Visibility.Collapsed;
@@ -266,7 +274,10 @@ public sealed class SensorMonitorViewModel : NotifyPropertyChangedBase, ISensorT
 
             this.MonitoringTableConfig.SetSortDescription(this, value);
             this.sensorsCollectionView.SortDescriptions.Clear();
-            this.sensorsCollectionView.SortDescriptions.Add(value);
+            if (value.PropertyName != null)
+            {
+                this.sensorsCollectionView.SortDescriptions.Add(value);
+            }
         }
     }
 
@@ -278,12 +289,8 @@ public sealed class SensorMonitorViewModel : NotifyPropertyChangedBase, ISensorT
 
     public void ApplyTableConfig(List<ISensorItem> list, SensorFilterSettings tableConfig)
     {
-        // The setter already attaches these handlers, so the three lines below attach each one a
-        // second time for the same object.
+        // The setter attaches the settings handlers.
         this.MonitoringTableConfig = tableConfig;
-        this.MonitoringTableConfig.PropertyChanged += this.TableConfigOnPropertyChanged;
-        this.MonitoringTableConfig.AddSortReset(new EventHandler<EventArgs>(this.TableConfigOnResetColumnSorting));
-        this.MonitoringTableConfig.AddSortChanged(new EventHandler<EventArgs>(this.TableConfigOnSortDescriptionPropertyChanged));
 
         // Assigned to the field directly so the setter does not push the value back into the
         // settings before a view exists.
@@ -475,6 +482,8 @@ public sealed class SensorMonitorViewModel : NotifyPropertyChangedBase, ISensorT
             {
                 return;
             }
+
+            this.FilterOnTableConfigChanges();
 
             if (this._typeFilter == SensorClass.All)
             {
