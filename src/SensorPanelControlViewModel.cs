@@ -557,7 +557,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
             string origUnitStr = unitString[1].ToUpperInvariant();
             if (origUnitStr.StartsWith("MB"))
             {
-                return memValue / 1024.0;
+                return memValue;
             }
 
             if (origUnitStr.StartsWith("GB"))
