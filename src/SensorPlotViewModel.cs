@@ -289,6 +289,9 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
 
     private void UpdateAxis(AreaSeries s)
     {
+        if (s.Points.Count == 0)
+            return;
+
         // The window follows the newest sample: last x of 350 gives a 250..350 range.
         _xAxis.Maximum = s.Points.Last().X;
         _xAxis.Minimum = s.Points.Last().X - _secondsToShow;
