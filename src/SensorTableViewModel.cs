@@ -157,7 +157,16 @@ public sealed class SensorTableViewModel : ViewModelBase, ISensorTableViewModel
     public bool ShowDeviceTypeColumn
     {
         get => _showDeviceTypeColumn;
-        set => this.RaiseAndSetIfChanged(ref _showDeviceTypeColumn, value);
+        set
+        {
+            if (!this.RaiseAndSetIfChanged(ref _showDeviceTypeColumn, value))
+            {
+                return;
+            }
+
+            // Also notifies the dependent visibility property.
+            OnPropertyChanged(nameof(IsDeviceTypeColumnVisible));
+        }
     }
 
     public Visibility IsDeviceTypeColumnVisible => !_showDeviceTypeColumn ? Visibility.Collapsed : Visibility.Visible;
@@ -300,7 +309,10 @@ public sealed class SensorTableViewModel : ViewModelBase, ISensorTableViewModel
             // SortDescriptionsOnCollectionChanged, which sets this property to the same value and
             // stops at the change check.
             _sensorsCollectionView.SortDescriptions.Clear();
-            _sensorsCollectionView.SortDescriptions.Add(value);
+            if (value.PropertyName is not null)
+            {
+                _sensorsCollectionView.SortDescriptions.Add(value);
+            }
         }
     }
 
@@ -391,9 +403,6 @@ public sealed class SensorTableViewModel : ViewModelBase, ISensorTableViewModel
     public void UpdateSensors(List<ISensor> sensorVms, SensorFilterViewModel monitoringTableConfig)
     {
         MonitoringTableConfig = monitoringTableConfig;
-        MonitoringTableConfig.PropertyChanged += MonitoringTableConfigOnPropertyChanged;
-        MonitoringTableConfig.AddSortResetHandler(MonitoringTableConfigOnResetVisualStateToDefaultEvent);
-        MonitoringTableConfig.AddSortDescriptionChangedHandler(MonitoringTableConfigOnSchedulePropertyChanged);
         // Writes the field directly, so nothing is pushed back to the config and no view is
         // touched. Sensors applies the sort when it builds the view.
         _sortDescription = MonitoringTableConfig.SortDescription;
