@@ -46,7 +46,7 @@ public sealed class SensorTabsViewModel : ViewModelBase, IMonitoringTabViewModel
 			{
 				if (TabItems != null && TabItems.Any())
 				{
-					SelectedTabItemUserControlViewModel = TabItems.FirstOrDefault(tab => tab.Title == this.settingsProvider.Settings().SelectedComponentUsage);
+					SelectedTabItemUserControlViewModel = TabItems.FirstOrDefault(tab => tab.Title == this.settingsProvider.Settings().SelectedComponentUsage) ?? SelectedTabItemUserControlViewModel;
 				}
 			}
 		};
@@ -89,6 +89,11 @@ public sealed class SensorTabsViewModel : ViewModelBase, IMonitoringTabViewModel
 			}
 
 			selectedTabItem = value;
+			if (value == null)
+			{
+				return;
+			}
+
 			// Pause every other tab's graph, then store the title. If storing raises the settings
 			// handler above, it finds this same tab and SetProperty stops the loop.
 			UpdateBinding();
@@ -164,7 +169,7 @@ public sealed class SensorTabsViewModel : ViewModelBase, IMonitoringTabViewModel
 
 		// Restore the tab saved by title, else fall back to the first tab.
 		var selectedTabItemById = TabItems.FirstOrDefault(tab => tab.Title == settingsProvider.Settings().SelectedComponentUsage);
-		SelectedTabItemUserControlViewModel = selectedTabItemById ?? TabItems[0];
+		SelectedTabItemUserControlViewModel = selectedTabItemById ?? TabItems.FirstOrDefault();
 	}
 
 	private ISensorDeviceHolder GetGpuDeviceSensors()
