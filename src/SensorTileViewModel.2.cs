@@ -102,10 +102,9 @@ public sealed class SensorTileViewModel : NotifyPropertyChangedBase, ISensorView
 
     public byte BlendByte(byte from, byte to, double ratio)
     {
-        // The rounded difference is cast to byte, so a negative difference wraps. Example: from
-        // 200 to 100 at ratio 0.5 gives -50, which becomes 206 as a byte, and the result is 406
-        // cut to 150.
-        return (byte)(from + (byte)Math.Round(ratio * (to - from)));
+        // The rounded difference is cast to int, so a negative difference is subtracted. Example:
+        // from 200 to 100 at ratio 0.5 gives -50, and the result is 150.
+        return (byte)(from + (int)Math.Round(ratio * (to - from)));
     }
 
     public Color BlendColor(Color from, Color to, double ratio)
