@@ -263,6 +263,22 @@ public sealed class SensorViewModel : SensorItemViewModel, ISensorData, ISensor,
         _customPercentage         = customPercentage;
         Unit                      = "SensorUnit_Usage";
         Value                     = Value / _customPercentage * 100;
+
+        // Statistics and graph points taken so far are rescaled to the same percentage base.
+        if (_readingNumber > 0)
+        {
+            MinValue = MinValue / _customPercentage * 100;
+            MaxValue = MaxValue / _customPercentage * 100;
+            AvgValue = _avgValue / _customPercentage * 100;
+        }
+
+        lock (_oxyRealTimePoints)
+        {
+            for (int i = 0; i < _oxyRealTimePoints.Count; i ++)
+            {
+                _oxyRealTimePoints[i] = new DataPoint(_oxyRealTimePoints[i].X, _oxyRealTimePoints[i].Y / _customPercentage * 100);
+            }
+        }
     }
 
     private void CheckIfIsUsageSensor(HwInfoTreeNode sensor)
