@@ -503,7 +503,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
             SetLabel(hwInfoComponentSection.GetPropertyStringValueFromEntry(StringResolver.ResolveString(-406594303)));
             // The label is split on '-', and up to four leading numeric parts become counters 2 to
             // 5. Example: "16-18-18-38" gives 16, 18, 18, 38.
-            var parts = GetLabel().Split('-');
+            var parts = (GetLabel() ?? string.Empty).Split('-');
 
             int first;
             // A part that is not numeric is skipped, so that counter keeps its previous value
