@@ -21,9 +21,10 @@ public sealed class TestDurationViewModel : NotifyPropertyChangedBase, ITestDura
     {
         this.resources = msgResources;
         this.resources.PropertyChanged += this.OnResourcesPropertyChanged;
-        // The constructor sets the field only, with no subscription, so changes to this first
-        // period do not reach the bindings.
+        // The constructor does not subscribe to this first period, so changes to it do not
+        // reach the bindings.
         this.period = period;
+        this.UpdateDurationFromPeriod();
     }
 
     /// <summary>
