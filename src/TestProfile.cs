@@ -118,6 +118,9 @@ public sealed class TestProfile : NotifyPropertyChangedBase, ITestSchedulePeriod
         if (MemoryConfig == null) {
             MemoryConfig = new MemoryConfig();
         }
+        if (Gpu3dConfig == null) {
+            Gpu3dConfig = new Gpu3dConfig();
+        }
         if (GpuUnrealConfig == null) {
             GpuUnrealConfig = new GpuUnrealConfig();
         }
