@@ -73,14 +73,13 @@ public sealed class TestResultActionsViewModel : NotifyPropertyChangedBase, Test
     public ICommand RetryUploadCommand => _retryUpload;
 
     /// <summary>
-    /// All returns true for an empty period list, so an empty schedule counts as a benchmark. This
-    /// also throws if Schedule is null, unlike ScheduleType.
+    /// All returns true for an empty period list, so an empty schedule counts as a benchmark.
     /// </summary>
-    public bool IsBenchmark => _executor.Schedule.Periods.All((a) => TestTypeExtensions.IsBenchmark(a.TestType));
+    public bool IsBenchmark => _executor.Schedule?.Periods.All((a) => TestTypeExtensions.IsBenchmark(a.TestType)) == true;
 
     public bool IsScheduleExecuting => _executor.IsScheduleExecuting;
 
-    public bool IsStabilityCertificate => _executor.Schedule.ScheduleType == LandaraScheduleType.StabilityCertificate;
+    public bool IsStabilityCertificate => _executor.Schedule?.ScheduleType == LandaraScheduleType.StabilityCertificate;
 
     /// <summary>
     /// A missing schedule is reported as Custom.
