@@ -106,7 +106,13 @@ public sealed class TestScheduleViewModel : NotifyPropertyChangedBase, ITestTime
 
     private void ScheduleExecutionCompleted(object sender, EventArgs e)
     {
-        TestSummaryUserControlViewModel.TestResult = ScheduleExecution.CurrentPeriodExecution.Result;
+        var periodExecution = ScheduleExecution?.CurrentPeriodExecution;
+
+        if (periodExecution != null)
+        {
+            TestSummaryUserControlViewModel.TestResult = periodExecution.Result;
+        }
+
         RaisePropertyChanged2(string.Empty);
     }
 
