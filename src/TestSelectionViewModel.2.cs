@@ -97,9 +97,9 @@ public sealed class TestSelectionViewModel : NotifyPropertyChangedBase, ISchedul
             GpuUnrealUserControlViewModel.Config = this.period.GpuUnrealConfig;
             VramUserControlViewModel.Config = this.period.VramConfig;
             PowerSupplyUserControlViewModel.Config = this.period.PowerSupplyConfig;
-            // If the new period has the same test type as before, SelectedTestType returns early
-            // and SelectedTestViewModel stays as it was.
-            SelectedTestType = this.period.TestType;
+            // The settings view model that belongs to the new period's test type is shown; a
+            // benchmark period has none.
+            SelectedTestViewModel = testSelectionScreenViewModels.TryGetValue(this.period.TestType, out var testViewModel) ? testViewModel : null;
             // An empty property name tells WPF bindings that every property may have changed,
             // which refreshes all names and tooltips together.
             RaisePropertyChanged2(string.Empty);
