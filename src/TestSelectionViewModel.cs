@@ -150,8 +150,8 @@ public sealed class TestSelectionViewModel : ViewModelBase, IMainViewModel, INot
 		{
 			return _selectedTestViewModel;
 		}
-		// Changed only through SelectedTestType. It stays null until a type different from the
-		// current one is selected.
+		// Changed through SelectedTestType and Period. It stays null until a Period is assigned or
+		// a type different from the current one is selected.
 		private set
 		{
 			SetProperty(ref _selectedTestViewModel, value);
@@ -184,7 +184,7 @@ public sealed class TestSelectionViewModel : ViewModelBase, IMainViewModel, INot
 			VramUserControlViewModel.Config = _period.VramConfig;
 			PowerSupplyUserControlViewModel.Config = _period.PowerSupplyConfig;
 
-			SelectedTestType = _period.TestType;
+			SelectedTestViewModel = _testViewModels.TryGetValue(_period.TestType, out var testViewModel) ? testViewModel : null;
 			// An empty name refreshes every binding, including SelectedTestType and HasLicense.
 			OnPropertyChanged(string.Empty);
 		}
