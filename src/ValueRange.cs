@@ -23,7 +23,7 @@ public sealed class ValueRange
         // The average is the text before "(avg ", so an index of 0 (nothing in front of it) also
         // gives -1.
         _avg = avgIndex > 0 ? ConvertToFloat(groupResult.Substring(0, avgIndex)) : -1;
-        _min = maxIndex - minIndex > 0 ? ConvertToFloat(groupResult.Substring(minIndex, maxIndex - minIndex)) : -1;
+        _min = minIndex >= 0 && maxIndex - minIndex > 0 ? ConvertToFloat(groupResult.Substring(minIndex, maxIndex - minIndex)) : -1;
 
         // Without "max ", the max and std.dev stay 0, not -1.
         if (maxIndex == -1)
@@ -38,7 +38,7 @@ public sealed class ValueRange
         }
 
         _max = stdDevIndex - maxIndex > 0 ? ConvertToFloat(groupResult.Substring(maxIndex, stdDevIndex - maxIndex)) : -1;
-        _stdDev = stdDevIndex > 0 ? ConvertToFloat(groupResult.Substring(stdDevIndex)) : -1;
+        _stdDev = stdDevIndex > 0 ? ConvertToFloat(groupResult.Substring(stdDevIndex + "std.dev ".Length)) : -1;
     }
 
     public float GetFirstValue()
