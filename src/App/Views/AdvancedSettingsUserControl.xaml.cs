@@ -1,5 +1,6 @@
 namespace App.Views
 {
+    using System.Globalization;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -15,15 +16,15 @@ namespace App.Views
         }
 
         /// <summary>
-        /// Applies the digit filter first, then blocks further input once the text already parses
-        /// above 999.
+        /// Applies the digit filter first, then blocks input that would make the text parse above
+        /// 999.
         /// </summary>
         private void OnTextCompositionOnTextInput(object sender, TextCompositionEventArgs e)
         {
             OnTextInput(e);
-            // Checks the text before the new character, so 999 still accepts one more digit (9999
-            // is possible).
-            if (int.TryParse(((TextBox)sender).Text, out var result) && result > 999)
+            var box = (TextBox)sender;
+            var text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text);
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var result) && result > 999)
             {
                 e.Handled = true;
             }
