@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -12,14 +13,15 @@ public sealed partial class NumericInputView : UserControl
     }
 
     /// <summary>
-    /// The check uses the text before this keystroke, so once it exceeds 999 no further characters
-    /// are accepted.
+    /// The check uses the text as it would read after this keystroke, and rejects it above 999.
     /// </summary>
     private void OnPreviewTextInput(object sender, TextCompositionEventArgs e)
     {
         ValidateNumericInput(e);
 
-        if (int.TryParse(((TextBox)sender).Text, out var currentValue) && currentValue > 999)
+        var box = (TextBox)sender;
+        var text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text);
+        if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var currentValue) && currentValue > 999)
         {
             e.Handled = true;
         }
