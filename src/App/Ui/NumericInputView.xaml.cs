@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -11,14 +12,16 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// The cap checks the text before the keystroke, so a value of 1000 or more blocks further
-        /// input, while 999 still accepts one more digit and can reach four digits.
+        /// The cap checks the text as it would read after the keystroke, so no value above 999 is
+        /// accepted.
         /// </summary>
         private void OnPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             this.RejectNonNumericInput(e);
 
-            if (int.TryParse(((TextBox)sender).Text, out var currentValue) && currentValue > 999)
+            var box = (TextBox)sender;
+            var text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text);
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var currentValue) && currentValue > 999)
             {
                 e.Handled = true;
             }
