@@ -22,12 +22,12 @@ namespace App.Ui
         {
             RejectNonNumericInput(e);
 
-            // The limit is tested on the text already in the box, not the text after this
-            // keystroke. Typing into "1000" is refused, but typing into "999" is still allowed.
+            // The limit is tested on the text as it would read after this keystroke.
             TextBox compTempValueTextBox = (TextBox)sender;
-            if (int.TryParse(compTempValueTextBox.Text, out var _))
+            string hypotheticalText = compTempValueTextBox.Text.Remove(compTempValueTextBox.SelectionStart, compTempValueTextBox.SelectionLength).Insert(compTempValueTextBox.SelectionStart, e.Text);
+            if (int.TryParse(hypotheticalText, out var _))
             {
-                if (int.Parse(compTempValueTextBox.Text) > 999)
+                if (int.Parse(hypotheticalText) > 999)
                 {
                     e.Handled = true;
                 }
