@@ -27,8 +27,8 @@ public sealed class HardwareInfoViewModel2 : NotifyPropertyChangedBase, ISysInfo
         set
         {
             sections = value;
-            // Setting Sections appends to the existing view model list without clearing it, and a
-            // null value throws here after the field is already assigned.
+            // A null value throws here after the field is already assigned.
+            ComponentSectionUserControlViewModels.Clear();
             foreach (HwInfoComponentSection section in sections)
             {
                 ComponentSectionUserControlViewModels.Add(viewModelFactory.CreateHwInfoSectionViewModel(section));
