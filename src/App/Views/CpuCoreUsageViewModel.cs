@@ -67,8 +67,7 @@ namespace App.Views {
 
 
         /// <summary>
-        /// New graphs start with their own DoUpdate state; this flag is pushed down only when it
-        /// changes, not when graphs are rebuilt.
+        /// This flag is pushed down when it changes and to each graph when graphs are rebuilt.
         /// </summary>
         public bool DoUpdate {
             get {
@@ -94,7 +93,9 @@ namespace App.Views {
         private void BuildGraphViewModels() {
             var toBeView = new System.Collections.ObjectModel.ObservableCollection<SquareGraphViewModel>();
             for(int i = 0; i < cpuCoreUsageSensors.Count; i++) {
-                toBeView.Add(graphFactory.CreateGraphViewModel(cpuCoreUsageSensors[i], i));
+                var graph = graphFactory.CreateGraphViewModel(cpuCoreUsageSensors[i], i);
+                graph.DoUpdate = doUpdate;
+                toBeView.Add(graph);
             }
             SquareGraphUserControlViewModels = toBeView;
         }
