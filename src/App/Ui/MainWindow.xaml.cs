@@ -471,7 +471,10 @@ namespace App.Ui
 
 		private void OnStateChanged(object sender, EventArgs e)
 		{
-			((IMainViewModel)base.DataContext).IsMaximized = (base.WindowState == WindowState.Maximized);
+			if (base.WindowState != WindowState.Minimized)
+			{
+				((IMainViewModel)base.DataContext).IsMaximized = (base.WindowState == WindowState.Maximized);
+			}
 		}
 	}
 }
