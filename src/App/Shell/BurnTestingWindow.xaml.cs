@@ -190,7 +190,10 @@ namespace App.Shell
             };
             StateChanged += delegate
             {
-                ((MainViewModel)base.DataContext).IsMaximized = WindowState == WindowState.Maximized;
+                if (WindowState != WindowState.Minimized)
+                {
+                    ((MainViewModel)base.DataContext).IsMaximized = WindowState == WindowState.Maximized;
+                }
             };
             mainViewModel.PropertyChanged += OnViewModelPropertyChanged;
             if (viewModel.IsMaximized)
