@@ -58,20 +58,22 @@ namespace App.Ui {
         public string MemoryBenchTypeCombinedToolTip => this.localizer[StringResolver.ResolveString(-406625134)];
 
         public BenchmarkToRun Run {
-            // The getter falls back to All when Config was set to null, but the setter then throws
-            // on the null config.
+            // The getter falls back to All when Config was set to null; the setter then creates a
+            // default config to hold the value.
             get => this.config?.Run ?? BenchmarkToRun.All;
             set {
+                this.config ??= new MemoryBenchmarkConfig();
                 this.config.Run = value;
                 this.RaisePropertyChanged2(StringResolver.ResolveString(-406623248));
             }
         }
 
         public MemoryBenchmarkType BenchmarkType {
-            // The getter falls back to Read when Config was set to null, but the setter then
-            // throws on the null config.
+            // The getter falls back to Read when Config was set to null; the setter then creates a
+            // default config to hold the value.
             get => this.config?.BenchmarkType ?? MemoryBenchmarkType.Read;
             set {
+                this.config ??= new MemoryBenchmarkConfig();
                 this.config.BenchmarkType = value;
                 this.RaisePropertyChanged2(StringResolver.ResolveString(-406625093));
             }
