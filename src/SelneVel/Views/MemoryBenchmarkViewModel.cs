@@ -39,6 +39,7 @@ namespace SelneVel.Views {
             // Reads return All when Config is null.
             get => this._config?.Run ?? BenchmarkToRun.All;
             set {
+                this._config ??= new MemoryBenchmarkConfig();
                 this._config.Run = value;
                 this.Raise(nameof(this.Run));
             }
@@ -48,6 +49,7 @@ namespace SelneVel.Views {
             // Reads return Read when Config is null.
             get => this._config?.BenchmarkType ?? MemoryBenchmark.MemoryBenchmarkType.Read;
             set {
+                this._config ??= new MemoryBenchmarkConfig();
                 this._config.BenchmarkType = value;
                 this.Raise(nameof(this.BenchmarkType));
             }
