@@ -135,10 +135,14 @@ public sealed class CpuAdvancedThreadViewModel : NotifyPropertyChangedBase, ICpu
             SelectedCoreCycleDurationUnitComboBoxItem = CoreCycleDurationUnitComboBoxItems.FirstOrDefault(a => (CpuLandaraAdvancedThreadSettingsTimeUnit)a.Value == _cpuLandaraAdvancedThreadConfig.CycleActiveCoreIntervalUnit);
             SelectedCoreSwapDurationUnitComboBoxItem = CoreSwapDurationUnitComboBoxItems.FirstOrDefault(SwapActiveCoreIntervalUnitComboBoxItemsUnitEquals);
 
-            // CycleCore and SwapCore read through the new config, so the view must re-read them
-            // after it is swapped.
+            // These read through the new config, so the view must re-read them after it is swapped.
             RaisePropertyChanged2(nameof(CycleCore));
             RaisePropertyChanged2(nameof(SwapCore));
+            RaisePropertyChanged2(nameof(CycleActiveCoreInterval));
+            RaisePropertyChanged2(nameof(SwapActiveCoreInterval));
+            RaisePropertyChanged2(nameof(Threads));
+            RaisePropertyChanged2(nameof(HasError));
+            RaisePropertyChanged2(nameof(Error));
         }
     }
 
