@@ -36,6 +36,16 @@ public class ArchiveHelperTests
     }
 
     [Fact]
+    public void ExtractZip_WritesAnEntryInAFolderTheArchiveDoesNotList()
+    {
+        var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(target);
+
+        ArchiveHelper.ExtractZip(Zip("logs/report.txt"), target);
+        Assert.Equal("logs/report.txt", File.ReadAllText(Path.Combine(target, "logs", "report.txt")));
+    }
+
+    [Fact]
     public void InstallPrerequisites_ExtractsEveryWorkerWhereItsModelStartsIt()
     {
         var _ = ProgramHome.Directory_;
