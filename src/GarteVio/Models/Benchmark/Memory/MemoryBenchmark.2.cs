@@ -149,13 +149,14 @@ namespace GarteVio.Models.Benchmark.Memory
             _memoryShMem.SetFirstValue(GetShmemInitObject());
             _tokenSource = new CancellationTokenSource();
             _token = _tokenSource.Token;
+            var token = _token;
 
             // The watcher is started before the process so no signal is missed; a timeout in
             // either phase stops the child and reports a crash.
             _timeoutTask = Task.Run(() =>
             {
                 // First signal: the child must report that it started within 10 seconds.
-                var benchmarkMainInterval = MonitorTaskState(_memoryBenchEventWaitHandle, 10000);
+                var benchmarkMainInterval = MonitorTaskState(_memoryBenchEventWaitHandle, 10000, token);
                 switch (benchmarkMainInterval)
                 {
                     case MonitorTaskWaitStatus.CancellationRequested:
@@ -171,7 +172,7 @@ namespace GarteVio.Models.Benchmark.Memory
                 m_OnBenchStarted?.Invoke(this, EventArgs.Empty);
                 // Second signal: the child must report that it finished within 20 seconds of
                 // starting.
-                var benchmarkRunningInterval = MonitorTaskState(_memoryBenchEventWaitHandle, 20000);
+                var benchmarkRunningInterval = MonitorTaskState(_memoryBenchEventWaitHandle, 20000, token);
                 switch (benchmarkRunningInterval)
                 {
                     case MonitorTaskWaitStatus.CancellationRequested:
@@ -261,7 +262,7 @@ namespace GarteVio.Models.Benchmark.Memory
         /// Polls in 100 ms slices so cancellation is seen within about 100 ms. For example, 10000
         /// ms gives 100 polls; a timeout under 100 ms polls zero times and returns Timeout.
         /// </summary>
-        private MonitorTaskWaitStatus MonitorTaskState(EventWaitHandle ev, int timeoutInMilliseconds)
+        private MonitorTaskWaitStatus MonitorTaskState(EventWaitHandle ev, int timeoutInMilliseconds, CancellationToken token)
         {
             var checkCount = timeoutInMilliseconds / 100;
             var success = false;
@@ -271,7 +272,7 @@ namespace GarteVio.Models.Benchmark.Memory
 
                 // Cancellation is checked after each wait, so a signal that arrives together with
                 // a cancel still returns CancellationRequested.
-                if (_token.IsCancellationRequested)
+                if (token.IsCancellationRequested)
                 {
                     return MonitorTaskWaitStatus.CancellationRequested;
                 }
