@@ -222,7 +222,8 @@ namespace GarteVio.Models.Benchmark.Cpu
             _cpuLandaraShMem.SetData(GetDefaultConfigurationData());
             _monitorCancellationTokenSource = new CancellationTokenSource();
             _monitorCancellationToken = _monitorCancellationTokenSource.Token;
-            _monitorTask = Task.Run(Monitor);
+            var monitorCancellationToken = _monitorCancellationToken;
+            _monitorTask = Task.Run(() => Monitor(monitorCancellationToken));
             
             // A helper that is still running is reused rather than started a second time.
             if (_cpuBenchProcStatus == null || !_cpuBenchProcStatus.IsRunning())
@@ -319,9 +320,9 @@ namespace GarteVio.Models.Benchmark.Cpu
             CancellationRequested
         }
 
-        private void Monitor()
+        private void Monitor(CancellationToken cancellationToken)
         {            
-            var result = MonitorTaskWaitOnEvent(AppiStartupEventWaitHandle, 10000);
+            var result = MonitorTaskWaitOnEvent(AppiStartupEventWaitHandle, 10000, cancellationToken);
             if (result == MonitorTaskWaitStatus.CancellationRequested)
             {
                 return;
@@ -341,7 +342,7 @@ namespace GarteVio.Models.Benchmark.Cpu
 
             // The same auto-reset event is waited on again. Its second signal marks the end of the
             // run, and each signal releases only one wait.
-            result = MonitorTaskWaitOnEvent(AppiStartupEventWaitHandle, 20000);
+            result = MonitorTaskWaitOnEvent(AppiStartupEventWaitHandle, 20000, cancellationToken);
             
             if (result == MonitorTaskWaitStatus.CancellationRequested)
             {
@@ -360,7 +361,7 @@ namespace GarteVio.Models.Benchmark.Cpu
         }
 
 
-        private MonitorTaskWaitStatus MonitorTaskWaitOnEvent(EventWaitHandle eventWaitHandle, int msEventTimeout)
+        private MonitorTaskWaitStatus MonitorTaskWaitOnEvent(EventWaitHandle eventWaitHandle, int msEventTimeout, CancellationToken cancellationToken)
         {
             // Each loop pass waits at most 100 ms, so the budget counts 100 ms slices, not
             // seconds: 10000 gives 100 passes (about 10 s), 20000 gives 200. A timeout under 100
@@ -373,7 +374,7 @@ namespace GarteVio.Models.Benchmark.Cpu
                 secondsMax--;
                 // Cancellation is checked after every slice, so it is seen within about 100 ms. If
                 // a signal and a cancellation land in the same slice, cancellation wins.
-                if (_monitorCancellationToken.IsCancellationRequested)
+                if (cancellationToken.IsCancellationRequested)
                 {
                     return MonitorTaskWaitStatus.CancellationRequested;
                 }
