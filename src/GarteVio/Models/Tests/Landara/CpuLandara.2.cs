@@ -286,7 +286,10 @@ namespace GarteVio.Models.Tests.Landara
             // released shared memory.
             this._landaraShMem.Shutdown();
 
-            this.result.Status = TestStatus.Stopped;
+            if (this.result.Status != TestStatus.Crashed)
+            {
+                this.result.Status = TestStatus.Stopped;
+            }
             this.OnTestLogLineGenerated(TestLogLineType.Info, "AppLogTestStopped", "TestHasStopped");
         }
 
