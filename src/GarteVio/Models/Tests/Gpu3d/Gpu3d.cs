@@ -89,8 +89,8 @@ namespace GarteVio.Models.Tests.Gpu3d
 
 		private void GpuOnProcessFailed(object sender, ProgressEventArgs e)
 		{
-			// Once the result is in Error, further failure reports are ignored.
-			if (Result.Status == TestStatus.Error)
+			// Failure reports are handled only while the test is running.
+			if (Result.Status != TestStatus.Running)
 			{
 				return;
 			}
