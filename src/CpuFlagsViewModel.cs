@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 /// <summary>
-/// Flags throws NullReferenceException until ApplySensor is called. ApplySensor raises no
-/// notification, so bindings read the flags only at their next refresh, such as a language change.
+/// Flags throws NullReferenceException until ApplySensor is called.
 /// </summary>
 public sealed class CpuFlagsViewModel : ViewModelBase, IFlagsViewModel
 {
@@ -24,6 +23,7 @@ public sealed class CpuFlagsViewModel : ViewModelBase, IFlagsViewModel
     public void ApplySensor(HwInfoTreeNode sensor)
     {
         m_Sensor = sensor;
+        RaisePropertyChanged(nameof(Flags));
     }
 
     /// <summary>
