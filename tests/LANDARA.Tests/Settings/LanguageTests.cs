@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using GarteVio.Data.Benchmark.MemoryBenchmark;
 using GarteVio.Data.Tests;
+using GarteVio.Data.Tests.Landara;
+using GarteVio.Data.Tests.PowerSupply;
 using Xunit;
 
 public class LanguageTests : IDisposable
@@ -51,6 +54,28 @@ public class LanguageTests : IDisposable
         Assert.Equal("Bei Fehler anhalten", localizer["TranslatorKeyStopOnError"]);
         Assert.Equal("de", localizer.CurrentTwoLetterLanguageCode);
         Assert.Equal(1, changes);
+    }
+
+    [Fact]
+    public void Language_Switched_TheInstructionSetRowsOfTheCpuAndPowerSupplyResultsFollow()
+    {
+        File.WriteAllText(Deutsch, "<translation><description title=\"Deutsch\"/><languages><language>de-DE</language></languages><resources>" +
+            "<resource key=\"1375900488\">SSE (de)</resource><resource key=\"PowerSupplySummary_InstructionSet_Sse\">SSE (de)</resource></resources></translation>");
+        var container = StabilityTestModelTests.CreateContainer();
+        var localizer = container.GetInstance<ILocalizer>();
+        var cpuResult = new CpuLandaraTestViewModel(localizer);
+        cpuResult.Update(new CpuLandaraTestResult());
+        var powerSupplyResult = new CpuInstructionSetViewModel(container.GetInstance<IRepositoryFactory>(), localizer);
+        powerSupplyResult.SetResult(new PowerSupplyTestResult());
+        var shown = new List<string>();
+        foreach (var row in new[] { cpuResult.Properties[0], powerSupplyResult.Properties[0] })
+        {
+            row.PropertyChanged += (s, e) => shown.Add(row.Value);
+        }
+
+        localizer.SetLanguage("Deutsch");
+
+        Assert.Equal(new[] { "SSE (de)", "SSE (de)" }, shown);
     }
 
     [Fact]
