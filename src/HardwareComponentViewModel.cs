@@ -155,14 +155,13 @@ public sealed class HardwareComponentViewModel : IHwInfoDescriptor
     }
 
     /// <summary>
-    /// Takes only the leading digits and dots, so "512KB" parses as 512; a fractional number such
-    /// as "1.5" makes int.Parse throw.
+    /// Takes only the leading digits and dots, so "512KB" parses as 512 and "1.5 GB" as 1.5.
     /// </summary>
-    private static int ParseMemorySize(string valueString)
+    private static double ParseMemorySize(string valueString)
     {
         var trimmed = valueString.Trim();
         var numericChars = trimmed.TakeWhile(c => char.IsDigit(c) || c == '.').ToArray();
 
-        return int.Parse(new string(numericChars));
+        return double.Parse(new string(numericChars), System.Globalization.CultureInfo.InvariantCulture);
     }
 }
