@@ -577,17 +577,17 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     }
 
     /// <summary>
-    /// Takes the leading run of digits and dots and parses it as an int. Any failure, including an
+    /// Takes the leading run of digits and dots and parses it as a number. Any failure, including an
     /// empty run, gives -1, which callers treat as "not found".
     /// </summary>
-    private static int ParsePrefixDoubleFromString(string str)
+    private static double ParsePrefixDoubleFromString(string str)
     {
         try
         {
             string trimmedString = str.Trim();
             // For example, " 8 GB" trims to "8 GB" and yields "8".
             var intStr = new string(trimmedString.TakeWhile(x => char.IsDigit(x) || x == '.').ToArray());
-            return int.Parse(intStr);
+            return double.Parse(intStr, System.Globalization.CultureInfo.InvariantCulture);
         }
         catch
         {
