@@ -412,7 +412,7 @@ public sealed class SensorViewModel : SensorItemViewModel, ISensorData, ISensor,
                 = gpuSection?.Properties.FirstOrDefault(gpuProperty => gpuProperty.Entry.ToUpperInvariant().Contains("DEDICATED"));
         if (dedicatedMemSize != null)
         {
-            int dedicatedSize = ConvertDedicatedVramStringToNumber(dedicatedMemSize.Description);
+            double dedicatedSize = ConvertDedicatedVramStringToNumber(dedicatedMemSize.Description);
 
             if (dedicatedSize < 0)
             {
@@ -453,16 +453,15 @@ public sealed class SensorViewModel : SensorItemViewModel, ISensorData, ISensor,
     }
 
     /// <summary>
-    /// Parses the leading run of digits and dots as an int; on any failure the result is -1.
+    /// Parses the leading run of digits and dots as a number; on any failure the result is -1.
     /// </summary>
-    private static int ConvertDedicatedVramStringToNumber(string text)
+    private static double ConvertDedicatedVramStringToNumber(string text)
     {
-        int vramInMb;
+        double vramInMb;
         try
         {
-            // An empty run, a dot or a value beyond int range makes int.Parse throw, which yields
-            // -1.
-            vramInMb = int.Parse(new string(text.Trim().TakeWhile(c => char.IsDigit(c) || c == '.').ToArray()));
+            // An empty run or a lone dot makes double.Parse throw, which yields -1.
+            vramInMb = double.Parse(new string(text.Trim().TakeWhile(c => char.IsDigit(c) || c == '.').ToArray()), System.Globalization.CultureInfo.InvariantCulture);
         }
         catch
         {
