@@ -127,8 +127,11 @@ public sealed class MonitoringViewModel3 : NotifyPropertyChangedBase, IMonitorin
 
         set
         {
-            // Unlike the other three size setters, this one has no style check, so it writes
-            // FirstGridSize in Vertical style too, and it needs a non-null provider.
+            if (MonitoringTableGraphStyle != MonitoringTableGraphStyle.Horizontal)
+            {
+                return;
+            }
+
             if (monitoringSizeProvider.FirstGridSize == value)
             {
                 return;
