@@ -130,6 +130,21 @@ public class StabilityTestModelTests
     }
 
     [Fact]
+    public void Vram_memory_in_mib_is_taken_when_no_card_is_listed()
+    {
+        var container = CreateContainer();
+        using (var scope = new Scope(container))
+        {
+            IVramViewModel vram = new GraphicCardViewModel(container.GetInstance<IRepositoryFactory>(), container.GetInstance<ILocalizer>(), new ViewModelFactory(container, scope));
+            vram.Config = new VramConfig();
+
+            vram.MemoryMb = "2048";
+
+            Assert.Equal("2048", vram.MemoryMb);
+        }
+    }
+
+    [Fact]
     public void Gpu3d_logs_the_card_errors_its_worker_reports_and_counts_them_in_the_result()
     {
         GarteVio.Models.Tests.Gpu3d.Gpu3d.CopyAndInstallPrerequisites().Wait();
