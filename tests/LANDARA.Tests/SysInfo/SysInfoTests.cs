@@ -65,6 +65,18 @@ public class SysInfoTests
         Assert.True(memory.GetPhysicalMemoryMiB() > 0);
     }
 
+    [Fact]
+    public void A_graphic_cards_total_memory_is_read_in_mib_from_its_memory_size()
+    {
+        var card = "<Card>{0}<SECTION><SHORTNAME>SYSTEM BOARD</SHORTNAME>" + Property("Build Date", "{1}") + "</SECTION></Card>";
+        var device = new TestDevice("<HwInfo><Root><SECTIONS><computerinformation /><Mainboard /><Memory /><Analysis><SECTIONS>" +
+            string.Format(card, "GPU 1", "8192 MBytes") + string.Format(card, "GPU 2", "1.5 GBytes") + "</SECTIONS></Analysis></SECTIONS></Root></HwInfo>");
+
+        var gpus = CreateContainer(device).GetInstance<ISysInfoDtoMapper>().GetGpuInfos().Gpus;
+
+        Assert.Equal(new[] { 8192d, 1536d }, gpus.Select(gpu => gpu.TotalMemory));
+    }
+
     internal static string Property(string entry, string description) =>
         $"<PROPERTY><ENTRY>{entry}</ENTRY><DESCRIPTION>{description}</DESCRIPTION></PROPERTY>";
 
