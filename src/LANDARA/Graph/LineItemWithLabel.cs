@@ -166,6 +166,8 @@ namespace LANDARA.Graph
             get { return base.IsSmall; }
             set
             {
+                base.IsSmall = value;
+                Margin.Top = 10;
                 Legend.IsVisible = !value;
             }
         }
@@ -219,6 +221,8 @@ namespace LANDARA.Graph
             get { return base.IsSmall; }
             set
             {
+                base.IsSmall = value;
+                Margin.Top = 10;
                 Legend.IsVisible = !value;
             }
         }
