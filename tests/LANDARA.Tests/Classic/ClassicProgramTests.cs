@@ -187,6 +187,24 @@ public class ClassicProgramTests
     }
 
     [Fact]
+    public void SensorEditList_EditingAndClosingUnchangedKeepsTheSensorsSettings()
+    {
+        Sensor sensor = new Sensor(0, "CPU Temp", "Core", SensorType.Temp) { WatchMaxAlertValue = true, MaxAlertValue = 85 };
+        MonitoringEditListView list = new MonitoringEditListView { SensorDataSource = new SensorList { sensor } };
+        using (Form options = new Form())
+        {
+            options.Controls.Add(list);
+
+            list.BeginEdit();
+            list.EndEdit();
+        }
+
+        Assert.Equal("Core", sensor.CustomName);
+        Assert.True(sensor.WatchMaxAlertValue);
+        Assert.Equal(85, sensor.MaxAlertValue);
+    }
+
+    [Fact]
     public void Translator_LoadsALocaleFileAndKeepsKeysItLacks()
     {
         Translator.Instance.LoadLanguage("Français");
