@@ -205,6 +205,19 @@ public class ClassicProgramTests
     }
 
     [Fact]
+    public void SensorReadings_ANewCapacityKeepsTheGraphedReadingsInOrder()
+    {
+        LANDARA.Monito.SensorReadings readings = new LANDARA.Monito.SensorReadings();
+        for (int i = 1; i <= 70; i++)
+            readings.Add(i);
+
+        readings.SetGraphValueListCapacity(60);
+
+        Assert.Equal(Enumerable.Range(11, 60).Select(i => (double)i),
+            Enumerable.Range(0, readings.GraphValueList.Count).Select(i => readings.GraphValueList[i].Y));
+    }
+
+    [Fact]
     public void Translator_LoadsALocaleFileAndKeepsKeysItLacks()
     {
         Translator.Instance.LoadLanguage("Français");
