@@ -122,6 +122,31 @@ public class ClassicProgramTests
     }
 
     [Fact]
+    public void Linpack_AskedForMoreMemoryThanAnyRetryFitsCannotStartForLackOfMemory()
+    {
+        CPULinPack test = new CPULinPack(new CPULinPackConfig { use64Bits = true, Memory = SysInfoWrapper.Instance.TotalMemAvailable * 4 });
+        TestScheduler.Instance.Schedule.IsInfinite = true;
+        TestScheduler.Instance.Start(test);
+
+        Assert.Equal(TestStatus.CouldNotStart, TestScheduler.Instance.Status);
+        Assert.Equal(TestProcessStatus.NotEnoughMemory, test.Status);
+        test.Stop();
+    }
+
+    [Fact]
+    public void CpuTest_CancelledWhileStartingStopsItsWorker()
+    {
+        TestScheduler.Instance.Schedule.IsInfinite = true;
+        CPUOCCT test = new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 1, Prio = 3 });
+        TestScheduler.Instance.Start(test);
+        Assert.Equal(TestStatus.Starting, TestScheduler.Instance.Status);
+
+        TestScheduler.Instance.Cancel();
+
+        Assert.Equal(TestProcessStatus.Stopped, test.UpdateStatus());
+    }
+
+    [Fact]
     public void PowerSupply_RunsGpu3dAndLinpackTogetherAndALinpackErrorEndsBoth()
     {
         Environment.SetEnvironmentVariable("LINPACK_FAULT_AFTER", "3");
