@@ -84,15 +84,15 @@ public sealed class SensorSource : ISensorSource
     {
         var settings = settingsProvider.GetSettings();
         uint flags = MonitoringFlags.Disable;
-        if (!settings.MonitoringCsmiSasEnable)
+        if (settings.MonitoringCsmiSasEnable)
             flags |= MonitoringFlags.DiskSataEnable;
-        if (!settings.MonitoringDriveScanEnable)
+        if (settings.MonitoringDriveScanEnable)
             flags |= MonitoringFlags.DiskScanEnable;
-        if (!settings.MonitoringEcEnable)
+        if (settings.MonitoringEcEnable)
             flags |= MonitoringFlags.EmbeddedControllerEnable;
-        if (!settings.MonitoringGpuI2CEnable)
+        if (settings.MonitoringGpuI2CEnable)
             flags |= MonitoringFlags.GpuI2CEnable;
-        if (!settings.MonitoringImeEnable)
+        if (settings.MonitoringImeEnable)
             flags |= MonitoringFlags.IntelMeiEnable;
         if (settings.MonitoringSmBusEnable)
             flags |= MonitoringFlags.SmBusEnable;
