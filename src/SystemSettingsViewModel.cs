@@ -164,10 +164,14 @@ public sealed class MonitoringAreaViewModel : ViewModelBase, IMonitoringTabViewM
         if (_jobHolder.HasJob())
         {
             // Stopping the timer while the dialog is awaited keeps further ticks from stacking up.
-            // Starting it again begins a fresh 15 minutes after the dialog closes.
+            // Starting it again, if the area is still visible, begins a fresh 15 minutes after the
+            // dialog closes.
             _dispatcherTimer.Stop();
             await UiDispatcher.InvokeAsync(RefreshAsync);
-            _dispatcherTimer.Start();
+            if (IsAreaVisible)
+            {
+                _dispatcherTimer.Start();
+            }
         }
     }
 
