@@ -66,6 +66,7 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
             {
                 this.ProgressUpdated?.Invoke(this, new EmptyEventArgs());
                 this.StateUpdated?.Invoke(this, new EmptyEventArgs2());
+                ModifyGraphSensorRouteTime(DateTime.Now);
             }
             catch (TaskCanceledException)
             {
