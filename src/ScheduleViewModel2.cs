@@ -49,6 +49,8 @@ public sealed partial class ScheduleViewModel2 : ViewModelBase, IComplexSchedule
         _constantDataProvider = constantDataProvider;
         _automatedTestsViewModel = automatedTestsViewModel;
         _scheduleDtoMapper = scheduleDtoMapper;
+        CreateSchedulePeriodButtonUserControlViewModels();
+        _schedule.Periods.CollectionChanged += SchedulePeriods_CollectionChanged!;
         // An empty property name tells WPF that every property changed, so all translated labels
         // such as CardTitle re-read their text after a language switch.
         _constantDataProvider.PropertyChanged += (_, _) => OnPropertyChanged(string.Empty);
@@ -103,9 +105,8 @@ public sealed partial class ScheduleViewModel2 : ViewModelBase, IComplexSchedule
             oldSchedule.Periods.CollectionChanged -= SchedulePeriods_CollectionChanged!;
             CreateSchedulePeriodButtonUserControlViewModels();
             _schedule.Periods.CollectionChanged += SchedulePeriods_CollectionChanged!;
-            // This is ignored when the list is empty. If the index is already 0, the selected item
-            // is left to the reselection done during the rebuild.
-            SelectedSchedulePeriodButtonViewModelIndex = 0;
+            // This is ignored when the list is empty.
+            OnSchedulePeriodButtonUserControlViewModelClick(0);
             OnPropertyChanged(string.Empty);
         }
     }
@@ -178,9 +179,10 @@ public sealed partial class ScheduleViewModel2 : ViewModelBase, IComplexSchedule
             : Visibility.Collapsed;
 
     /// <summary>
-    /// Null when the stored index is past the end, for example after the list shrank.
+    /// Null when the stored index is negative or past the end, for example after the list shrank.
     /// </summary>
     public IScheduleListItem? SelectedSchedulePeriodButtonUserControlViewModel =>
+        SelectedSchedulePeriodButtonViewModelIndex >= 0 &&
         SelectedSchedulePeriodButtonViewModelIndex < SchedulePeriodButtonUserControlViewModels.Count
             ? SchedulePeriodButtonUserControlViewModels[SelectedSchedulePeriodButtonViewModelIndex]
             : null;
