@@ -60,6 +60,31 @@ public class MonitoringTests
     }
 
     [Fact]
+    public void The_sensor_library_is_started_with_the_features_the_settings_turn_on()
+    {
+        var device = new TestDevice(70);
+        var container = SysInfoTests.CreateContainer(device);
+        var settings = container.GetInstance<SettingsProvider>().GetSettings();
+        settings.MonitoringEcEnable = false;
+        settings.MonitoringDriveScanEnable = true;
+
+        container.GetInstance<ISensorSource>();
+
+        Assert.Equal(MonitoringFlags.SmBusEnable | MonitoringFlags.DiskScanEnable, device.Flags);
+    }
+
+    [Fact]
+    public void A_gpu_memory_reading_is_shown_as_a_share_of_the_dedicated_memory()
+    {
+        var device = new GpuMemoryDevice();
+
+        var sensor = SysInfoTests.CreateContainer(device).GetInstance<ISensorSource>().GetSensors().Single();
+
+        Assert.Equal("% (TDP)", sensor.Unit);
+        Assert.Equal(25, sensor.Value);
+    }
+
+    [Fact]
     public void A_section_of_flags_with_at_most_one_property_gives_flags_and_no_properties()
     {
         var document = new XmlDocument();
@@ -95,7 +120,8 @@ public class MonitoringTests
     {
         public TestDevice(double temperature) { Temperature = temperature; }
         public double Temperature { get; set; }
-        public void Initialize(uint id) { }
+        public uint Flags { get; private set; }
+        public void Initialize(uint id) { Flags = id; }
         public void Reset() { }
         public int GetResultCode() => 1;
         public void SetValue(int value) { }
@@ -111,6 +137,30 @@ public class MonitoringTests
             record.details.Reading.nameBytes = Encoding.ASCII.GetBytes("Package");
             record.isPresent = reading.ReadingType == ReadingTypeEnum.Temperature && count == 0;
             record.measurement = Temperature;
+            return record;
+        }
+    }
+
+    private sealed class GpuMemoryDevice : IDialogService
+    {
+        public void Initialize(uint id) { }
+        public void Reset() { }
+        public int GetResultCode() => 1;
+        public void SetValue(int value) { }
+        public string ReadString(int index) => "";
+        public string QueryString() => "<HwInfo><Root><SECTIONS><GPU><SECTIONS><Adapter>Radeon<SECTION><SHORTNAME>Graphics Processor</SHORTNAME>" +
+            SysInfoTests.Property("Dedicated Memory", "4096 MB") + "</SECTION></Adapter></SECTIONS></GPU></SECTIONS></Root></HwInfo>";
+        public void Shutdown() { }
+        public void Suppress() { }
+
+        public RawHardwareRecord GetData(SensorReading reading, int index, int count)
+        {
+            var record = new RawHardwareRecord { nameBytes = Encoding.ASCII.GetBytes("MB") };
+            record.details.Component.Group = SensorLocationEnum.Gpu;
+            record.details.Component.FirstNameBytes = Encoding.ASCII.GetBytes("Radeon");
+            record.details.Reading.nameBytes = Encoding.ASCII.GetBytes("GPU D3D Memory Dedicated");
+            record.isPresent = reading.ReadingType == ReadingTypeEnum.Other && count == 0;
+            record.measurement = 1024;
             return record;
         }
     }
