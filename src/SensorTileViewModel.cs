@@ -89,7 +89,7 @@ public sealed class SensorTileViewModel : ViewModelBase, ISensorViewModel
 	{
 		// Example: a channel going from 0x42 (66) to 0xd3 (211) at 0.5 gives 66 + round(72.5) = 66
 		// + 72 = 138, since Math.Round rounds halves to even.
-		return (byte)(minValue + (byte)Math.Round(mappingValue * (maxValue - minValue)));
+		return (byte)(minValue + (int)Math.Round(mappingValue * (maxValue - minValue)));
 	}
 
 	public Color InterpolateColor(Color startColor, Color endColor, double mappingValue)
