@@ -120,6 +120,7 @@ public sealed class TestSettings : ViewModelBase, ITestConfig2
         CpuLandaraConfig ??= new CpuLandaraConfig();
         CpuLinpackConfig ??= new CpuLinpackConfig();
         MemoryConfig ??= new MemoryConfig();
+        Gpu3dConfig ??= new Gpu3dConfig();
         GpuUnrealConfig ??= new GpuUnrealConfig();
         VramConfig ??= new VramConfig();
         PowerSupplyConfig ??= new PowerSupplyConfig();
