@@ -402,6 +402,22 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
         MaxPowerValue = val;
         Unit = "% (TDP)";
         Value = (Value / MaxPowerValue) * 100;
+
+        // Statistics and graph points taken so far are rescaled to the same percentage base.
+        if (_valueCount > 0)
+        {
+            MinValue = (MinValue / MaxPowerValue) * 100;
+            MaxValue = (MaxValue / MaxPowerValue) * 100;
+            AvgValue = (_avgValue / MaxPowerValue) * 100;
+        }
+
+        lock (_oxyRealTimePoints)
+        {
+            for (var i = 0; i < _oxyRealTimePoints.Count; i++)
+            {
+                _oxyRealTimePoints[i] = new DataPoint(_oxyRealTimePoints[i].X, (_oxyRealTimePoints[i].Y / MaxPowerValue) * 100);
+            }
+        }
     }
 
     private void InitSensorBelongingCategories(HardwareComponent component)
