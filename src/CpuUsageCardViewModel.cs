@@ -74,6 +74,11 @@ public sealed class CpuUsageCardViewModel : NotifyPropertyChangedBase, ISensorCa
             // SetReference has already stored the value; selection then switches which tab updates
             // and is saved by title.
             _selectedUserControlViewModel = value;
+            if (value == null)
+            {
+                return;
+            }
+
             UpdateSelectedDataGrid();
 
             // Writing the title back raises the settings handler, which looks up the same title
@@ -142,8 +147,7 @@ public sealed class CpuUsageCardViewModel : NotifyPropertyChangedBase, ISensorCa
         _tabItems = tabItems;
 
         ITabItemViewModel selectedItem = _tabItems.FirstOrDefault(t => t.Title == _settings.GetSettings().SelectedComponentUsage);
-        // Throws when no tab was built because the list is empty.
-        SelectedTabItemUserControlViewModel = selectedItem ?? _tabItems[0];
+        SelectedTabItemUserControlViewModel = selectedItem ?? _tabItems.FirstOrDefault();
     }
 
     private DeviceUsageInfo GetGeneralSystemInformation()
@@ -240,9 +244,7 @@ public sealed class CpuUsageCardViewModel : NotifyPropertyChangedBase, ISensorCa
             return;
         }
 
-        // An unknown title yields null and falls through SetReference into the null selection
-        // path.
-        SelectedTabItemUserControlViewModel = TabItems.FirstOrDefault(x => x.Title == _settings.GetSettings().SelectedComponentUsage);
+        SelectedTabItemUserControlViewModel = TabItems.FirstOrDefault(x => x.Title == _settings.GetSettings().SelectedComponentUsage) ?? SelectedTabItemUserControlViewModel;
     }
 
     private LandaraPackIconKind GetIconKind(ISensorItem sensor)
