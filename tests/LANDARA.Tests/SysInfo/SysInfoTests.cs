@@ -77,6 +77,20 @@ public class SysInfoTests
         Assert.Equal(new[] { 8192d, 1536d }, gpus.Select(gpu => gpu.TotalMemory));
     }
 
+    [Fact]
+    public void The_cpu_readings_are_read_from_their_avg_min_max_std_dev_text()
+    {
+        var device = new TestDevice("<HwInfo><Root><SECTIONS><computerinformation><SECTIONS><Cpu>A" +
+            "<SECTION><SHORTNAME>-406598800</SHORTNAME>" + Property("-406600554", "-406600036") + "</SECTION>" +
+            "<SECTION><SHORTNAME>-406600612</SHORTNAME>" + Property("-406600192", "45 (avg min 30 max 60 std.dev 2.5)") +
+            Property("-406600116", "3600 (avg min 800 max 4200 std.dev 12.5)") + "</SECTION>" +
+            "</Cpu></SECTIONS></computerinformation><Mainboard /><Memory /></SECTIONS></Root></HwInfo>");
+
+        var cpu = CreateContainer(device).GetInstance<ISystemInfoProvider>().GetCpus().Single();
+
+        Assert.Equal(new[] { 45f, 30f, 60f, 12.5f }, new[] { cpu.GetTemperature(), cpu.GetPower(), cpu.GetVoltage(), cpu.GetFrequency() });
+    }
+
     internal static string Property(string entry, string description) =>
         $"<PROPERTY><ENTRY>{entry}</ENTRY><DESCRIPTION>{description}</DESCRIPTION></PROPERTY>";
 
