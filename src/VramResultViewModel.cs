@@ -22,7 +22,14 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
         _executor.PropertyChanged += OnExecutorChange;
         // An empty property name tells bindings that every property changed, so the localized
         // texts are read again.
-        _localizer.PropertyChanged += (s, e) => { RaisePropertyChanged2(string.Empty); };
+        _localizer.PropertyChanged += (s, e) =>
+        {
+            RaisePropertyChanged2(string.Empty);
+            foreach (IDisplayItem propertie in Properties)
+            {
+                propertie.Activate();
+            }
+        };
         _properties = new ObservableCollection<IDisplayItem>();
     }
 
