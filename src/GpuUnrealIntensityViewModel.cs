@@ -131,6 +131,10 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
     private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged2(string.Empty);
+        foreach (var property in Properties)
+        {
+            property.Activate();
+        }
     }
 
     private string GetSteadyText()
