@@ -18,7 +18,14 @@ public sealed class LinpackViewModel : NotifyPropertyChangedBase, ILinpackViewMo
         _localizer = localizer;
         // When the language changes, all text is raised again, so the thread label is shown in the
         // new language.
-        _localizer.PropertyChanged += (_, _) => RaisePropertyChanged2(string.Empty);
+        _localizer.PropertyChanged += (_, _) =>
+        {
+            RaisePropertyChanged2(string.Empty);
+            foreach (var property in Properties)
+            {
+                property.Activate();
+            }
+        };
         _properties = new ObservableCollection<IDisplayItem>();
     }
 
