@@ -106,6 +106,10 @@ public sealed class MemoryTestViewModel : NotifyPropertyChangedBase, ITestResult
     private void OnResourcesPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         this.RaisePropertyChanged2(string.Empty);
+        foreach (var property in this.Properties)
+        {
+            property.Activate();
+        }
     }
 
     private string GetCycle() => this.Cycle;
