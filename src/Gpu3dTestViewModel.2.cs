@@ -19,7 +19,12 @@ public sealed class Gpu3dTestViewModel : NotifyPropertyChangedBase, ITestViewMod
     public Gpu3dTestViewModel(ILocalizer localizationProvider)
     {
         Localizer = localizationProvider;
-        Localizer.PropertyChanged += (x, c) => RaisePropertyChanged2(string.Empty);
+        Localizer.PropertyChanged += (x, c) =>
+        {
+            RaisePropertyChanged2(string.Empty);
+
+            foreach (var i in Properties) i.Activate();
+        };
         Items = new ObservableCollection<IDisplayItem>();
     }
 
