@@ -28,7 +28,12 @@ public sealed class CpuBenchmarkViewModel : NotifyPropertyChangedBase, ICpuBench
     {
         Localizer = localizationProvider;
         Repositories = resourceProvider;
-        Localizer.PropertyChanged += (x, y) => RaisePropertyChanged2(string.Empty);
+        Localizer.PropertyChanged += (x, y) =>
+        {
+            RaisePropertyChanged2(string.Empty);
+
+            foreach (var i in Properties) i.Activate();
+        };
         Items = new ObservableCollection<IDisplayItem>();
     }
 
