@@ -54,6 +54,11 @@ public sealed class CpuLinpackViewModel : ViewModelBase, ICpuLinpackResultHandle
     private void OnLanguageChanged(object sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged(string.Empty);
+
+        foreach (var property in m_Properties)
+        {
+            property.Refresh();
+        }
     }
 
     /// <summary>
