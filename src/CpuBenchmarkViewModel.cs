@@ -93,6 +93,11 @@ public sealed class CpuBenchmarkViewModel : ViewModelBase, ICpuBenchmarkResultHa
     private void OnLanguageChanged(object sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged(string.Empty);
+
+        foreach (var property in m_Properties)
+        {
+            property.Refresh();
+        }
     }
 
     #endregion
