@@ -146,5 +146,9 @@ public sealed class GpuUnrealIntensityViewModel : ViewModelBase, IGpuUnrealResul
     private void LocalizationSourceOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         OnPropertyChanged(string.Empty);
+        foreach (IPackIconViewModel prop in Properties)
+        {
+            prop.Refresh();
+        }
     }
 }
