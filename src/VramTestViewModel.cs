@@ -76,6 +76,8 @@ public sealed class VramTestViewModel : ViewModelBase, IVramResultHandler, ITest
     private void OnLocalizationPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         OnPropertyChanged(string.Empty);
+        foreach (var property in Properties)
+            property.Refresh();
     }
 
     private string GetMemoryText() => Memory;
