@@ -15,7 +15,14 @@ public sealed class Gpu3dResultViewModel : ViewModelBase, IGpu3dResultViewModel,
         _language = language;
         // An empty property name tells bindings that every property changed, so localised text is
         // re-read after a language switch.
-        _language.PropertyChanged += (sender, args) => RaisePropertyChanged(string.Empty);
+        _language.PropertyChanged += (sender, args) =>
+        {
+            RaisePropertyChanged(string.Empty);
+            foreach (IPackIconViewModel property in Properties)
+            {
+                property.Refresh();
+            }
+        };
 
         Properties = new ObservableCollection<IPackIconViewModel>();
     }
