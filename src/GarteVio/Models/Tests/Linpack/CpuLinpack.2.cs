@@ -167,7 +167,10 @@ namespace GarteVio.Models.Tests.Linpack
 
         public Task Stop()
         {
-            Result.Status = TestStatus.Stopped;
+            if (Result.Status != TestStatus.Crashed)
+            {
+                Result.Status = TestStatus.Stopped;
+            }
             // Stop can be called before Start or after the process has exited. In those cases it
             // only sets the status, and no log line is written.
             if (_process != null && _process.IsRunning())
@@ -597,6 +600,8 @@ namespace GarteVio.Models.Tests.Memory
 
         public async Task Stop()
         {
+            // A crash reported while the process is asked to quit is part of this stop, not a crash.
+            var crashed = Result.Status == TestStatus.Crashed;
             // The test process is first asked to quit through shared memory. It is killed only if
             // it has not exited by the time the wait ends. Unlocking comes last, so the process
             // never sees the block released while it is still running.
@@ -611,7 +616,10 @@ namespace GarteVio.Models.Tests.Memory
             }
             _shMem.Shutdown();
 
-            Result.Status = TestStatus.Stopped;
+            if (!crashed)
+            {
+                Result.Status = TestStatus.Stopped;
+            }
             FireTestLogLineGenerated(TestLogLineType.Info, Loc.Test, Loc.TestStopped, null);
         }
 
