@@ -251,7 +251,10 @@ namespace GarteVio.Models.Tests.Vram
         public async Task Stop()
         {
             // Set first so the tick handler does not report the helper's exit as a crash.
-            mResult.Status = TestStatus.Stopped;
+            if (mResult.Status != TestStatus.Crashed)
+            {
+                mResult.Status = TestStatus.Stopped;
+            }
             mVramShMem.ResetValues();
             if (mProcess != null && mProcess.IsRunning())
             {
