@@ -129,7 +129,10 @@ namespace GarteVio.Models.Tests.PowerSupply
         {
             // Set first so the tick handler returns early and does not report a crash while the
             // sub-tests shut down one after the other.
-            Result.Status = TestStatus.Stopped;
+            if (Result.Status != TestStatus.Crashed)
+            {
+                Result.Status = TestStatus.Stopped;
+            }
 
             // Both sub-tests are stopped only when the GPU test is still running.
             if (mGpu3d?.Result != null && mGpu3d.Result.Status == TestStatus.Running)
