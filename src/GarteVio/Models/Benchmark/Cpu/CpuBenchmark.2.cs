@@ -508,7 +508,10 @@ namespace GarteVio.Models.Benchmark.Cpu
             // Cancelling first lets the monitor task exit within 100 ms instead of reporting a
             // timeout.
             _cts.Cancel();
-            _testResult.Status = TestStatus.Stopped;
+            if (_testResult.Status != TestStatus.Crashed)
+            {
+                _testResult.Status = TestStatus.Stopped;
+            }
             _testStarted       = false;
 
             // The stop line is logged only when a running process was actually stopped.
