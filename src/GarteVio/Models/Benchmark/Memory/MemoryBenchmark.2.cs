@@ -198,7 +198,10 @@ namespace GarteVio.Models.Benchmark.Memory
         {
             // Throws if Start has never been called, because the token source is created there.
             _tokenSource.Cancel();
-            _testResult.Status = TestStatus.Stopped;
+            if (_testResult.Status != TestStatus.Crashed)
+            {
+                _testResult.Status = TestStatus.Stopped;
+            }
             _benchmarkRunning = false;
             if (_childProcess != null && _childProcess.IsRunning())
             {
