@@ -326,8 +326,6 @@ namespace LANDARA.Graph
             Legend.Border.Color = Color.LightGray;
             Legend.FontSpec.Border.IsVisible = false;
 
-            // The pane stays subscribed to the translator, and keeps the translator referencing
-            // it, for as long as the translator lives. Unsubscribe does not remove this handler.
             Translation.Translator.Instance.OnChangeLanguage += Instance_OnChangeLanguage;
         }
 
@@ -420,6 +418,7 @@ namespace LANDARA.Graph
 
         public void Unsubscribe()
         {
+            Translation.Translator.Instance.OnChangeLanguage -= Instance_OnChangeLanguage;
             try
             {
                 // The cast fails on any curve that is not a LineItemWithLabel. The catch then ends
