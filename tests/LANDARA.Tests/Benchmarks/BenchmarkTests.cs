@@ -94,6 +94,22 @@ public class BenchmarkTests
     }
 
     [Fact]
+    public void A_memory_benchmark_whose_worker_never_signals_its_start_stays_crashed_when_stopped()
+    {
+        var container = StabilityTestModelTests.CreateContainer();
+        StabilityTestModelTests.GetTest<GarteVio.Models.Tests.Memory.Memory>(container, 2);
+        var benchmark = StabilityTestModelTests.GetTest<MemoryBenchmark>(container, 9);
+        MemoryBenchmark.CopyAndInstallPrerequisites().Wait();
+
+        var result = benchmark.Prepare(new MemoryBenchmarkConfig());
+        benchmark.Start(false);
+        StabilityTestModelTests.WaitFor(() => result.Status != TestStatus.Running);
+        benchmark.Stop().Wait();
+
+        Assert.Equal(TestStatus.Crashed, result.Status);
+    }
+
+    [Fact]
     public void A_licensed_upload_answer_gives_its_slot_the_ranks_and_bars_and_a_failure_marks_only_the_waiting_slots()
     {
         var scores = StabilityTestModelTests.CreateContainer().GetInstance<IBenchmarkUploadViewModel>();
