@@ -66,5 +66,5 @@ public interface ITestExecution : INotifyPropertyChanged
 
     void RemoveLogChangedHandler(EventHandler<EventArgs> handler);
 
-    void RemoveLogLine(ITestLogLine line);
+    void AddUploadLogLine(ITestLogLine line);
 }

@@ -95,8 +95,7 @@ public class PageCacheViewModel : NotifyPropertyChangedBase, ScheduleExecution, 
         Log.Add(logLine);
         RaisePropertyChanged2(StringResolver.ResolveString(-406588169));
     }
-    public void RemoveLogLine(ILogLine logLine) {
-        // Despite the method name, the line is appended to UploadLog and Log is left unchanged.
+    public void AddUploadLogLine(ILogLine logLine) {
         UploadLog.Add(logLine);
     }
     public string StabilityCertificateUrl { get; set; }

@@ -50,7 +50,7 @@ public interface ScheduleExecution : INotifyPropertyChanged
     /// </summary>
     void AddCompletedHandler(EventHandler<EventArgs> handler);
     void RemoveCompletedHandler(EventHandler<EventArgs> handler);
-    void RemoveLogLine(ILogLine logLine);
+    void AddUploadLogLine(ILogLine logLine);
 }
 
 /// <summary>

@@ -279,6 +279,6 @@ public sealed class ScheduleUploader : NotifyPropertyChangedBase, Dispatcher, IN
     {
         // The log line is changed on the UI thread since the execution's log is bound to the view;
         // its time is relative to when the execution started.
-        UiDispatcher.RunOnUiThread(() => execution.RemoveLogLine(m_ModelFactory.CreateFormattedLogLine(DateTime.Now - execution.Started, lineType, message, details, arguments)));
+        UiDispatcher.RunOnUiThread(() => execution.AddUploadLogLine(m_ModelFactory.CreateFormattedLogLine(DateTime.Now - execution.Started, lineType, message, details, arguments)));
     }
 }

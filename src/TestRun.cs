@@ -283,7 +283,7 @@ public class TestRun : ViewModelBase, ITestExecution, INotifyPropertyChanged
         RaisePropertyChanged(ResourceStrings.GetString(1375902394));
     }
 
-    public void RemoveLogLine(ITestLogLine line)
+    public void AddUploadLogLine(ITestLogLine line)
     {
         UploadLog.Add(line);
     }

@@ -259,7 +259,7 @@ public sealed class ScheduleResultUploader : ViewModelBase, IScheduleUploadViewM
     {
         UiDispatcher.BeginInvoke(() =>
         {
-            execution.RemoveLogLine(_sensorFactory.CreateLogLine(DateTime.Now - execution.Started, type, source,
+            execution.AddUploadLogLine(_sensorFactory.CreateLogLine(DateTime.Now - execution.Started, type, source,
             translationKey, arguments));
         });
     }
