@@ -32,7 +32,7 @@ public sealed class CpuBenchmarkViewModel : NotifyPropertyChangedBase, ICpuBench
         {
             RaisePropertyChanged2(string.Empty);
 
-            foreach (var i in Properties) i.Activate();
+            foreach (var i in Properties) i.Refresh();
         };
         Items = new ObservableCollection<IDisplayItem>();
     }
@@ -87,7 +87,7 @@ public sealed class CpuBenchmarkViewModel : NotifyPropertyChangedBase, ICpuBench
     {
         RaisePropertyChanged2(string.Empty);
 
-        foreach (var i in Properties) i.Activate();
+        foreach (var i in Properties) i.Refresh();
     }
 
     private string GetInstructionSetName()

@@ -60,7 +60,7 @@ public sealed class CpuInstructionSetViewModel : NotifyPropertyChangedBase, IPow
         // again adds another row and another subscription.
         _powerSupplyTestResult.PropertyChanged += PowerSupplyTestResultPropertyChanged;
         // The value is read through a delegate, so the row shows the current instruction set each
-        // time it is activated.
+        // time it is refreshed.
         Properties.Add(new IconValueViewModel(() => { return PackIconKind.FlaskOutline; }, GetInstructionSetValue));
     }
 
@@ -69,9 +69,9 @@ public sealed class CpuInstructionSetViewModel : NotifyPropertyChangedBase, IPow
         RaisePropertyChanged2(string.Empty);
         foreach (var row in Properties)
         {
-            // The rows are activated again so that they read their values once more after the
+            // The rows are refreshed again so that they read their values once more after the
             // result changes.
-            row.Activate();
+            row.Refresh();
         }
     }
 
@@ -80,7 +80,7 @@ public sealed class CpuInstructionSetViewModel : NotifyPropertyChangedBase, IPow
         RaisePropertyChanged2(string.Empty);
         foreach (var row in Properties)
         {
-            row.Activate();
+            row.Refresh();
         }
     }
 

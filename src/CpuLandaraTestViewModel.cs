@@ -52,12 +52,12 @@ public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuLandaraResultCo
         _cpuLandaraTestResult.PropertyChanged += (sender, args) =>
         {
             // An empty property name tells bindings that every property changed. The rows are
-            // refreshed separately because they only re-run their getters on Activate.
+            // refreshed separately because they only re-run their getters on Refresh.
             OnPropertyChanged(string.Empty);
 
             foreach (var prop in Properties)
             {
-                prop.Activate();
+                prop.Refresh();
             }
         };
 
@@ -145,7 +145,7 @@ public sealed class CpuLandaraTestViewModel : ViewModelBase, ICpuLandaraResultCo
 
         foreach (var prop in Properties)
         {
-            prop.Activate();
+            prop.Refresh();
         }
     }
 

@@ -23,7 +23,7 @@ public sealed class Gpu3dTestViewModel : NotifyPropertyChangedBase, ITestViewMod
         {
             RaisePropertyChanged2(string.Empty);
 
-            foreach (var i in Properties) i.Activate();
+            foreach (var i in Properties) i.Refresh();
         };
         Items = new ObservableCollection<IDisplayItem>();
     }
@@ -80,6 +80,6 @@ public sealed class Gpu3dTestViewModel : NotifyPropertyChangedBase, ITestViewMod
     {
         RaisePropertyChanged2(string.Empty);
 
-        foreach (var i in Properties) i.Activate();
+        foreach (var i in Properties) i.Refresh();
     }
 }

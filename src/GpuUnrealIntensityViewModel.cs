@@ -93,7 +93,7 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
                 throw new ArgumentOutOfRangeException();
         }
 
-        // Row values are lambdas read on activation, so later result changes show without
+        // Row values are lambdas read on each refresh, so later result changes show without
         // rebuilding the list.
         Properties.Add(new IconValueViewModel(() => PackIconKind.Fire, () => LoadIntensity));
     }
@@ -120,11 +120,11 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
     private void OnTestResultPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged2(string.Empty);
-        // Each row is re-activated so its value lambda is evaluated again against the current
+        // Each row is refreshed so its value lambda is evaluated again against the current
         // result.
         foreach (var property in Properties)
         {
-            property.Activate();
+            property.Refresh();
         }
     }
 
@@ -133,7 +133,7 @@ public sealed class GpuUnrealIntensityViewModel : NotifyPropertyChangedBase, IGp
         RaisePropertyChanged2(string.Empty);
         foreach (var property in Properties)
         {
-            property.Activate();
+            property.Refresh();
         }
     }
 

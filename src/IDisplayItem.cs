@@ -2,7 +2,7 @@ using System.ComponentModel;
 using MaterialDesignThemes.Wpf;
 
 /// <summary>
-/// Item showing an icon and a text value; Activate runs its action.
+/// Item showing an icon and a text value; Refresh makes bindings read them again.
 /// </summary>
 public interface IDisplayItem : INotifyPropertyChanged
 {
@@ -10,5 +10,5 @@ public interface IDisplayItem : INotifyPropertyChanged
 
     string Value { get; }
 
-    void Activate();
+    void Refresh();
 }

@@ -23,7 +23,7 @@ public sealed class LinpackViewModel : NotifyPropertyChangedBase, ILinpackViewMo
             RaisePropertyChanged2(string.Empty);
             foreach (var property in Properties)
             {
-                property.Activate();
+                property.Refresh();
             }
         };
         _properties = new ObservableCollection<IDisplayItem>();
@@ -67,11 +67,11 @@ public sealed class LinpackViewModel : NotifyPropertyChangedBase, ILinpackViewMo
     {
         RaisePropertyChanged2(string.Empty);
 
-        // The display items read their text through the getter delegates, so they are activated
+        // The display items read their text through the getter delegates, so they are refreshed
         // again to pick up the new values.
         foreach (var property in Properties)
         {
-            property.Activate();
+            property.Refresh();
         }
     }
 

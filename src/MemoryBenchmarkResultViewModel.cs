@@ -33,6 +33,6 @@ public sealed class MemoryBenchmarkResultViewModel : NotifyPropertyChangedBase, 
     {
         RaisePropertyChanged2(string.Empty);
 
-        foreach (var i in Properties) i.Activate();
+        foreach (var i in Properties) i.Refresh();
     }
 }

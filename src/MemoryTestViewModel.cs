@@ -86,11 +86,11 @@ public sealed class MemoryTestViewModel : NotifyPropertyChangedBase, ITestResult
     private void OnResultPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // An empty property name tells bindings that every property changed. Each row is then
-        // activated so it reads its value again.
+        // refreshed so it reads its value again.
         this.RaisePropertyChanged2(string.Empty);
         foreach (var property in this.Properties)
         {
-            property.Activate();
+            property.Refresh();
         }
     }
 
@@ -108,7 +108,7 @@ public sealed class MemoryTestViewModel : NotifyPropertyChangedBase, ITestResult
         this.RaisePropertyChanged2(string.Empty);
         foreach (var property in this.Properties)
         {
-            property.Activate();
+            property.Refresh();
         }
     }
 

@@ -27,7 +27,7 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
             RaisePropertyChanged2(string.Empty);
             foreach (IDisplayItem propertie in Properties)
             {
-                propertie.Activate();
+                propertie.Refresh();
             }
         };
         _properties = new ObservableCollection<IDisplayItem>();
@@ -75,7 +75,7 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
         _currentTestResult = vramTestResult;
         _currentTestResult.PropertyChanged += OnTestResultChange;
         // The rows hold delegates, not values, so they always read the current result when they
-        // are activated.
+        // are refreshed.
         Properties.Add(new IconValueViewModel(() => PackIconKind.Memory,() => Memory));
         Properties.Add(new IconValueViewModel(() => PackIconKind.Refresh, () => Cycle));
 
@@ -90,7 +90,7 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
         RaisePropertyChanged2(string.Empty);
         foreach (IDisplayItem propertie in Properties)
         {
-            propertie.Activate();
+            propertie.Refresh();
         }
     }
 

@@ -26,7 +26,7 @@ namespace App.Ui {
         /// <summary>
         /// Raises change for all properties so bindings pull fresh values from the providers.
         /// </summary>
-        public void Activate() {
+        public void Refresh() {
             this.RaisePropertyChanged2(String.Empty);
         }
     }
