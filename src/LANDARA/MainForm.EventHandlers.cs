@@ -426,9 +426,9 @@ namespace LANDARA
         private void imgBtn1_MouseDown(object sender, MouseEventArgs e)
         {
             Global.ReleaseCapture();
-            // Same drag technique as MoveBtn_MouseDown, but it sends hit-test code 17 in place of
-            // the caption code.
-            Global.SendMessage(Handle, Global.WM_NCLBUTTONDOWN, 17, 0);
+            // Same drag technique as MoveBtn_MouseDown, but it sends the bottom-right corner hit
+            // in place of the caption code.
+            Global.SendMessage(Handle, Global.WM_NCLBUTTONDOWN, Global.HTBOTTOMRIGHT, 0);
         }
 
     }
