@@ -183,21 +183,21 @@ namespace LANDARA.Test {
                 while ((line = _process.Output.ReadLine()) != null) {
                     string[] words = line.Split(' ');
                     string lastWord = words[words.Length - 1];
-                    double tmp;
+                    double lineResidue;
 
-                    if (!Double.TryParse(lastWord, _style, _culture, out tmp)) {
+                    if (!Double.TryParse(lastWord, _style, _culture, out lineResidue)) {
                         _status = TestProcessStatus.ErrorDetected;
                         Stop();
                         return true;
                     }
 
                     if (_residue == Double.MaxValue) {
-                        _residue = tmp;
+                        _residue = lineResidue;
                         // Returns after the first value, so any remaining lines are read on the
                         // next call.
                         return true;
                     } else {
-                        if (_residue != tmp) {
+                        if (_residue != lineResidue) {
                             _status = TestProcessStatus.ErrorDetected;
                             Stop();
                             return true;
@@ -232,15 +232,15 @@ namespace LANDARA.Test {
             // 1024 MB that gives n = 11584.
             double delta = Math.Abs(400.0d - (4096.0d - mem) * 32.0d);
 
-            double im = (-20.0d - Math.Sqrt(delta)) / 16.0d;
-            double i_p = (-20.0d + Math.Sqrt(delta)) / 16.0d;
+            double lowerRoot = (-20.0d - Math.Sqrt(delta)) / 16.0d;
+            double upperRoot = (-20.0d + Math.Sqrt(delta)) / 16.0d;
 
             // With a large budget the first root is negative, so the floored positive root is
             // used.
-            if (im > 0) {
-                return (int)Math.Floor(im);
+            if (lowerRoot > 0) {
+                return (int)Math.Floor(lowerRoot);
             } else {
-                return (int)Math.Floor(i_p);
+                return (int)Math.Floor(upperRoot);
             }
         }
 
