@@ -25,16 +25,16 @@ namespace GarteVio.Models.Tests.Linpack
         private readonly IRepositoryFactory systemInfoService;
         private CpuLinpackConfig _configuration;
         private ProcessRunner _process;
-        private double? _result;
+        private double? _referenceResult;
         private bool _registeredMemoryWasLowOrInvalid;
-        private CpuLinpackTestResult _result1;
+        private CpuLinpackTestResult _testResult;
         private readonly CultureInfo _culture = CultureInfo.CreateSpecificCulture(StringResolver.ResolveString(-406596580));
 
         public CpuLinpack(CollectorContext timeMaster, IRepositoryFactory sysInfo)
         {
             systemInfoService = sysInfo;
 
-            _result1 = new CpuLinpackTestResult();
+            _testResult = new CpuLinpackTestResult();
 
             timeMaster.SensorsRefreshed += OnDataAvailable;
             Config = new CpuLinpackConfig();
@@ -51,8 +51,8 @@ namespace GarteVio.Models.Tests.Linpack
 
         public CpuLinpackTestResult Result
         {
-            get => _result1;
-            private set => SetReference(ref _result1, value);
+            get => _testResult;
+            private set => SetReference(ref _testResult, value);
         }
 
         public CpuLinpackConfig Config
@@ -123,8 +123,8 @@ namespace GarteVio.Models.Tests.Linpack
             }
 
             Config = configuration;
-            _result1 = new CpuLinpackTestResult();
-            _result1.Init(_configuration);
+            _testResult = new CpuLinpackTestResult();
+            _testResult.Init(_configuration);
 
             // Physical cores are the default, and logical processors are used only when virtual
             // threads are selected.
@@ -143,24 +143,24 @@ namespace GarteVio.Models.Tests.Linpack
             // the new run prints its own notice.
             _registeredMemoryWasLowOrInvalid = false;
 
-            return _result1;
+            return _testResult;
         }
 
         public void Start(bool isStabilityCertificate)
         {
-            var process = new StringDictionary();
+            var environment = new StringDictionary();
 
-            process.Add("functioning", Result.ThreadCount.ToString());
-            process.Add("priority", "HIGH");
-            process.Add("testCount", "1");
-            process.Add("exit", "false");
+            environment.Add("functioning", Result.ThreadCount.ToString());
+            environment.Add("priority", "HIGH");
+            environment.Add("testCount", "1");
+            environment.Add("exit", "false");
 
             _process = new ProcessRunner(GetExePath(_configuration.Version),
                 StringResolver.ResolveString(-406596350) + parameterFileName + StringResolver.ResolveString(-406596350),
-                true, true, process);
+                true, true, environment);
             // The reference is cleared so results from an earlier run are not compared against
             // this run.
-            _result = null;
+            _referenceResult = null;
             _process.Start(ProcessPriorityClass.Normal);
             this.Result.Status = TestStatus.Running;
         }
@@ -187,7 +187,7 @@ namespace GarteVio.Models.Tests.Linpack
             {
                 return;
             }
-            int registeredMemoryWasNotLowOrInvalid;
+            int lineErrors;
             StringQueue reader = _process.GetOutputBuffer();
             string line = null;
             // If the process has exited while the status is still Running, it ended on its own.
@@ -230,7 +230,7 @@ namespace GarteVio.Models.Tests.Linpack
                         // The value checked is the last non-blank token of the line.
                         var val = splittedLine[splittedLine.Count - 1];
 
-                        registeredMemoryWasNotLowOrInvalid = 0;
+                        lineErrors = 0;
 
                         double actual = 0;
                         // Parsing uses the fixed culture from the field rather than the user's
@@ -243,7 +243,7 @@ namespace GarteVio.Models.Tests.Linpack
                             // the word "end".
                             if (val.ToLower() != "end")
                             {
-                                registeredMemoryWasNotLowOrInvalid++;
+                                lineErrors++;
                             }
                         }
                         else // successfully parsed
@@ -251,20 +251,20 @@ namespace GarteVio.Models.Tests.Linpack
                             // The first parsed value of the run becomes the reference result. Any
                             // later value that differs from it exactly counts as one error,
                             // because the same input is expected to give the same result.
-                            if (!_result.HasValue)
+                            if (!_referenceResult.HasValue)
                             {
-                                _result = actual;
+                                _referenceResult = actual;
                             }
-                            else if (_result != actual)
+                            else if (_referenceResult != actual)
                             {
-                                registeredMemoryWasNotLowOrInvalid++;
+                                lineErrors++;
                             }
                         }
 
-                        if (registeredMemoryWasNotLowOrInvalid != 0)
+                        if (lineErrors != 0)
                         {
-                            Result.Errors += registeredMemoryWasNotLowOrInvalid;
-                            FireTestLogLineGenerated(TestLogLineType.Error, Loc.Test, Loc.TestRegisteredMemoryError, registeredMemoryWasNotLowOrInvalid);
+                            Result.Errors += lineErrors;
+                            FireTestLogLineGenerated(TestLogLineType.Error, Loc.Test, Loc.TestRegisteredMemoryError, lineErrors);
                         }
                     }
 
