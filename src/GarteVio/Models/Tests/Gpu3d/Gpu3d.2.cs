@@ -185,14 +185,14 @@ namespace GarteVio.Models.Tests.Gpu3d
 		{
 			// The loop stops early if a crash happens while it is stopping, because
 			// OnProcessExited already handles the remaining cards.
-			foreach (var text in _gpuIndexes)
+			foreach (var index in _gpuIndexes)
 			{
 				if (_result.Status == TestStatus.Crashed)
 				{
 					break;
 				}
 
-				await _workers[text].RunAsync();
+				await _workers[index].RunAsync();
 			}
 
 			// Only a test that is still running becomes Stopped, so a crash is never overwritten.
