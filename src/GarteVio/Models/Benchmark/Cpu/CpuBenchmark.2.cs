@@ -371,7 +371,7 @@ namespace GarteVio.Models.Benchmark.Cpu
             }
 
             // Any config other than CpuBenchmarkConfig is rejected with null.
-            if ((object) testConfig is not CpuBenchmarkConfig cpuBenchConfig)
+            if (testConfig is not CpuBenchmarkConfig cpuBenchConfig)
             {
                 return null;
             }

@@ -126,7 +126,7 @@ namespace GarteVio.Models.Benchmark.Memory
             {
                 return null;
             }
-            if (!((object)testConfig is MemoryBenchmarkConfig memConfig))
+            if (!(testConfig is MemoryBenchmarkConfig memConfig))
             {
                 return null;
             }
