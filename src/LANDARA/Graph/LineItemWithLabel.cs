@@ -371,7 +371,7 @@ namespace LANDARA.Graph
             {
                 // Example: a 700-pixel-wide control gets a 350-pixel left margin. The cast to int
                 // drops the fraction.
-                Margin.Left = (float)(int)(controlWidth * 0.5);
+                Margin.Left = (int)(controlWidth * 0.5);
             }
         }
 
