@@ -164,9 +164,9 @@ namespace GarteVio.Models.Tests.Landara
 
         private void PManagerExitedHandler(object sender, EventArgs e)
         {
-            // A status whose numeric value is 0 is treated as already set, so the exit is not
-            // reported as a crash.
-            if ((int)this.Result.Status == 0)
+            // A Stopped status is treated as already set, so the exit is not reported as a
+            // crash.
+            if (this.Result.Status == TestStatus.Stopped)
             {
                 // landara is setting this status, so return
                 return;
