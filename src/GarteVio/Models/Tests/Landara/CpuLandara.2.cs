@@ -26,7 +26,7 @@ namespace GarteVio.Models.Tests.Landara
             this._sys = sysInfo;
 
             this._master = master;
-            this._master.SensorsRefreshed += this.Master_CbRtpUpdated;
+            this._master.SensorsRefreshed += this.Master_SensorsRefreshed;
 
             this.result = new CpuLandaraTestResult();
 
@@ -58,7 +58,7 @@ namespace GarteVio.Models.Tests.Landara
 
         public TestType TestType => TestType.CpuLandara;
 
-        private void Master_CbRtpUpdated(object sender, EmptyEventArgs2 e)
+        private void Master_SensorsRefreshed(object sender, EmptyEventArgs2 e)
         {
             if (!this._isRunning) return;
             if (this.result.Status != TestStatus.Running) return;
@@ -74,10 +74,10 @@ namespace GarteVio.Models.Tests.Landara
                 return;
             }
 
-            this.MiForceStop();
+            this.ForceStop();
         }
 
-        private void MiForceStop()
+        private void ForceStop()
         {
             this._processManager.Stop();
             // Crashed is set before logging so listeners reading the result from the log event see
