@@ -98,8 +98,7 @@ namespace GarteVio.Models.Benchmark.Memory
             // Word5 uses integer division, so it is zero whenever physical memory exceeds 1024,
             // and the cast to ulong happens after dividing. Word7 passes the chosen benchmark type
             // to the child.
-            RegisterBlock7 memObj = new RegisterBlock7 { Word1 = 1, Word2 = 0, Word5 = (ulong)(1024 / _sysInfo.GetLicenseRepository().GetPhysicalMemoryMiB()), Word3 = (ulong)_sysInfo.GetLicenseRepository().GetPhysicalMemoryMiB(), Word6 = 0, Word7 = (ulong)_config.BenchmarkType };
-            return memObj;
+            return new RegisterBlock7 { Word1 = 1, Word2 = 0, Word5 = (ulong)(1024 / _sysInfo.GetLicenseRepository().GetPhysicalMemoryMiB()), Word3 = (ulong)_sysInfo.GetLicenseRepository().GetPhysicalMemoryMiB(), Word6 = 0, Word7 = (ulong)_config.BenchmarkType };
         }
 
         public static async Task CopyAndInstallPrerequisites()

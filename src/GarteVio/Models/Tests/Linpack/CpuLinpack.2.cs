@@ -547,7 +547,7 @@ namespace GarteVio.Models.Tests.Memory
             int threadCount = GetThreadCount();
             int targetMemoryMiB = GetMemorySize(threadCount);
 
-            RegisterBlock7 memorySettings = new RegisterBlock7
+            return new RegisterBlock7
             {
                 Word1 = 0,
                 Word2 = isStabilityCertificate ? (ulong)1 : (ulong)0,
@@ -557,8 +557,6 @@ namespace GarteVio.Models.Tests.Memory
                 Word3 = (ulong)threadCount,
                 Word4 = (ulong)systemInfoService.GetSystemInfoProvider().GetThreadCount(),
             };
-
-            return memorySettings;
         }
 
         /// <summary>

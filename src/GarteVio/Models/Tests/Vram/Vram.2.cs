@@ -196,7 +196,7 @@ namespace GarteVio.Models.Tests.Vram
             }
 
             // Create Config
-            var config = new CpuTimeSample()
+            return new CpuTimeSample()
             {
                 Sample1 = Convert.ToUInt64(isStabilityCertificate),
                 Sample5 = (ulong)MB_To_Alloc,
@@ -204,7 +204,6 @@ namespace GarteVio.Models.Tests.Vram
                 Sample3 = gpu.GetReservedFlagsB(),
                 Sample4 = gpu.GetReservedFlagsA(),
             };
-            return config;
         }
 
         public static async Task CopyAndInstallPrerequisites()
