@@ -111,30 +111,30 @@ namespace LANDARA.DesignControls
 			Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Temp);
 			Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Volt);
 			Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Fan);
-			int num = 0;
+			int activeClassCount = 0;
 			if (SysInfoWrapper.Instance.SysInfoSensors.GetNumActiveSensorsByClass(SensorClass.SysInfo) > 0)
 			{
-				num++;
+				activeClassCount++;
 			}
 			if (Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Temp) > 0)
 			{
-				num++;
+				activeClassCount++;
 			}
 			if (Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Volt) > 0)
 			{
-				num++;
+				activeClassCount++;
 			}
 			if (Monitoring.Instance.ActivePlugin.Sensors.GetNumActiveSensorsByClass(SensorClass.Fan) > 0)
 			{
-				num++;
+				activeClassCount++;
 			}
-			if (num <= 1)
+			if (activeClassCount <= 1)
 			{
 				this.SmallListView.Visible = false;
 				return;
 			}
 			this.SmallListView.Visible = true;
-			this.SmallListView.Top = this.Height / num + 25;
+			this.SmallListView.Top = this.Height / activeClassCount + 25;
 			this.SmallListView.Height = this.Height - this.SmallListView.Location.Y;
 		}
 
