@@ -21,19 +21,19 @@ public sealed class HardwareInfoViewModel3 : NotifyPropertyChangedBase, MemoryOv
                 return;
             }
 
-            if (_monitoringInformation.GetCounter34() >= 1)
+            if (_monitoringInformation.GetMemoryChannelsSupported() >= 1)
             {
                 _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["FullRAMTotal"], () => _monitoringInformation.Type.ToString()));
             }
 
-            if (_monitoringInformation.GetCounter34() >= 1)
+            if (_monitoringInformation.GetMemoryChannelsSupported() >= 1)
             {
-                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["FullRAMAvailable"], () => _monitoringInformation.GetCounter34().ToString()));
+                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["FullRAMAvailable"], () => _monitoringInformation.GetMemoryChannelsSupported().ToString()));
             }
 
-            if (_monitoringInformation.GetCounter35() >= 1)
+            if (_monitoringInformation.GetMemoryChannelsActive() >= 1)
             {
-                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuTemperature"], () => _monitoringInformation.GetCounter35().ToString()));
+                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuTemperature"], () => _monitoringInformation.GetMemoryChannelsActive().ToString()));
             }
 
             if (_monitoringInformation.GetScale() >= 0f)
@@ -46,9 +46,9 @@ public sealed class HardwareInfoViewModel3 : NotifyPropertyChangedBase, MemoryOv
                 _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuFanMode"], () => _monitoringInformation.GetLabel()));
             }
 
-            if (_monitoringInformation.GetCounter33() > 0)
+            if (_monitoringInformation.GetCommandRate() > 0)
             {
-                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuFanRpm"], () => _monitoringInformation.GetCounter33().ToString()));
+                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuFanRpm"], () => _monitoringInformation.GetCommandRate().ToString()));
             }
         }
 

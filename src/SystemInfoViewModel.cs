@@ -16,40 +16,40 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     private List<IMemoryModuleInfo> _items;
     private int _counter01;
     private string _label;
-    private int _counter02;
-    private int _counter03;
-    private int _counter04;
-    private int _counter05;
-    private int _counter06;
-    private int _counter07;
-    private int _counter08;
-    private int _counter09;
-    private int _counter10;
-    private int _counter11;
-    private int _counter12;
-    private int _counter13;
-    private int _counter14;
-    private int _counter15;
-    private int _counter16;
-    private int _counter17;
-    private int _counter18;
-    private int _counter19;
-    private int _counter20;
-    private int _counter21;
-    private int _counter22;
-    private int _counter23;
-    private int _counter24;
-    private int _counter25;
-    private int _counter26;
-    private int _counter27;
-    private int _counter28;
-    private int _counter29;
-    private int _counter30;
-    private int _counter31;
-    private int _counter32;
-    private int _counter33;
-    private int _counter34;
-    private int _counter35;
+    private int _tCl;
+    private int _tRcd;
+    private int _tRp;
+    private int _tRas;
+    private int _tRdRdSc;
+    private int _tRdRdScl;
+    private int _tRdRdScDlr;
+    private int _tRdRdSd;
+    private int _tRdRdDd;
+    private int _tWrWrSc;
+    private int _tWrWrScl;
+    private int _tWrWrScDlr;
+    private int _tWrWrSd;
+    private int _tWrWrDd;
+    private int _tRdWrScL;
+    private int _tRdWrScDlr;
+    private int _tRdWr;
+    private int _tRdWrSd;
+    private int _tRdWrDd;
+    private int _tWrRd;
+    private int _tWrRdScL;
+    private int _tWrRdScDlr;
+    private int _tWrRdSd;
+    private int _tWrRdDd;
+    private int _tRrd;
+    private int _tRtp;
+    private int _tWtp;
+    private int _tWr;
+    private int _tRc;
+    private int _tRfc;
+    private int _tFaw;
+    private int _commandRate;
+    private int _memoryChannelsSupported;
+    private int _memoryChannelsActive;
     private float _scale;
 
     public SystemInfoViewModel(ISensorSource hwInfoManager, ModelFactory modelFactory)
@@ -106,348 +106,344 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         _label = value;
     }
 
-    public int GetCounter02()
+    public int GetTCl()
     {
-        return _counter02;
+        return _tCl;
     }
 
-    private void UpdateCounter02(int value)
+    private void SetTCl(int value)
     {
-        _counter02 = value;
+        _tCl = value;
     }
 
-    public int GetCounter03()
+    public int GetTRcd()
     {
-        return _counter03;
+        return _tRcd;
     }
 
-    private void UpdateCounter03(int value)
+    private void SetTRcd(int value)
     {
-        _counter03 = value;
+        _tRcd = value;
     }
 
-    public int GetCounter04()
+    public int GetTRp()
     {
-        return _counter04;
+        return _tRp;
     }
 
-    private void UpdateCounter04(int value)
+    private void SetTRp(int value)
     {
-        _counter04 = value;
+        _tRp = value;
     }
 
-    public int GetCounter05()
+    public int GetTRas()
     {
-        return _counter05;
+        return _tRas;
     }
 
-    private void UpdateCounter05(int value)
+    private void SetTRas(int value)
     {
-        _counter05 = value;
+        _tRas = value;
     }
 
-    public int GetCounter06()
+    public int GetTRdRdSc()
     {
-        return _counter06;
+        return _tRdRdSc;
     }
 
-    private void UpdateCounter06(int value)
+    private void SetTRdRdSc(int value)
     {
-        _counter06 = value;
+        _tRdRdSc = value;
     }
 
-    public int GetCounter07()
+    public int GetTRdRdScl()
     {
-        return _counter07;
+        return _tRdRdScl;
     }
 
-    private void UpdateCounter07(int value)
+    private void SetTRdRdScl(int value)
     {
-        _counter07 = value;
+        _tRdRdScl = value;
     }
 
-    public int GetCounter08()
+    public int GetTRdRdScDlr()
     {
-        return _counter08;
+        return _tRdRdScDlr;
     }
 
-    private void UpdateCounter08(int value)
+    private void SetTRdRdScDlr(int value)
     {
-        _counter08 = value;
+        _tRdRdScDlr = value;
     }
 
-    public int GetCounter09()
+    public int GetTRdRdSd()
     {
-        return _counter09;
+        return _tRdRdSd;
     }
 
-    private void UpdateCounter09(int value)
+    private void SetTRdRdSd(int value)
     {
-        _counter09 = value;
+        _tRdRdSd = value;
     }
 
-    public int GetCounter10()
+    public int GetTRdRdDd()
     {
-        return _counter10;
+        return _tRdRdDd;
     }
 
-    private void UpdateCounter10(int value)
+    private void SetTRdRdDd(int value)
     {
-        _counter10 = value;
+        _tRdRdDd = value;
     }
 
-    public int GetCounter11()
+    public int GetTWrWrSc()
     {
-        return _counter11;
+        return _tWrWrSc;
     }
 
-    private void UpdateCounter11(int value)
+    private void SetTWrWrSc(int value)
     {
-        _counter11 = value;
+        _tWrWrSc = value;
     }
 
-    public int GetCounter12()
+    public int GetTWrWrScl()
     {
-        return _counter12;
+        return _tWrWrScl;
     }
 
-    private void UpdateCounter12(int value)
+    private void SetTWrWrScl(int value)
     {
-        _counter12 = value;
+        _tWrWrScl = value;
     }
 
-    public int GetCounter13()
+    public int GetTWrWrScDlr()
     {
-        return _counter13;
+        return _tWrWrScDlr;
     }
 
-    private void UpdateCounter13(int value)
+    private void SetTWrWrScDlr(int value)
     {
-        _counter13 = value;
+        _tWrWrScDlr = value;
     }
 
-    public int GetCounter14()
+    public int GetTWrWrSd()
     {
-        return _counter14;
+        return _tWrWrSd;
     }
 
-    private void UpdateCounter14(int value)
+    private void SetTWrWrSd(int value)
     {
-        _counter14 = value;
+        _tWrWrSd = value;
     }
 
-    public int GetCounter15()
+    public int GetTWrWrDd()
     {
-        return _counter15;
+        return _tWrWrDd;
     }
 
-    private void UpdateCounter15(int value)
+    private void SetTWrWrDd(int value)
     {
-        _counter15 = value;
+        _tWrWrDd = value;
     }
 
-    public int GetCounter16()
+    public int GetTRdWrScL()
     {
-        return _counter16;
+        return _tRdWrScL;
     }
 
-    /// <summary>
-    /// SetCounter01 to SetCounter11 write counters 16 to 26, not counters 1 to 11; the getter
-    /// matching each is the one just above it.
-    /// </summary>
-    public void SetCounter01(int value)
+    public void SetTRdWrScL(int value)
     {
-        _counter16 = value;
+        _tRdWrScL = value;
     }
 
-    public int GetCounter17()
+    public int GetTRdWrScDlr()
     {
-        return _counter17;
+        return _tRdWrScDlr;
     }
 
-    public void SetCounter02(int value)
+    public void SetTRdWrScDlr(int value)
     {
-        _counter17 = value;
+        _tRdWrScDlr = value;
     }
 
-    public int GetCounter18()
+    public int GetTRdWr()
     {
-        return _counter18;
+        return _tRdWr;
     }
 
-    public void SetCounter03(int value)
+    public void SetTRdWr(int value)
     {
-        _counter18 = value;
+        _tRdWr = value;
     }
 
-    public int GetCounter19()
+    public int GetTRdWrSd()
     {
-        return _counter19;
+        return _tRdWrSd;
     }
 
-    public void SetCounter04(int value)
+    public void SetTRdWrSd(int value)
     {
-        _counter19 = value;
+        _tRdWrSd = value;
     }
 
-    public int GetCounter20()
+    public int GetTRdWrDd()
     {
-        return _counter20;
+        return _tRdWrDd;
     }
 
-    public void SetCounter05(int value)
+    public void SetTRdWrDd(int value)
     {
-        _counter20 = value;
+        _tRdWrDd = value;
     }
 
-    public int GetCounter21()
+    public int GetTWrRd()
     {
-        return _counter21;
+        return _tWrRd;
     }
 
-    public void SetCounter06(int value)
+    public void SetTWrRd(int value)
     {
-        _counter21 = value;
+        _tWrRd = value;
     }
 
-    public int GetCounter22()
+    public int GetTWrRdScL()
     {
-        return _counter22;
+        return _tWrRdScL;
     }
 
-    public void SetCounter07(int value)
+    public void SetTWrRdScL(int value)
     {
-        _counter22 = value;
+        _tWrRdScL = value;
     }
 
-    public int GetCounter23()
+    public int GetTWrRdScDlr()
     {
-        return _counter23;
+        return _tWrRdScDlr;
     }
 
-    public void SetCounter08(int value)
+    public void SetTWrRdScDlr(int value)
     {
-        _counter23 = value;
+        _tWrRdScDlr = value;
     }
 
-    public int GetCounter24()
+    public int GetTWrRdSd()
     {
-        return _counter24;
+        return _tWrRdSd;
     }
 
-    public void SetCounter09(int value)
+    public void SetTWrRdSd(int value)
     {
-        _counter24 = value;
+        _tWrRdSd = value;
     }
 
-    public int GetCounter25()
+    public int GetTWrRdDd()
     {
-        return _counter25;
+        return _tWrRdDd;
     }
 
-    public void SetCounter10(int value)
+    public void SetTWrRdDd(int value)
     {
-        _counter25 = value;
+        _tWrRdDd = value;
     }
 
-    public int GetCounter26()
+    public int GetTRrd()
     {
-        return _counter26;
+        return _tRrd;
     }
 
-    public void SetCounter11(int value)
+    public void SetTRrd(int value)
     {
-        _counter26 = value;
+        _tRrd = value;
     }
 
-    public int GetCounter27()
+    public int GetTRtp()
     {
-        return _counter27;
+        return _tRtp;
     }
 
-    private void UpdateCounter27(int value)
+    private void SetTRtp(int value)
     {
-        _counter27 = value;
+        _tRtp = value;
     }
 
-    public int GetCounter28()
+    public int GetTWtp()
     {
-        return _counter28;
+        return _tWtp;
     }
 
-    private void UpdateCounter28(int value)
+    private void SetTWtp(int value)
     {
-        _counter28 = value;
+        _tWtp = value;
     }
 
-    public int GetCounter29()
+    public int GetTWr()
     {
-        return _counter29;
+        return _tWr;
     }
 
-    private void UpdateCounter29(int value)
+    private void SetTWr(int value)
     {
-        _counter29 = value;
+        _tWr = value;
     }
 
-    public int GetCounter30()
+    public int GetTRc()
     {
-        return _counter30;
+        return _tRc;
     }
 
-    private void UpdateCounter30(int value)
+    private void SetTRc(int value)
     {
-        _counter30 = value;
+        _tRc = value;
     }
 
-    public int GetCounter31()
+    public int GetTRfc()
     {
-        return _counter31;
+        return _tRfc;
     }
 
-    private void UpdateCounter31(int value)
+    private void SetTRfc(int value)
     {
-        _counter31 = value;
+        _tRfc = value;
     }
 
-    public int GetCounter32()
+    public int GetTFaw()
     {
-        return _counter32;
+        return _tFaw;
     }
 
-    private void UpdateCounter32(int value)
+    private void SetTFaw(int value)
     {
-        _counter32 = value;
+        _tFaw = value;
     }
 
-    public int GetCounter33()
+    public int GetCommandRate()
     {
-        return _counter33;
+        return _commandRate;
     }
 
-    private void UpdateCounter33(int value)
+    private void SetCommandRate(int value)
     {
-        _counter33 = value;
+        _commandRate = value;
     }
 
-    public int GetCounter34()
+    public int GetMemoryChannelsSupported()
     {
-        return _counter34;
+        return _memoryChannelsSupported;
     }
 
-    private void UpdateCounter34(int value)
+    private void SetMemoryChannelsSupported(int value)
     {
-        _counter34 = value;
+        _memoryChannelsSupported = value;
     }
 
-    public int GetCounter35()
+    public int GetMemoryChannelsActive()
     {
-        return _counter35;
+        return _memoryChannelsActive;
     }
 
-    private void UpdateCounter35(int value)
+    private void SetMemoryChannelsActive(int value)
     {
-        _counter35 = value;
+        _memoryChannelsActive = value;
     }
 
     /// <summary>
@@ -501,68 +497,67 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         if (hwInfoComponentSection != null)
         {
             SetLabel(hwInfoComponentSection.GetPropertyStringValueFromEntry(StringResolver.ResolveString(-406594303)));
-            // The label is split on '-', and up to four leading numeric parts become counters 2 to
-            // 5. Example: "16-18-18-38" gives 16, 18, 18, 38.
+            // The label is split on '-', and up to four leading numeric parts become tCL, tRCD, tRP
+            // and tRAS. Example: "16-18-18-38" gives 16, 18, 18, 38.
             var parts = (GetLabel() ?? string.Empty).Split('-');
 
             int first;
-            // A part that is not numeric is skipped, so that counter keeps its previous value
+            // A part that is not numeric is skipped, so that timing keeps its previous value
             // instead of being reset to zero.
             if (parts.Length != 0 && int.TryParse(parts[0], out first))
             {
-                UpdateCounter02(first);
+                SetTCl(first);
             }
 
             int second;
             if (parts.Length > 1 && int.TryParse(parts[1], out second))
             {
-                UpdateCounter03(second);
+                SetTRcd(second);
             }
 
             int third;
             if (parts.Length > 2 && int.TryParse(parts[2], out third))
             {
-                UpdateCounter04(third);
+                SetTRp(third);
             }
 
             int fourth;
             if (parts.Length > 3 && int.TryParse(parts[3], out fourth))
             {
-                UpdateCounter05(fourth);
+                SetTRas(fourth);
             }
 
-            UpdateCounter06(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594249)));
-            UpdateCounter07(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594236)));
-            UpdateCounter08(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594214)));
-            UpdateCounter09(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594178)));
-            UpdateCounter10(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593905)));
-            UpdateCounter11(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593892)));
-            UpdateCounter12(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593875)));
-            UpdateCounter13(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593853)));
-            UpdateCounter14(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593817)));
-            UpdateCounter15(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593804)));
-            // These setters store into counters 16 to 26.
-            SetCounter01(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594043)));
-            SetCounter02(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594021)));
-            SetCounter03(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593985)));
-            SetCounter04(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593983)));
-            SetCounter05(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593954)));
-            SetCounter06(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593937)));
-            SetCounter07(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593935)));
-            SetCounter08(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593641)));
-            SetCounter09(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593621)));
-            SetCounter10(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593608)));
-            SetCounter11(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593591)));
-            UpdateCounter27(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593574)));
-            UpdateCounter28(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593553)));
-            UpdateCounter29(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593552)));
-            UpdateCounter30(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593788)));
-            UpdateCounter31(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593784)));
-            UpdateCounter32(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593763)));
-            UpdateCounter33(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593746)));
+            SetTRdRdSc(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594249)));
+            SetTRdRdScl(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594236)));
+            SetTRdRdScDlr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594214)));
+            SetTRdRdSd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594178)));
+            SetTRdRdDd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593905)));
+            SetTWrWrSc(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593892)));
+            SetTWrWrScl(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593875)));
+            SetTWrWrScDlr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593853)));
+            SetTWrWrSd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593817)));
+            SetTWrWrDd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593804)));
+            SetTRdWrScL(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594043)));
+            SetTRdWrScDlr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406594021)));
+            SetTRdWr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593985)));
+            SetTRdWrSd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593983)));
+            SetTRdWrDd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593954)));
+            SetTWrRd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593937)));
+            SetTWrRdScL(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593935)));
+            SetTWrRdScDlr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593641)));
+            SetTWrRdSd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593621)));
+            SetTWrRdDd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593608)));
+            SetTRrd(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593591)));
+            SetTRtp(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593574)));
+            SetTWtp(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593553)));
+            SetTWr(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593552)));
+            SetTRc(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593788)));
+            SetTRfc(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593784)));
+            SetTFaw(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593763)));
+            SetCommandRate(hwInfoComponentSection.GetTimingIntValueFromEntry(StringResolver.ResolveString(-406593746)));
             // The last two values come from properties rather than timing entries.
-            UpdateCounter34(hwInfoComponentSection.GetPropertyIntValueFromEntry(StringResolver.ResolveString(-406593731)));
-            UpdateCounter35(hwInfoComponentSection.GetPropertyIntValueFromEntry(StringResolver.ResolveString(-406593699)));
+            SetMemoryChannelsSupported(hwInfoComponentSection.GetPropertyIntValueFromEntry(StringResolver.ResolveString(-406593731)));
+            SetMemoryChannelsActive(hwInfoComponentSection.GetPropertyIntValueFromEntry(StringResolver.ResolveString(-406593699)));
 
             var pcieEntry = hwInfoComponentSection.GetPropertyStringValueFromEntry("System/PCI Bus#/Dev#/Func#/Vend#/Dev#");
             // Scale is only updated when the entry has text, so otherwise it keeps its earlier
