@@ -11,7 +11,7 @@ public interface IBenchmarkCounters {
     HardwareComponent GetComponent();
     List<HwInfoComponentSection> GetSections();
     List<IMemoryModuleInfo> GetItems();
-    int GetCounter01();
+    int GetVendorId();
     string GetLabel();
     int GetTCl();
     int GetTRcd();

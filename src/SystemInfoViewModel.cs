@@ -14,7 +14,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     private ISensorItem _gpuTemperature;
     private HardwareComponent _component;
     private List<IMemoryModuleInfo> _items;
-    private int _counter01;
+    private int _vendorId;
     private string _label;
     private int _tCl;
     private int _tRcd;
@@ -86,14 +86,14 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         _items = value;
     }
 
-    public int GetCounter01()
+    public int GetVendorId()
     {
-        return _counter01;
+        return _vendorId;
     }
 
-    private void UpdateCounter01(int value)
+    private void SetVendorId(int value)
     {
-        _counter01 = value;
+        _vendorId = value;
     }
 
     public string GetLabel()
@@ -485,11 +485,11 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
             {
                 // -1 marks a missing vendor id. A value that is present but not a decimal integer
                 // makes int.Parse throw.
-                UpdateCounter01(-1);
+                SetVendorId(-1);
             }
             else
             {
-                UpdateCounter01(int.Parse(propertyStringValueFromEntry));
+                SetVendorId(int.Parse(propertyStringValueFromEntry));
             }
         }
 
