@@ -199,7 +199,7 @@ public sealed class BenchmarkScoreViewModel : ViewModelBase, BenchmarkScoreRankV
             return string.Format(
                 ResourceStrings.GetString(1375864501),
                 m_TestContext.GetLicenseRepository().Type,
-                m_TestContext.GetLicenseRepository().GetLabel(),
+                m_TestContext.GetLicenseRepository().GetTimings(),
                 m_Language[ResourceStrings.GetString(1375864489)]);
         }
     }

@@ -53,7 +53,7 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IHardwareView, ISc
     }
 
     [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters")]
-    public string HardwareTitle => $"{_testContext.GetLicenseRepository().Type}/{_testContext.GetLicenseRepository().GetLabel()}:{_languageProvider["localizationValidationConfiguration"]}";
+    public string HardwareTitle => $"{_testContext.GetLicenseRepository().Type}/{_testContext.GetLicenseRepository().GetTimings()}:{_languageProvider["localizationValidationConfiguration"]}";
 
     public PackIconKind TitleIcon => PackIconKind.AccountHardHat;
 

@@ -41,9 +41,9 @@ public sealed class HardwareInfoViewModel3 : NotifyPropertyChangedBase, MemoryOv
                 _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuCoreMhz"], () => ValueFormatter.FormatRate(_monitoringInformation.GetScale())));
             }
 
-            if (!string.IsNullOrEmpty(_monitoringInformation.GetLabel()))
+            if (!string.IsNullOrEmpty(_monitoringInformation.GetTimings()))
             {
-                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuFanMode"], () => _monitoringInformation.GetLabel()));
+                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuFanMode"], () => _monitoringInformation.GetTimings()));
             }
 
             if (_monitoringInformation.GetCommandRate() > 0)

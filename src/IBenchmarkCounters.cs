@@ -12,7 +12,7 @@ public interface IBenchmarkCounters {
     List<HwInfoComponentSection> GetSections();
     List<IMemoryModuleInfo> GetItems();
     int GetVendorId();
-    string GetLabel();
+    string GetTimings();
     int GetTCl();
     int GetTRcd();
     int GetTRp();

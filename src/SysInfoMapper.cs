@@ -101,7 +101,7 @@ public sealed class SysInfoMapper : ISysInfoDtoMapper
         return new MemoryInfosDto
         {
             Size = (int)memory.GetPhysicalMemoryMiB(),
-            Timings = memory.GetLabel(),
+            Timings = memory.GetTimings(),
             Frequency = memory.GetScale(),
             TCl = memory.GetTCl(),
             TRcd = memory.GetTRcd(),

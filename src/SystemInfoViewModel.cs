@@ -4,7 +4,7 @@ using GarteVio.Models.SysInfo;
 using GarteVio.Models.SysInfo.HwInfo;
 
 /// <summary>
-/// Snapshot of the memory hardware data: vendor id, a split label, timing values, a scale, a
+/// Snapshot of the memory hardware data: vendor id, the timings text, timing values, a scale, a
 /// temperature sensor and its child modules. All values are read in Reset.
 /// </summary>
 public sealed class SystemInfoViewModel : IBenchmarkCounters
@@ -15,7 +15,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     private HardwareComponent _component;
     private List<IMemoryModuleInfo> _items;
     private int _vendorId;
-    private string _label;
+    private string _timings;
     private int _tCl;
     private int _tRcd;
     private int _tRp;
@@ -96,14 +96,14 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         _vendorId = value;
     }
 
-    public string GetLabel()
+    public string GetTimings()
     {
-        return _label;
+        return _timings;
     }
 
-    private void SetLabel(string value)
+    private void SetTimings(string value)
     {
-        _label = value;
+        _timings = value;
     }
 
     public int GetTCl()
@@ -496,10 +496,10 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
         var hwInfoComponentSection = GetComponent().GetSections().FirstOrDefault(o => o.Name == StringResolver.ResolveString(-406594139));
         if (hwInfoComponentSection != null)
         {
-            SetLabel(hwInfoComponentSection.GetPropertyStringValueFromEntry(StringResolver.ResolveString(-406594303)));
-            // The label is split on '-', and up to four leading numeric parts become tCL, tRCD, tRP
+            SetTimings(hwInfoComponentSection.GetPropertyStringValueFromEntry(StringResolver.ResolveString(-406594303)));
+            // The timings text is split on '-', and up to four leading numeric parts become tCL, tRCD, tRP
             // and tRAS. Example: "16-18-18-38" gives 16, 18, 18, 38.
-            var parts = (GetLabel() ?? string.Empty).Split('-');
+            var parts = (GetTimings() ?? string.Empty).Split('-');
 
             int first;
             // A part that is not numeric is skipped, so that timing keeps its previous value
