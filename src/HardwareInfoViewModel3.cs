@@ -36,9 +36,9 @@ public sealed class HardwareInfoViewModel3 : NotifyPropertyChangedBase, MemoryOv
                 _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuTemperature"], () => _monitoringInformation.GetMemoryChannelsActive().ToString()));
             }
 
-            if (_monitoringInformation.GetScale() >= 0f)
+            if (_monitoringInformation.GetFrequency() >= 0f)
             {
-                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuCoreMhz"], () => ValueFormatter.FormatRate(_monitoringInformation.GetScale())));
+                _properties.Add(wpfData.CreateTitledValue(() => _localizationDictionary["CpuCoreMhz"], () => ValueFormatter.FormatRate(_monitoringInformation.GetFrequency())));
             }
 
             if (!string.IsNullOrEmpty(_monitoringInformation.GetTimings()))

@@ -59,12 +59,12 @@ public interface IBenchmarkCounters {
     int GetMemoryChannelsSupported();
     int GetMemoryChannelsActive();
     /// <summary>
-    /// Unlike the integer timings, the measurement and the scale are floating point.
+    /// Unlike the integer timings, the measurement and the frequency are floating point.
     /// </summary>
     double GetTemperature();
     double GetPhysicalMemoryMiB();
     string? Type { get; set; }
-    float GetScale();
+    float GetFrequency();
     /// <summary>
     /// Reset clears values set through the setters.
     /// </summary>

@@ -102,7 +102,7 @@ public sealed class SysInfoMapper : ISysInfoDtoMapper
         {
             Size = (int)memory.GetPhysicalMemoryMiB(),
             Timings = memory.GetTimings(),
-            Frequency = memory.GetScale(),
+            Frequency = memory.GetFrequency(),
             TCl = memory.GetTCl(),
             TRcd = memory.GetTRcd(),
             TRp = memory.GetTRp(),

@@ -4,7 +4,7 @@ using GarteVio.Models.SysInfo;
 using GarteVio.Models.SysInfo.HwInfo;
 
 /// <summary>
-/// Snapshot of the memory hardware data: vendor id, the timings text, timing values, a scale, a
+/// Snapshot of the memory hardware data: vendor id, the timings text, timing values, the frequency, a
 /// temperature sensor and its child modules. All values are read in Reset.
 /// </summary>
 public sealed class SystemInfoViewModel : IBenchmarkCounters
@@ -50,7 +50,7 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
     private int _commandRate;
     private int _memoryChannelsSupported;
     private int _memoryChannelsActive;
-    private float _scale;
+    private float _frequency;
 
     public SystemInfoViewModel(ISensorSource hwInfoManager, ModelFactory modelFactory)
     {
@@ -461,14 +461,14 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
 
     public string Type { get; set; }
 
-    public float GetScale()
+    public float GetFrequency()
     {
-        return _scale;
+        return _frequency;
     }
 
-    private void SetScale(float value)
+    private void SetFrequency(float value)
     {
-        _scale = value;
+        _frequency = value;
     }
 
     public void Reset()
@@ -560,12 +560,12 @@ public sealed class SystemInfoViewModel : IBenchmarkCounters
             SetMemoryChannelsActive(hwInfoComponentSection.GetPropertyIntValueFromEntry(StringResolver.ResolveString(-406593699)));
 
             var pcieEntry = hwInfoComponentSection.GetPropertyStringValueFromEntry("System/PCI Bus#/Dev#/Func#/Vend#/Dev#");
-            // Scale is only updated when the entry has text, so otherwise it keeps its earlier
+            // Frequency is only updated when the entry has text, so otherwise it keeps its earlier
             // value.
             if (!string.IsNullOrEmpty(pcieEntry))
             {
                 var valueRange = new ValueRange(pcieEntry);
-                SetScale(valueRange.GetFirstValue());
+                SetFrequency(valueRange.GetFirstValue());
             }
         }
 
