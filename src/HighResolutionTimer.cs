@@ -26,8 +26,8 @@ public sealed class HighResolutionTimer {
     private EventHandler<MonitoringTickEventArgs> _tick;
 
     /// <summary>
-    /// The field holds the interval in milliseconds, even though SetInterval's parameter is called
-    /// hz. It is volatile so that changes reach the worker loop.
+    /// The field holds the interval in milliseconds. It is volatile so that changes reach the worker
+    /// loop.
     /// </summary>
     private volatile float _period;
 
@@ -104,13 +104,13 @@ public sealed class HighResolutionTimer {
         return _period;
     }
 
-    public void SetInterval(float hz) {
+    public void SetInterval(float intervalMs) {
         // Zero is allowed and makes the worker tick as fast as it can. Negative values and NaN are
         // rejected.
-        if (hz < 0f || float.IsNaN(hz))
-            throw new ArgumentOutOfRangeException(nameof(hz));
+        if (intervalMs < 0f || float.IsNaN(intervalMs))
+            throw new ArgumentOutOfRangeException(nameof(intervalMs));
 
-        _period = hz;
+        _period = intervalMs;
     }
 
     public bool IsRunning() {
