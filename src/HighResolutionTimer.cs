@@ -50,8 +50,8 @@ public sealed class HighResolutionTimer {
 
     public HighResolutionTimer() : this(1f) { }
 
-    public HighResolutionTimer(TimeSpan tim) {
-        SetInterval((float)tim.TotalMilliseconds);
+    public HighResolutionTimer(TimeSpan interval) {
+        SetInterval((float)interval.TotalMilliseconds);
     }
 
     public HighResolutionTimer(float interval) {
@@ -79,14 +79,14 @@ public sealed class HighResolutionTimer {
     /// </summary>
     public void RemoveTickHandler(EventHandler<MonitoringTickEventArgs> cbEvent) {
         EventHandler<MonitoringTickEventArgs> snapshot = _tick;
-        EventHandler<MonitoringTickEventArgs> tempInterval;
+        EventHandler<MonitoringTickEventArgs> tempcbEvent;
         do {
-            tempInterval = snapshot;
-            EventHandler<MonitoringTickEventArgs> newInterval =
-                (EventHandler<MonitoringTickEventArgs>)Delegate.Remove(tempInterval, cbEvent);
+            tempcbEvent = snapshot;
+            EventHandler<MonitoringTickEventArgs> newcbEvent =
+                (EventHandler<MonitoringTickEventArgs>)Delegate.Remove(tempcbEvent, cbEvent);
 
-            snapshot = Interlocked.CompareExchange(ref _tick, newInterval, tempInterval);
-        } while (snapshot != tempInterval);
+            snapshot = Interlocked.CompareExchange(ref _tick, newcbEvent, tempcbEvent);
+        } while (snapshot != tempcbEvent);
     }
 
     public double GetDrift() {
