@@ -135,7 +135,6 @@ public sealed class TestResultActionsViewModel : NotifyPropertyChangedBase, Test
     /// </summary>
     private Task SaveReport()
     {
-        bool addExtention = true;
         SaveFileDialog saveFileDialog =
             new SaveFileDialog {Filter = StringResolver.ResolveString(-406618698),
                 InitialDirectory = this._settingsService.GetSettings().SaveReportPath};
@@ -168,7 +167,7 @@ public sealed class TestResultActionsViewModel : NotifyPropertyChangedBase, Test
         saveFileDialog.Title = StringResolver.ResolveString(-406674579);
         // ShowDialog returns a nullable bool, so a closed or cancelled dialog compares unequal to
         // true and nothing is saved.
-        if (saveFileDialog.ShowDialog() == addExtention)
+        if (saveFileDialog.ShowDialog() == true)
         {
             // The chosen folder is remembered as the starting folder for the next save.
             this._settingsService.GetSettings().SaveReportPath = Path.GetDirectoryName(saveFileDialog.FileName);
