@@ -64,7 +64,7 @@ public sealed class GpuUnrealConfigViewModel : ViewModelBase, IGpuUnrealViewMode
             this.SetVariableIntensityIncreaseIntervalDefaults();
             // Going through the setter writes the matching type back into the config and refreshes
             // the steady load. The result is null when no option carries the config's type.
-            this.SelectedSteadyIntensityType = this.SteadyIntensityTypeComboBoxItems.FirstOrDefault<IInstructionSetItem>((Func<IInstructionSetItem, bool>)(a => (GpuUnrealSteadyIntensityType)a.Value == this.config.SteadyIntensityType));
+            this.SelectedSteadyIntensityType = this.SteadyIntensityTypeComboBoxItems.FirstOrDefault<IInstructionSetItem>(a => (GpuUnrealSteadyIntensityType)a.Value == this.config.SteadyIntensityType);
         }
     }
 
