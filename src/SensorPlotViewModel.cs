@@ -172,11 +172,11 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
         if (Sensor == null)
             return;
 
-        AreaSeries a = CreateSeries(Sensor);
+        AreaSeries series = CreateSeries(Sensor);
 
         // The chart always holds at most one series, so Series[0] elsewhere refers to this sensor.
         PlotModel.Series.Clear();
-        PlotModel.Series.Add(a);
+        PlotModel.Series.Add(series);
 
         UpdateSensorIcon();
 
@@ -205,7 +205,7 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
                     textColorBrushColor = resourceDictionary["WindowTextBrushColor"].ToString();
             }
 
-        var a = new ViewResolvingPlotModel
+        var plotModel = new ViewResolvingPlotModel
         {
             Background = ColorPalette.GetOxyAccentColor(_settingsProvider.GetSettings().Skin == SkinEnum.Garlelix),
             PlotAreaBorderThickness = new OxyThickness(0),
@@ -225,7 +225,7 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
             Minimum = 0,
             Maximum = YAxisMinimumMaxValue
         };
-        a.Axes.Add(_yAxis);
+        plotModel.Axes.Add(_yAxis);
 
         _xAxis = new LinearAxis
         {
@@ -238,17 +238,17 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
             TickStyle = TickStyle.None
         };
 
-        a.Axes.Add(_xAxis);
+        plotModel.Axes.Add(_xAxis);
 
         // During construction Sensor is still null, so this always returns here at that point.
-        if (Sensor == null) return a;
+        if (Sensor == null) return plotModel;
 
 
         AreaSeries firstSeries = CreateSeries(Sensor);
         PlotModel.Series.Clear();
         PlotModel.Series.Add(firstSeries);
 
-        return a;
+        return plotModel;
     }
 
     private void UpdateLabels()
@@ -270,7 +270,7 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
 
         OxyColor c = _seriesColor;
 
-        var a = new AreaSeries
+        var series = new AreaSeries
         {
             Tag = sensor,
             Color = _titleTextColor,
@@ -278,25 +278,25 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
             Color2 = OxyColor.Parse("#00000000"),
             EdgeRenderingMode = EdgeRenderingMode.PreferSpeed
         };
-        a.Points.AddRange(sensor.OxyRealTimePoints);
+        series.Points.AddRange(sensor.OxyRealTimePoints);
 
         // Points2 holds a zero baseline at every x, so the area is filled down to y = 0.
-        foreach (var p in a.Points)
-            a.Points2.Add(new DataPoint(p.X, 0));
+        foreach (var p in series.Points)
+            series.Points2.Add(new DataPoint(p.X, 0));
 
-        return a;
+        return series;
     }
 
-    private void UpdateAxis(AreaSeries s)
+    private void UpdateAxis(AreaSeries series)
     {
-        if (s.Points.Count == 0)
+        if (series.Points.Count == 0)
             return;
 
         // The window follows the newest sample: last x of 350 gives a 250..350 range.
-        _xAxis.Maximum = s.Points.Last().X;
-        _xAxis.Minimum = s.Points.Last().X - _secondsToShow;
+        _xAxis.Maximum = series.Points.Last().X;
+        _xAxis.Minimum = series.Points.Last().X - _secondsToShow;
 
-        double minY = s.Points.Min(a => a.Y);
+        double minY = series.Points.Min(a => a.Y);
         // The y-axis starts at 0 unless a reading is negative, then it starts at the lowest value.
         _yAxis.Minimum = minY > 0 ? 0 : minY;
 
@@ -320,7 +320,7 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
             {
                 try
                 {
-                    double maxY = s.Points.Max(a => a.Y);
+                    double maxY = series.Points.Max(a => a.Y);
                     // Headroom of 10%: a peak of 80 gives a maximum of 88, unless the configured
                     // floor is larger.
                     _yAxis.Maximum = YAxisMinimumMaxValue > maxY ? YAxisMinimumMaxValue : maxY * 1.1;
@@ -332,10 +332,10 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
             }
         }
     }
-    private static string TrueFalseLabelFormatter(double a)
+    private static string TrueFalseLabelFormatter(double value)
     {
         // Values below 0.5 are treated as the "no" state.
-        return a < 0.5 ? "🔥" : "❄️";
+        return value < 0.5 ? "🔥" : "❄️";
     }
 
     private void UpdatePlot()
@@ -343,11 +343,11 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
         if (PlotModel.Series.Count == 0)
             return;
 
-        AreaSeries a = (AreaSeries)PlotModel.Series[0];
+        AreaSeries series = (AreaSeries)PlotModel.Series[0];
 
-        Update(a);
+        Update(series);
 
-        UpdateAxis(a);
+        UpdateAxis(series);
 
         // The series data and axes are still updated while paused, so resuming redraws with
         // current points.
@@ -357,43 +357,43 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
         PlotModel.InvalidatePlot(true);
     }
 
-    private void Update(AreaSeries a)
+    private void Update(AreaSeries series)
     {
         try
         {
-            List<DataPoint> b = ((ISensorItem)a.Tag).OxyRealTimePoints;
+            List<DataPoint> sensorPoints = ((ISensorItem)series.Tag).OxyRealTimePoints;
 
             // The sensor's point list is the source of truth; points older than its oldest x are
             // trimmed from both lists.
-            if (b == null || b.Count == 0) return;
+            if (sensorPoints == null || sensorPoints.Count == 0) return;
 
-            double d = b.Min(c => c.X);
-            a.Points.RemoveAll(c => c.X < d);
-            a.Points2.RemoveAll(c => c.X < d);
+            double oldestX = sensorPoints.Min(c => c.X);
+            series.Points.RemoveAll(c => c.X < oldestX);
+            series.Points2.RemoveAll(c => c.X < oldestX);
 
             // After a gap longer than the sensor's history, everything is reloaded from the
             // sensor.
-            if (a.Points.Count == 0)
+            if (series.Points.Count == 0)
             {
-                foreach (DataPoint p in b)
+                foreach (DataPoint p in sensorPoints)
                 {
-                    a.Points.Add(p);
-                    a.Points2.Add(new DataPoint(p.X, 0));
+                    series.Points.Add(p);
+                    series.Points2.Add(new DataPoint(p.X, 0));
                 }
 
                 return;
             }
 
-            double maxOfSeries = a.Points.Max(e => e.X);
+            double maxOfSeries = series.Points.Max(e => e.X);
 
             // Only points newer than the last plotted x are appended, which avoids duplicates on
             // each tick.
-            IEnumerable<DataPoint> newPoints = b.Where(f => f.X > maxOfSeries);
+            IEnumerable<DataPoint> newPoints = sensorPoints.Where(f => f.X > maxOfSeries);
 
             foreach (DataPoint p in newPoints)
             {
-                a.Points.Add(p);
-                a.Points2.Add(new DataPoint(p.X, 0));
+                series.Points.Add(p);
+                series.Points2.Add(new DataPoint(p.X, 0));
             }
         }
         catch
