@@ -67,18 +67,16 @@ public class PageCacheViewModel : NotifyPropertyChangedBase, ScheduleExecution, 
     public string OverheatSensorName { get; set; }
     public TimeSpan CompletedPeriodDuration {
         get {
-            var result = new TimeSpan();
             // Only completed periods are summed; a period still running adds nothing until it is
             // marked completed.
-            return PeriodExecutions.Where(a => a.IsCompleted).Aggregate(result, (a, c) => a + c.Duration);
+            return PeriodExecutions.Where(a => a.IsCompleted).Aggregate(new TimeSpan(), (a, c) => a + c.Duration);
         }
     }
     public TimeSpan TotalDuration {
         get {
-            var a = new TimeSpan();
             // This needs Schedule to be set first; it is the planned length of the schedule, not
             // the time already run.
-            return Schedule.Periods.Aggregate(a, (c, x) => c + x.Duration);
+            return Schedule.Periods.Aggregate(new TimeSpan(), (c, x) => c + x.Duration);
         }
     }
     public TimeSpan ExecutedDuration { get; set; }

@@ -268,13 +268,11 @@ public sealed class SensorPlotViewModel : NotifyPropertyChangedBase, ISensorGrap
         // Refreshes the theme colors first, since the series copies them when created.
         UpdateLabels();
 
-        OxyColor c = _seriesColor;
-
         var series = new AreaSeries
         {
             Tag = sensor,
             Color = _titleTextColor,
-            Fill = c,
+            Fill = _seriesColor,
             Color2 = OxyColor.Parse("#00000000"),
             EdgeRenderingMode = EdgeRenderingMode.PreferSpeed
         };

@@ -73,7 +73,6 @@ public sealed class ValueRange
     {
         // Keeps only digits, '.' and '-', so "min 10.5 " becomes "10.5". Text with no digits left
         // makes float.Parse throw.
-        var result = new string(stringValue.Where(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
-        return result;
+        return new string(stringValue.Where(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
     }
 }
