@@ -57,8 +57,8 @@ public interface ISensor : ISensorItem, IEditableObject, INotifyPropertyChanged
     int SensorId { get; }
     int Index { get; }
     SimplifiedDataSeries RecordedValues { get; }
-    void SetMinValue(double value);
-    void SetMaxValue(double value);
+    void RecordValue(double time);
+    void FinishRecording(double time);
     void ResetValues();
     /// <summary>
     /// Without arguments it covers every recorded value; with from and to it covers only that index
@@ -66,12 +66,9 @@ public interface ISensor : ISensorItem, IEditableObject, INotifyPropertyChanged
     /// </summary>
     RankValues CreateRecordedSeries(int from, int to);
     RankValues CreateRecordedSeries();
-    /// <summary>
-    /// The Edit2 methods sit next to the IEditableObject members so both edit paths can be offered.
-    /// </summary>
-    void BeginEdit2();
-    void CancelEdit2();
-    void EndEdit2();
+    void ResetMinValue();
+    void ResetMaxValue();
+    void ResetAvgValue();
     void Initialize(int sensorId, int index, HardwareComponent component, ReadingTypeEnum readingType);
     bool HasValues();
 }

@@ -287,7 +287,7 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
 
         await Task.Run(() => {
             Parallel.ForEach(this.Sensors, (item) => {
-                item.SetMaxValue(time);
+                item.FinishRecording(time);
             });
         });
 
@@ -305,15 +305,15 @@ public sealed class SensorMonitor2 : NotifyPropertyChangedBase, ISensorMonitor, 
         this.RecordedTime.Add(seconds);
 
         foreach (ISensor sensor in this.Sensors) {
-            sensor.SetMinValue(seconds);
+            sensor.RecordValue(seconds);
         }
     }
 
     public void ResetStatistics() {
         foreach (ISensor item in this.Sensors) {
-            item.BeginEdit2();
-            item.CancelEdit2();
-            item.EndEdit2();
+            item.ResetMinValue();
+            item.ResetMaxValue();
+            item.ResetAvgValue();
         }
     }
 

@@ -834,7 +834,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     /// <summary>
     /// Appends the current value at the given time to the recorded series.
     /// </summary>
-    public void SetMinValue(double time)
+    public void RecordValue(double time)
     {
         RecordedValues.AddPoint(time, Value);
     }
@@ -842,7 +842,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     /// <summary>
     /// Closes the recorded series at the given time with the current value.
     /// </summary>
-    public void SetMaxValue(double time)
+    public void FinishRecording(double time)
     {
         RecordedValues.Finish(time, Value);
     }
@@ -855,7 +855,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     /// <summary>
     /// Restarts the minimum from the current value.
     /// </summary>
-    public void BeginEdit2()
+    public void ResetMinValue()
     {
         MinValue = Value;
     }
@@ -863,7 +863,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     /// <summary>
     /// Restarts the maximum from the current value.
     /// </summary>
-    public void CancelEdit2()
+    public void ResetMaxValue()
     {
         MaxValue = Value;
     }
@@ -872,7 +872,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
     /// Restarts the average from the current value. The count is set to 1, so the next sample
     /// weighs equally with it.
     /// </summary>
-    public void EndEdit2()
+    public void ResetAvgValue()
     {
         AvgValue = Value;
         _valueCount = 1;
