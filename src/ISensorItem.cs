@@ -69,7 +69,7 @@ public interface ISensorItem : IEditableObject, INotifyPropertyChanged
     /// </summary>
     List<DataPoint> OxyRealTimePoints { get; }
 
-    void AddValue(double value);
+    void ShowAsPercentageOf(double maxValue);
 
     /// <summary>
     /// Turns a raw value into its display string.

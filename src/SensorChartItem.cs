@@ -111,7 +111,7 @@ public sealed class SensorChartItem : SensorAxisViewModel, IDeviceSeries, ISenso
         }
     }
 
-    public void AddValue(double value)
+    public void ShowAsPercentageOf(double maxValue)
     {
     }
 

@@ -396,10 +396,10 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
         InitSensorBelongingCategories(component);
     }
 
-    public void AddValue(double val)
+    public void ShowAsPercentageOf(double maxValue)
     {
         UpdatePowerToTdpPercentage = true;
-        MaxPowerValue = val;
+        MaxPowerValue = maxValue;
         Unit = "% (TDP)";
         Value = (Value / MaxPowerValue) * 100;
 
@@ -514,7 +514,7 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
                 double dedicatedGpuMemMbyte = FindGpuDedicatedMemoryAmount(DeviceName, component);
                 if (dedicatedGpuMemMbyte >= 0)
                 {
-                    AddValue(dedicatedGpuMemMbyte);
+                    ShowAsPercentageOf(dedicatedGpuMemMbyte);
                     UsageClass = "GPU Mem Util";
                     return;
                 }
@@ -634,8 +634,8 @@ public sealed class SensorViewModel : SensorAxisViewModel, ISensor, ISensorItem,
             return false;
         }
 
-        // After AddValue, every reading is shown as a percentage of MaxPowerValue. For example,
-        // 2048 against 8192 gives 25.
+        // After ShowAsPercentageOf, every reading is shown as a percentage of MaxPowerValue. For
+        // example, 2048 against 8192 gives 25.
         if (UpdatePowerToTdpPercentage)
         {
             Unit = "% (TDP)";
