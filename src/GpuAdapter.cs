@@ -64,12 +64,12 @@ public sealed class GpuAdapter : AdapterInfoBase
         return (int)(_adapterDesc1.DedicatedVideoMemory / 1024 / 1024);
     }
 
-    public int GetReservedCountA()
+    public int GetDedicatedSystemMemoryMiB()
     {
         return (int)(_adapterDesc1.DedicatedSystemMemory / 1024 / 1024);
     }
 
-    public int GetReservedCountB()
+    public int GetSharedSystemMemoryMiB()
     {
         return (int)(_adapterDesc1.SharedSystemMemory / 1024 / 1024);
     }

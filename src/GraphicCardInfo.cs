@@ -35,9 +35,9 @@ public sealed class GraphicCardInfo : AdapterInfoBase
     /// </summary>
     public int GetTotalMemoryMiB() => 0;
 
-    public int GetReservedCountA() => 0;
+    public int GetDedicatedSystemMemoryMiB() => 0;
 
-    public int GetReservedCountB() => 0;
+    public int GetSharedSystemMemoryMiB() => 0;
 
     public List<string> GetOutputNames() => _monitors;
 

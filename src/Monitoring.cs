@@ -116,8 +116,8 @@ public interface AdapterInfoBase
 {
     string Description { get; }
     int GetTotalMemoryMiB();
-    int GetReservedCountA();
-    int GetReservedCountB();
+    int GetDedicatedSystemMemoryMiB();
+    int GetSharedSystemMemoryMiB();
     List<string> GetOutputNames();
     int GetNameLimit();
     string Name { get; }
