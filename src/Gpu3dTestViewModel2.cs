@@ -86,8 +86,8 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
         counters.Counter5 = config.Mode == Gpu3dMode.ErrorDetection ? 1UL : 0UL;
         counters.Counter7 = (ulong)config.UsageLimit;
         counters.Counter6 = (ulong)config.ShaderComplexity;
-        counters.Counter2 = adapterInfo.GetReservedFlagsB();
-        counters.Counter3 = adapterInfo.GetReservedFlagsA();
+        counters.Counter2 = adapterInfo.GetLuidLow();
+        counters.Counter3 = adapterInfo.GetLuidHigh();
         return counters;
     }
 

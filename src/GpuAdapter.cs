@@ -79,12 +79,12 @@ public sealed class GpuAdapter : AdapterInfoBase
         return (int)_adapterDesc1.DeviceId;
     }
 
-    public uint GetReservedFlagsA()
+    public uint GetLuidHigh()
     {
         return (uint)_adapterDesc1.AdapterLuid.High;
     }
 
-    public uint GetReservedFlagsB()
+    public uint GetLuidLow()
     {
         return _adapterDesc1.AdapterLuid.Low;
     }

@@ -23,9 +23,9 @@ public sealed class GraphicCardInfo : AdapterInfoBase
         _id = value;
     }
 
-    public uint GetReservedFlagsA() => 0;
+    public uint GetLuidHigh() => 0;
 
-    public uint GetReservedFlagsB() => 0;
+    public uint GetLuidLow() => 0;
 
     public string Description => "GTX 472";
 

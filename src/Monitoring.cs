@@ -127,6 +127,6 @@ public interface AdapterInfoBase
     string GetDriverVersion();
     bool GetIsHidden();
     uint GetDeviceId();
-    uint GetReservedFlagsA();
-    uint GetReservedFlagsB();
+    uint GetLuidHigh();
+    uint GetLuidLow();
 }

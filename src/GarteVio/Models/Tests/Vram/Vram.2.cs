@@ -201,8 +201,8 @@ namespace GarteVio.Models.Tests.Vram
                 Sample1 = Convert.ToUInt64(isStabilityCertificate),
                 Sample5 = (ulong)MB_To_Alloc,
                 Sample2 = (ulong)gpu.GetNameLimit(),
-                Sample3 = gpu.GetReservedFlagsB(),
-                Sample4 = gpu.GetReservedFlagsA(),
+                Sample3 = gpu.GetLuidLow(),
+                Sample4 = gpu.GetLuidHigh(),
             };
         }
 
