@@ -81,7 +81,7 @@ public sealed class Gpu3dTestViewModel2 : GpuWorker {
 
     private CpuCounters BuildCounters() {
         var counters = new CpuCounters();
-        counters.Counter1 = (ulong)adapterInfo.GetNameLimit();
+        counters.Counter1 = (ulong)adapterInfo.GetPciDeviceId();
         // Only ErrorDetection mode sets this counter to 1; every other mode sets it to 0.
         counters.Counter5 = config.Mode == Gpu3dMode.ErrorDetection ? 1UL : 0UL;
         counters.Counter7 = (ulong)config.UsageLimit;

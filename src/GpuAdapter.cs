@@ -74,7 +74,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         return (int)(_adapterDesc1.SharedSystemMemory / 1024 / 1024);
     }
 
-    public int GetNameLimit()
+    public int GetPciDeviceId()
     {
         return (int)_adapterDesc1.DeviceId;
     }

@@ -46,7 +46,7 @@ public sealed class GraphicCardInfo : AdapterInfoBase
         _monitors = value;
     }
 
-    public int GetNameLimit() => 140;
+    public int GetPciDeviceId() => 140;
 
     public string Name
     {

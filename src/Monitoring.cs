@@ -119,7 +119,7 @@ public interface AdapterInfoBase
     int GetDedicatedSystemMemoryMiB();
     int GetSharedSystemMemoryMiB();
     List<string> GetOutputNames();
-    int GetNameLimit();
+    int GetPciDeviceId();
     string Name { get; }
     int GetIndex();
     uint GetVendorId();

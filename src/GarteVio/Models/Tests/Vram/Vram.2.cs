@@ -200,7 +200,7 @@ namespace GarteVio.Models.Tests.Vram
             {
                 Sample1 = Convert.ToUInt64(isStabilityCertificate),
                 Sample5 = (ulong)MB_To_Alloc,
-                Sample2 = (ulong)gpu.GetNameLimit(),
+                Sample2 = (ulong)gpu.GetPciDeviceId(),
                 Sample3 = gpu.GetLuidLow(),
                 Sample4 = gpu.GetLuidHigh(),
             };
