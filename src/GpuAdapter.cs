@@ -89,7 +89,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         return _adapterDesc1.AdapterLuid.Low;
     }
 
-    public uint GetVendorId()
+    public uint GetSubSysId()
     {
         return _adapterDesc1.SubSysId;
     }

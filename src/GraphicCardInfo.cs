@@ -61,7 +61,7 @@ public sealed class GraphicCardInfo : AdapterInfoBase
         _deviceIndex = value;
     }
 
-    public uint GetVendorId() => 0;
+    public uint GetSubSysId() => 0;
         
     public uint Flags => 0;
 

@@ -122,7 +122,7 @@ public interface AdapterInfoBase
     int GetPciDeviceId();
     string Name { get; }
     int GetIndex();
-    uint GetVendorId();
+    uint GetSubSysId();
     uint Flags { get; }
     string GetDriverVersion();
     bool GetIsHidden();
