@@ -23,7 +23,7 @@ public sealed class GpuAdapter : AdapterInfoBase
 
     private readonly bool _onBattery;
 
-    private List<string> _clDevices;
+    private List<string> _resolutions;
 
     public uint GetDeviceId()
     {
@@ -108,15 +108,15 @@ public sealed class GpuAdapter : AdapterInfoBase
 
     public List<string> GetOutputNames()
     {
-        return _clDevices;
+        return _resolutions;
     }
 
-    public void SetWarnings(List<string> clDevices)
+    public void SetResolutions(List<string> resolutions)
     {
-        _clDevices = clDevices;
+        _resolutions = resolutions;
     }
 
-    public unsafe GpuAdapter(AdapterDesc1 adapterDesc1, List<string> oclIds, uint platformId)
+    public unsafe GpuAdapter(AdapterDesc1 adapterDesc1, List<string> resolutions, uint platformId)
     {
         _adapterDesc1 = adapterDesc1;
         _platformId = platformId;
@@ -126,7 +126,7 @@ public sealed class GpuAdapter : AdapterInfoBase
         _name = Regex.Replace(_name, StringResolver.ResolveString(-406599703), string.Empty, RegexOptions.IgnoreCase);
         _name = Regex.Replace(_name, StringResolver.ResolveString(-406599681), StringResolver.ResolveString(-406593299));
         _name = _name.Trim();
-        SetWarnings(oclIds);
+        SetResolutions(resolutions);
         // The LUID is packed as High in the upper 32 bits plus Low. For example, High=1 and Low=2
         // give 0x100000002, the form the registry stores as a QWORD.
         string text2 = GetRegistryKeyForAdapterLuid(((long)adapterDesc1.AdapterLuid.High << 32) + (long)adapterDesc1.AdapterLuid.Low);
