@@ -418,7 +418,7 @@ namespace App.Ui
 			_settingsProvider.GetSettings().SaveScreenshotPath = Path.GetDirectoryName(saveFileDialog2.FileName);
 		}
 
-		private void OnBorderPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+		private void OnCornerBorderPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
 		{
 			HwndSource hwndSource = PresentationSource.FromVisual((System.Windows.Media.Visual)sender) as HwndSource;
 			// 274 is WM_SYSCOMMAND; 61448 is the bottom-right resize command, one past
@@ -429,7 +429,7 @@ namespace App.Ui
 			windowFrameGrid.Height = layoutGrid.ActualHeight;
 		}
 
-		private void OnBorderPreviewMouseLeftButtonDown1(object sender, System.Windows.Input.MouseButtonEventArgs e)
+		private void OnBottomBorderPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
 		{
 			HwndSource hwndSource = PresentationSource.FromVisual((System.Windows.Media.Visual)sender) as HwndSource;
 			// 61446 matches ResizeDirection.Bottom.
@@ -438,7 +438,7 @@ namespace App.Ui
 			windowFrameGrid.Height = layoutGrid.ActualHeight;
 		}
 
-		private void OnBorderPreviewMouseLeftButtonDown2(object sender, System.Windows.Input.MouseButtonEventArgs e)
+		private void OnRightBorderPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
 		{
 			HwndSource hwndSource = PresentationSource.FromVisual((System.Windows.Media.Visual)sender) as HwndSource;
 			// 61442 matches ResizeDirection.Right.
