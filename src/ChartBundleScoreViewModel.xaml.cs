@@ -32,12 +32,12 @@ public sealed class BenchmarkHeaderViewModel : ViewModelBase, IHardwareView, ISc
     public void Update(TestRecordBase entry)
     {
         // Entries that are not a MemoryBenchmarkTest are ignored, and the previous result stays shown.
-        if (entry is not MemoryBenchmarkTest castVariable)
+        if (entry is not MemoryBenchmarkTest memoryBenchmark)
         {
             return;
         }
 
-        _benchmarkResult = castVariable;
+        _benchmarkResult = memoryBenchmark;
 
         // Only Score changes on the result re-raise the header's properties. Each call to Update
         // attaches another handler.

@@ -25,9 +25,9 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
         _localizer.PropertyChanged += (s, e) =>
         {
             RaisePropertyChanged2(string.Empty);
-            foreach (IDisplayItem propertie in Properties)
+            foreach (IDisplayItem property in Properties)
             {
-                propertie.Refresh();
+                property.Refresh();
             }
         };
         _properties = new ObservableCollection<IDisplayItem>();
@@ -88,9 +88,9 @@ public sealed class VramResultViewModel : NotifyPropertyChangedBase, IVramTest, 
     private void OnTestResultChange(object sender, PropertyChangedEventArgs e)
     {
         RaisePropertyChanged2(string.Empty);
-        foreach (IDisplayItem propertie in Properties)
+        foreach (IDisplayItem property in Properties)
         {
-            propertie.Refresh();
+            property.Refresh();
         }
     }
 
