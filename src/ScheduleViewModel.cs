@@ -811,7 +811,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
         // If the target collection is a list, all elements are inserted into it.
         if (targetList != null)
         {
-            var ccDataItems = new List<object>();
+            var insertedItems = new List<object>();
             var copyData = (dropInfo.Effects
                             & (DragDropEffects.Copy | DragDropEffects.Link))
                            != 0;
@@ -827,7 +827,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
                     }
                 }
 
-                ccDataItems.Add(insertionObject);
+                insertedItems.Add(insertionObject);
                 // Items keep their dragged order, because each one goes right after the previous.
                 targetList.Insert(insertIndex++, insertionObject);
             }
@@ -839,7 +839,7 @@ public sealed partial class ScheduleViewModel : NotifyPropertyChangedBase, ISche
                 return;
             }
 
-            SelectDroppedItems(dropInfo, ccDataItems, true, true);
+            SelectDroppedItems(dropInfo, insertedItems, true, true);
         }
     }
 
