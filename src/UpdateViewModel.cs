@@ -102,16 +102,6 @@ public sealed class UpdateViewModel : NotifyPropertyChangedBase, IUpdateViewMode
             return;
         }
 
-        if (e.Cancelled || e.Error != null) {
-            HasError = true;
-            Error = localisationService["dialog_autoupdate_download_incomplete"];
-            if (File.Exists(zip)) {
-                File.Delete(zip);
-            }
-
-            return;
-        }
-
         var args = "\"" + path + "\" \"" + zip + "\"";
 
         // Checking the archive checksum (if any)
@@ -143,6 +133,16 @@ public sealed class UpdateViewModel : NotifyPropertyChangedBase, IUpdateViewMode
 
                 return;
             }
+        }
+
+        if (e.Cancelled || e.Error != null) {
+            HasError = true;
+            Error = localisationService["dialog_autoupdate_download_incomplete"];
+            if (File.Exists(zip)) {
+                File.Delete(zip);
+            }
+
+            return;
         }
 
         Directory.CreateDirectory(extractDirectory);
