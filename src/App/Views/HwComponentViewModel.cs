@@ -132,14 +132,17 @@ namespace App.Views
         }
 
         /// <summary>
-        /// Hands the component to the hardware information exporter.
+        /// Shows the component's flags in a dialog.
         /// </summary>
         private async void OpenFlags(object input)
         {
-            // async void: an exception from the export is not observed by the command caller.
+            // async void: an exception from the dialog is not observed by the command caller.
             try
             {
-                await _imageService.ExportAsync(_component);
+                await MaterialDesignThemes.Wpf.DialogHost.Show(new ComponentFlagsView
+                {
+                    DataContext = ComponentFlagsUserControlViewModel
+                }, ResourceStrings.GetString(-2145940810));
             }
             catch (System.Exception ex)
             {
