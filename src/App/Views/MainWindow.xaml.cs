@@ -291,9 +291,7 @@ namespace App.Views
                 Resources.MergedDictionaries.Remove(oldSkinRes);
             }
 
-            // The Garlelix setting deliberately loads the pelravel dictionary and every other value
-            // loads garlelix.
-            Resources.MergedDictionaries.Add(skin == SkinKind.Garlelix ? skinPelravel : skinGarleLix);
+            Resources.MergedDictionaries.Add(skin == SkinKind.Garlelix ? skinGarleLix : skinPelravel);
 
             if (skin == SkinKind.Garlelix)
             {
