@@ -314,7 +314,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
         // Unlike the single-sensor lookups below, this keeps every match. Thread index 0 keeps one
         // reading per core rather than one per thread, and coreIndex is compared with the
         // processor index.
-        _voltageSensors = _sensorsHardwareInfoService.Sensors.Where(a =>
+        _frequencySensors = _sensorsHardwareInfoService.Sensors.Where(a =>
             a.SensorClass == SensorClass.Frequency &&
             a.DeviceType == DeviceType.Cpu &&
             a.ReadingLocation == ReadingLocationEnum.Core &&
@@ -324,7 +324,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
 
         // Each lookup adds at most one sensor, the first match, so this list holds up to three.
         // The order of the lookups sets the order in the list.
-        _powerSensors = new List<ISensor>();
+        _voltageSensors = new List<ISensor>();
         ISensor sensor = _sensorsHardwareInfoService.Sensors.FirstOrDefault(a =>
             a.SensorClass == SensorClass.Voltage &&
             a.DeviceType == DeviceType.Cpu &&
@@ -335,7 +335,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
 
         if (sensor != null)
         {
-            GetPowerSensors().Add(sensor);
+            GetVoltageSensors().Add(sensor);
         }
 
         // Motherboard sensors are not filtered by coreIndex, so every instance picks up the same
@@ -347,7 +347,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
 
         if (sensor != null)
         {
-            GetPowerSensors().Add(sensor);
+            GetVoltageSensors().Add(sensor);
         }
 
         sensor = _sensorsHardwareInfoService.Sensors.FirstOrDefault(a =>
@@ -357,10 +357,10 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
 
         if (sensor != null)
         {
-            GetPowerSensors().Add(sensor);
+            GetVoltageSensors().Add(sensor);
         }
 
-        _frequencySensors = new List<ISensor>();
+        _powerSensors = new List<ISensor>();
         sensor = _sensorsHardwareInfoService.Sensors.FirstOrDefault(a =>
             a.SensorClass == SensorClass.Power &&
             a.DeviceType == DeviceType.Cpu &&
@@ -370,7 +370,7 @@ public sealed class CpuInfoViewModel2 : ICpuInfo
 
         if (sensor != null)
         {
-            GetFrequencySensors().Add(sensor);
+            GetPowerSensors().Add(sensor);
         }
 
         _temperatureSensors = new List<ISensor>();
