@@ -1,6 +1,7 @@
 using JsonSubTypes;
 using Newtonsoft.Json;
 using GarteVio.Data.Tests.CpuBench;
+using GarteVio.Data.Tests.Memory;
 using GarteVio.Data.Tests.MemoryBench;
 using GarteVio.Helpers;
 using GarteVio.Models.Tests;
@@ -17,7 +18,7 @@ namespace GarteVio.Data.Tests {
     [JsonSubtypes.KnownSubType(typeof(CpuBenchmarkResult), TestType.CpuBenchmark)]
     [JsonSubtypes.KnownSubType(typeof(CpuLandaraTestResult), TestType.CpuLandara)]
     [JsonSubtypes.KnownSubType(typeof(MemoryBenchmarkResult), TestType.MemoryBenchmark)]
-    [JsonSubtypes.KnownSubType(typeof(MemtestResult), TestType.Memtest)]
+    [JsonSubtypes.KnownSubType(typeof(MemoryTestResult), TestType.Memtest)]
     [JsonSubtypes.KnownSubType(typeof(PowerSupplyTestResult), TestType.PowerSupply)]
     [JsonSubtypes.KnownSubType(typeof(MonitoringOnlyTestResult), TestType.MonitoringOnly)]
     public class TestResult : NotifyPropertyChanged {
