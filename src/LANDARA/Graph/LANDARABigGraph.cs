@@ -279,18 +279,18 @@ namespace LANDARA.Graph
                     {
                         GraphPane.YAxis.Title.Text = "CPU Usage (%)";
                         GraphPane.Y2Axis.Scale.Format = "0";
-                        if (SensorToPlot.Type == SensorType.MemUsed)
-                        {
-                            GraphPane.YAxis.Title.Text = "Memory Available (MB)";
-                        }
-                        if (SensorToPlot.Type == SensorType.Fan)
-                        {
-                            GraphPane.YAxis.Title.Text = "Fan Speed (rpm)";
-                        }
-                        if (SensorToPlot.Type == SensorType.FPS)
-                        {
-                            GraphPane.YAxis.Title.Text = "FPS";
-                        }
+                    }
+                    if (SensorToPlot.Type == SensorType.MemUsed)
+                    {
+                        GraphPane.YAxis.Title.Text = "Memory Available (MB)";
+                    }
+                    if (SensorToPlot.Type == SensorType.Fan)
+                    {
+                        GraphPane.YAxis.Title.Text = "Fan Speed (rpm)";
+                    }
+                    if (SensorToPlot.Type == SensorType.FPS)
+                    {
+                        GraphPane.YAxis.Title.Text = "FPS";
                     }
                     break;
                 case SensorClass.Temp:

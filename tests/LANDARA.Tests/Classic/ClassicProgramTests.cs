@@ -171,6 +171,22 @@ public class ClassicProgramTests
     }
 
     [Fact]
+    public void TestGraph_AMemoryReadingIsPlottedUnderItsOwnAxisTitle()
+    {
+        TestScheduler.Instance.Schedule.IsInfinite = false;
+        TestScheduler.Instance.Schedule.FirstIdlePeriod = TimeSpan.FromMinutes(1);
+        TestScheduler.Instance.Start(new CPUOCCT(new CPUOCCTConfig { TestMode = CPUOCCTTestMode.Small, NumTh = 1, Prio = 3 }));
+        Sensor memory = new SysInfoSensor(2, "Memory Available", SensorType.MemUsed, () => 0);
+        memory.Readings.Chronos.Add(TimeSpan.FromSeconds(1));
+        memory.Readings.Values.Add(2048);
+        LANDARA.Graph.LANDARABigGraph graph = new LANDARA.Graph.LANDARABigGraph { SensorToPlot = memory };
+
+        graph.outputGraph();
+
+        Assert.Equal("Memory Available (MB)", graph.GraphPane.YAxis.Title.Text);
+    }
+
+    [Fact]
     public void SensorAlert_AValueOverTheMaximumStopsARunningTest()
     {
         TestScheduler.Instance.Schedule.IsInfinite = true;
