@@ -3,6 +3,8 @@
 // temp folder), draws moving shapes in a window of that size with GDI+ (complexity = shapes per frame x 20),
 // and writes Status 0 (running, 1 means starting), the frames per second of the last second, and NumErrors:
 // each frame is drawn twice into two bitmaps that must match. It runs until its window closes or it is killed.
+// The environment variable OCCTGPU_FAULT_AFTER=k draws the second bitmap of each frame differently from second k
+// on, so that the frames stop matching.
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -27,12 +29,13 @@ static class OCCTGPU
             form.FormBorderStyle = FormBorderStyle.None;
             form.WindowState = FormWindowState.Maximized;
         }
-        int shapes = Math.Max(1, (int)view.ReadUInt16(ShComp)) * 20, frames = 0, errors = 0;
+        int shapes = Math.Max(1, (int)view.ReadUInt16(ShComp)) * 20, frames = 0, errors = 0, seconds = 0, faultAfter;
+        int.TryParse(Environment.GetEnvironmentVariable("OCCTGPU_FAULT_AFTER"), out faultAfter);
         Stopwatch clock = Stopwatch.StartNew();
         Timer timer = new Timer { Interval = 1 };
         timer.Tick += (s, e) =>
         {
-            Bitmap first = Frame(form.ClientSize, shapes, frames), second = Frame(form.ClientSize, shapes, frames);
+            Bitmap first = Frame(form.ClientSize, shapes, frames), second = Frame(form.ClientSize, shapes, faultAfter > 0 && seconds >= faultAfter ? frames + 1 : frames);
             if (!Same(first, second)) errors++;
             using (Graphics g = form.CreateGraphics()) g.DrawImageUnscaled(first, 0, 0);
             first.Dispose();
@@ -44,6 +47,7 @@ static class OCCTGPU
                 view.Write(NumErrors, (ushort)errors);
                 view.Write(Status, (ushort)0);
                 frames = 0;
+                seconds++;
                 clock.Restart();
             }
         };

@@ -57,8 +57,9 @@ namespace LANDARA.Test
         }
 
         /// <summary>
-        /// Combines the two states in priority order: any error wins, then any Starting. Running
-        /// requires both tests to be Running; every other mix reports Stopped.
+        /// Combines the two states in priority order: any error wins, then a GPU error that does not
+        /// stop the test, then any Starting. Running requires both tests to be Running; every other
+        /// mix reports Stopped.
         /// </summary>
         public TestProcessStatus UpdateStatus()
         {
@@ -67,6 +68,11 @@ namespace LANDARA.Test
             if ((status == TestProcessStatus.ErrorDetected) || (status2 == TestProcessStatus.ErrorDetected))
             {
                 this._status = TestProcessStatus.ErrorDetected;
+                return this._status;
+            }
+            if ((status == TestProcessStatus.NonBlockingErrorDetected) || (status2 == TestProcessStatus.NonBlockingErrorDetected))
+            {
+                this._status = TestProcessStatus.NonBlockingErrorDetected;
                 return this._status;
             }
             if ((status == TestProcessStatus.Starting) || (status2 == TestProcessStatus.Starting))

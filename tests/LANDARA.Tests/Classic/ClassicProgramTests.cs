@@ -187,6 +187,32 @@ public class ClassicProgramTests
     }
 
     [Fact]
+    public void PowerSupply_GpuErrorsAreCountedWhileBothKeepRunning()
+    {
+        Environment.SetEnvironmentVariable("OCCTGPU_FAULT_AFTER", "3");
+        try
+        {
+            TestScheduler.Instance.Schedule.IsInfinite = true;
+            PowerSupply test = new PowerSupply(new PowerSupplyConfig
+            {
+                CPULinPackConfig = new CPULinPackConfig { use64Bits = true, Memory = 4 },
+                GPU3DConfig = new GPU3DConfig { ResX = 320, ResY = 240, ErrorCheck = 1 }
+            });
+            TestScheduler.Instance.Start(test);
+
+            Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
+            Assert.Equal(TestStatus.Running, RunUntil(s => s != TestStatus.Running || test.Status == TestProcessStatus.NonBlockingErrorDetected, 20));
+            Assert.Equal(TestProcessStatus.NonBlockingErrorDetected, test.Status);
+            Assert.InRange(TestScheduler.Instance.GetValue(TestValueType.ErrorCount), 1, double.MaxValue);
+            test.Stop();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("OCCTGPU_FAULT_AFTER", null);
+        }
+    }
+
+    [Fact]
     public void SensorAlert_AValueOverTheMaximumStopsARunningTest()
     {
         TestScheduler.Instance.Schedule.IsInfinite = true;
