@@ -172,9 +172,10 @@ namespace LANDARA.Test {
         public bool Update() {
             if (_process == null) return true;
 
-            // An exit the test did not request counts as an error.
+            // An exit the test did not request counts as an error, unless the start already found
+            // that the memory asked for does not fit, which the retry with less memory reads.
             if (!_process.IsRunning) {
-                _status = TestProcessStatus.ErrorDetected;
+                if (_status != TestProcessStatus.NotEnoughMemory) _status = TestProcessStatus.ErrorDetected;
                 return true;
             }
 
