@@ -142,7 +142,7 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
 
     public void Stop()
     {
-        if (!m_MonitoringUpdatedTimer.IsStopped())
+        if (m_MonitoringUpdatedTimer.IsStopped())
         {
             m_MonitoringUpdatedTimer.Start();
         }
@@ -151,7 +151,7 @@ public sealed class MonitoringRefresher : IEventSubscriptionHost
 
     public void Reset()
     {
-        if (!m_GraphUpdatedTimer.IsStopped())
+        if (m_GraphUpdatedTimer.IsStopped())
         {
             m_GraphUpdatedTimer.Start();
         }
