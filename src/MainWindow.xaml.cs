@@ -408,18 +408,24 @@ public sealed class SplitLayoutViewModel : ViewModelBase, ISplitterViewModel, Sy
 
     /// <summary>
     /// The value is parsed from the stored string: "Auto" gives Auto, "150" gives 150 pixels, and
-    /// "2*" gives 2 star. The 1-star fallback applies only when the converter returns something
-    /// other than a GridLength.
+    /// "2*" gives 2 star. The 1-star fallback applies when the converter cannot read the string or
+    /// returns something other than a GridLength.
     /// </summary>
     public global::System.Windows.GridLength FirstGridSize
     {
         get
         {
-            var gridLength = GridLengthConverter.ConvertFromString(FirstSize);
-            if (gridLength is global::System.Windows.GridLength)
+            try
             {
-                var gridLength1 = (System.Windows.GridLength)gridLength;
-                return gridLength1;
+                var gridLength = GridLengthConverter.ConvertFromString(FirstSize);
+                if (gridLength is global::System.Windows.GridLength)
+                {
+                    var gridLength1 = (System.Windows.GridLength)gridLength;
+                    return gridLength1;
+                }
+            }
+            catch
+            {
             }
             return new global::System.Windows.GridLength(1.0, global::System.Windows.GridUnitType.Star);
         }
@@ -450,11 +456,17 @@ public sealed class SplitLayoutViewModel : ViewModelBase, ISplitterViewModel, Sy
     {
         get
         {
-            var gridLength = GridLengthConverter.ConvertFromString(SecondSize);
-            if (gridLength is global::System.Windows.GridLength)
+            try
             {
-                var gridLength1 = (System.Windows.GridLength)gridLength;
-                return gridLength1;
+                var gridLength = GridLengthConverter.ConvertFromString(SecondSize);
+                if (gridLength is global::System.Windows.GridLength)
+                {
+                    var gridLength1 = (System.Windows.GridLength)gridLength;
+                    return gridLength1;
+                }
+            }
+            catch
+            {
             }
             return new global::System.Windows.GridLength(1.0, global::System.Windows.GridUnitType.Star);
         }

@@ -38,7 +38,14 @@ public sealed class MonitoringLayoutViewModel : NotifyPropertyChangedBase, ISpli
 
     private GridLength ToGridLength(string size)
     {
-        return _gridLengthConverter.ConvertFromString(size) is GridLength gridSize ? gridSize : new GridLength(1, GridUnitType.Star);
+        try
+        {
+            return _gridLengthConverter.ConvertFromString(size) is GridLength gridSize ? gridSize : new GridLength(1, GridUnitType.Star);
+        }
+        catch
+        {
+            return new GridLength(1, GridUnitType.Star);
+        }
     }
 
     private void MonitoringLayoutViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

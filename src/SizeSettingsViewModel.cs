@@ -24,10 +24,16 @@ public sealed class SizeSettingsViewModel : NotifyPropertyChangedBase, ISplitter
         {
             // An unparsable or empty stored size falls back to one star, so the pane still takes
             // the remaining space.
-            object converted = _gridLengthConverter.ConvertFromString(this.FirstSize);
-            if (converted is GridLength)
+            try
             {
-                return (GridLength)converted;
+                object converted = _gridLengthConverter.ConvertFromString(this.FirstSize);
+                if (converted is GridLength)
+                {
+                    return (GridLength)converted;
+                }
+            }
+            catch
+            {
             }
 
             return new GridLength(1, GridUnitType.Star);
@@ -50,10 +56,16 @@ public sealed class SizeSettingsViewModel : NotifyPropertyChangedBase, ISplitter
     {
         get
         {
-            object converted = _gridLengthConverter.ConvertFromString(this.SecondSize);
-            if (converted is GridLength)
+            try
             {
-                return (GridLength)converted;
+                object converted = _gridLengthConverter.ConvertFromString(this.SecondSize);
+                if (converted is GridLength)
+                {
+                    return (GridLength)converted;
+                }
+            }
+            catch
+            {
             }
 
             return new GridLength(1, GridUnitType.Star);
