@@ -47,6 +47,15 @@ public class ClassicProgramTests
         return TestScheduler.Instance.Status;
     }
 
+    private static PowerSupply SmallPowerSupplyWithGpuErrorCheck()
+    {
+        return new PowerSupply(new PowerSupplyConfig
+        {
+            CPULinPackConfig = new CPULinPackConfig { use64Bits = true, Memory = 4 },
+            GPU3DConfig = new GPU3DConfig { ResX = 320, ResY = 240, ErrorCheck = 1 }
+        });
+    }
+
     [Fact]
     public void Settings_ChangedValuesAreSavedAndReadBack()
     {
@@ -153,11 +162,7 @@ public class ClassicProgramTests
         try
         {
             TestScheduler.Instance.Schedule.IsInfinite = true;
-            PowerSupply test = new PowerSupply(new PowerSupplyConfig
-            {
-                CPULinPackConfig = new CPULinPackConfig { use64Bits = true, Memory = 4 },
-                GPU3DConfig = new GPU3DConfig { ResX = 320, ResY = 240, ErrorCheck = 1 }
-            });
+            PowerSupply test = SmallPowerSupplyWithGpuErrorCheck();
             TestScheduler.Instance.Start(test);
 
             Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
@@ -193,11 +198,7 @@ public class ClassicProgramTests
         try
         {
             TestScheduler.Instance.Schedule.IsInfinite = true;
-            PowerSupply test = new PowerSupply(new PowerSupplyConfig
-            {
-                CPULinPackConfig = new CPULinPackConfig { use64Bits = true, Memory = 4 },
-                GPU3DConfig = new GPU3DConfig { ResX = 320, ResY = 240, ErrorCheck = 1 }
-            });
+            PowerSupply test = SmallPowerSupplyWithGpuErrorCheck();
             TestScheduler.Instance.Start(test);
 
             Assert.Equal(TestStatus.Running, RunUntil(s => s == TestStatus.Running, 20));
