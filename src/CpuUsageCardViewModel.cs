@@ -143,8 +143,7 @@ public sealed class CpuUsageCardViewModel : NotifyPropertyChangedBase, ISensorCa
             }
         }
 
-        // Assigned to the field directly, so no change notification is raised for TabItems.
-        _tabItems = tabItems;
+        SetReference(ref _tabItems, tabItems, null, nameof(TabItems));
 
         ITabItemViewModel selectedItem = _tabItems.FirstOrDefault(t => t.Title == _settings.GetSettings().SelectedComponentUsage);
         SelectedTabItemUserControlViewModel = selectedItem ?? _tabItems.FirstOrDefault();

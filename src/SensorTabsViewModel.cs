@@ -57,7 +57,7 @@ public sealed class SensorTabsViewModel : ViewModelBase, IMonitoringTabViewModel
 		get => tabs;
 		private set
 		{
-			tabs = value;
+			SetValue(ref tabs, value);
 		}
 	}
 
