@@ -33,7 +33,8 @@ public sealed class TestPeriodViewModel : NotifyPropertyChangedBase, IPeriodButt
             if (old != null)
                 old.PropertyChanged -= OnPeriodPropertyChanged;
 
-            innerModel.PropertyChanged += OnPeriodPropertyChanged;
+            if (innerModel != null)
+                innerModel.PropertyChanged += OnPeriodPropertyChanged;
             RaisePropertyChanged2(string.Empty);
         }
 

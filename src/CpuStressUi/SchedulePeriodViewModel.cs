@@ -26,8 +26,7 @@ namespace CpuStressUi
 			{
 				return _period;
 			}
-			// The old period is unsubscribed so its changes no longer raise events here. A null
-			// value throws when subscribing.
+			// The old period is unsubscribed so its changes no longer raise events here.
 			set
 			{
 				if (_period != null)
@@ -35,7 +34,10 @@ namespace CpuStressUi
 					_period.PropertyChanged -= OnPeriodPropertyChanged;
 				}
 				_period = value;
-				_period.PropertyChanged += OnPeriodPropertyChanged;
+				if (_period != null)
+				{
+					_period.PropertyChanged += OnPeriodPropertyChanged;
+				}
 				RaisePropertyChanged(string.Empty);
 			}
 		}

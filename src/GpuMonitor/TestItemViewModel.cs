@@ -40,7 +40,10 @@ namespace GpuMonitor
                 }
 
                 _period = value;
-                _period.PropertyChanged += PeriodOnPropertyChanged;
+                if (_period != null)
+                {
+                    _period.PropertyChanged += PeriodOnPropertyChanged;
+                }
                 // An empty property name makes WPF re-read every bound property, so Icon, Name and
                 // Duration update together.
                 OnPropertyChanged(string.Empty);

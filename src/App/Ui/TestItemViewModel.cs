@@ -31,8 +31,10 @@ namespace App.Ui
                 }
 
                 _MPeriod = value;
-                // A null value throws here, so callers must always pass a period.
-                _MPeriod.PropertyChanged += OnPeriodChanged;
+                if (_MPeriod != null)
+                {
+                    _MPeriod.PropertyChanged += OnPeriodChanged;
+                }
                 RaisePropertyChanged(string.Empty);
             }
         }
